@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Name entry box shown until Return is pressed; the text is kept in static toedit.
+/// </summary>
+public class getName : MonoBehaviour {
+	public static string toedit = string.Empty;
+	private bool hitok;
+	public Font myfont;
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (CameraState.changState [0]) {
+				Start();
+		}
+		// Once set, hitok is never cleared, so the box stays hidden for the life of this object.
+		if (Input.GetKey (KeyCode.Return))
+			hitok = true;
+	}
+	///user set name from true key
+	void OnGUI() {
+		if(!hitok){
+		GUI.backgroundColor=Color.blue;
+		GUI.skin.font=myfont;
+		GUI.SetNextControlName("Next");
+		toedit = GUI.TextField(new Rect(230, 225, 270, 40), toedit,GUIStyle.none);
+		// Refocused every GUI pass so that typing always goes to this field.
+		GUI.FocusControl("Next");
+		}
+
+   }
+}
