@@ -163,6 +163,7 @@ private void OnEnable ()
                     changState[3] = false;
                     changState[4] = false;
                     changState[5] = false;
+                    StartCoroutine(checkActivation());
                    
                     main_cam =Camera.main;
                     menu.gameObject.SetActive(true);

@@ -159,9 +159,9 @@ public class Collectible: MonoBehaviour
                 isGB = true;
 
                 // The clock count is capped at 3.
-                if( clockBar.Collectiblecount < 3)
+                if( Bar.Collectiblecount < 3)
                 {
-                 clockBar.Collectiblecount++;
+                 Bar.Collectiblecount++;
                 }
           
 

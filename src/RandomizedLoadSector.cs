@@ -520,6 +520,9 @@ if(Raycast.endOfBoost){
 if(Raycast.endOfWheelchair){
 	wheelchairEnd=true;
 	}
+if(singleUses.endOfHeadStart){
+	headStartEnd=true;
+	}
 	
 // Maps the z angle to a degree row (0..35) in 10-degree steps, with 270 as row 0. For example,
 // z=260 gives 1 and z=300 gives 6+27=33. Convert.ToInt32 rounds half to even.
@@ -668,11 +671,11 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 				{
 				nextNum=0;
 				}
-		// This indexes row counter/36+35 rather than the page base plus 35.
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)+35][0])]);
+		// Reads the end height from the current page's last row, the page base plus 35.
+		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
 		nextNum*=36;
 		txt=(chunkdata)CameraState.start_chunk;
-		platformsName[nextNum]=txt.name;
+		platformsName[nextNum/36]=txt.name;
 		for(int I2=0;I2<36;I2++)
 		{
 		allPlatforms[I2+nextNum] = new string[0];

@@ -771,7 +771,7 @@ public class Raycast : MonoBehaviour
                                 // collectible's, unlike the other two.
                                 GameObject fake = Instantiate(grimBackFake, transform.position, Quaternion.Euler(270, 180, 0)) as GameObject;
                                 fake.tag = "grimMagnetFake";
-                                clockBar.Collectiblecount++;
+                                global::Bar.Collectiblecount++;
                             }
                             c.GetComponent<collectibleBackwardAnimation>().enabled = false;
                             c.collider.enabled = false;

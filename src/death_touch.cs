@@ -174,7 +174,7 @@ public AudioSource music;
 					time1=0;
 					Raycast.endOfBoost=false;
 					Raycast.insideBoost=0;
-					clockBar.Collectiblecount=0;
+					Bar.Collectiblecount=0;
 				
 					CameraState.appScene=0;
                     
@@ -233,7 +233,7 @@ public AudioSource music;
 			time1=0;
 			Raycast.endOfBoost=false;
 			Raycast.insideBoost=0;
-			clockBar.Collectiblecount=0;
+			Bar.Collectiblecount=0;
 			
 			CameraState.appScene=0;
 		}

@@ -68,6 +68,7 @@ public class keys : MonoBehaviour {
 			CameraState.appScene = 2;
 			GA.API.Design.NewEvent("shopFromStart");
 		}
+		else if (transform.name == "play") CameraState.appScene = 0;
 		else if (transform.name == "score")
 			menu = (Transform)Instantiate(score);            
 		else if (transform.name == "tuturial")

@@ -1,0 +1,589 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Builds the engine's scenes and prefabs in code: scene 0 is the game, scene 1 the level editor.
+/// Only what the scripts reference is built; art, sound and fonts are blank placeholders and the
+/// inspector values are plain ones that make the game playable.
+/// </summary>
+public static class Scenes
+{
+	static int pendingLevel = -1;
+	static Transform prefabs;
+
+	/// <summary>
+	/// Empties the engine and builds scene n (Application.LoadLevel(n) comes back here).
+	/// </summary>
+	public static void Load(int n)
+	{
+		Host.Reset();
+		Host.LevelLoader = level => pendingLevel = level;
+		Host.LoadScene(n == 1 ? (Action)BuildEditor : BuildGame);
+	}
+
+	public static void Frame()
+	{
+		Host.Frame();
+		if (pendingLevel >= 0)
+		{
+			int level = pendingLevel;
+			pendingLevel = -1;
+			Load(level);
+		}
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n; i++)
+			Frame();
+	}
+
+	// ---------------------------------------------------------------- helpers
+
+	static GameObject Obj(string name, Transform parent, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject g = new GameObject(name);
+		if (parent != null)
+			g.transform.parent = parent;
+		g.transform.localPosition = new Vector3(x, y, z);
+		return g;
+	}
+
+	/// <summary>
+	/// A visible object with a box collider of w x h (x by y), like a quad button or a platform.
+	/// </summary>
+	static GameObject Box(string name, Transform parent, float x, float y, float z, float w, float h)
+	{
+		GameObject g = Quad(name, parent, x, y, z);
+		BoxCollider box = g.AddComponent<BoxCollider>();
+		box.size = new Vector3(w, h, 1);
+		return g;
+	}
+
+	/// <summary>
+	/// A visible object with no collider.
+	/// </summary>
+	static GameObject Quad(string name, Transform parent, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject g = Obj(name, parent, x, y, z);
+		g.AddComponent<Renderer>().sharedMaterial = Mat(name);
+		return g;
+	}
+
+	static GUIText Text(string name, Transform parent, float x, float y, string text = "")
+	{
+		GUIText t = Obj(name, parent, x, y).AddComponent<GUIText>();
+		t.text = text;
+		return t;
+	}
+
+	static Material Mat(string name)
+	{
+		Material m = new Material();
+		m.name = name;
+		m.mainTexture = new Texture2D(1, 1);
+		return m;
+	}
+
+	static Material[] Mats(string name, int n)
+	{
+		Material[] all = new Material[n];
+		for (int i = 0; i < n; i++)
+			all[i] = Mat(name + i);
+		return all;
+	}
+
+	static AudioClip[] Clips(int n)
+	{
+		AudioClip[] all = new AudioClip[n];
+		for (int i = 0; i < n; i++)
+			all[i] = new AudioClip();
+		return all;
+	}
+
+	static int[] Steps(int n, int from, int step)
+	{
+		int[] all = new int[n];
+		for (int i = 0; i < n; i++)
+			all[i] = from + i * step;
+		return all;
+	}
+
+	/// <summary>
+	/// Kept out of the scene: scripts instantiate or load it.
+	/// </summary>
+	static GameObject Prefab(GameObject g)
+	{
+		g.transform.parent = prefabs;
+		return g;
+	}
+
+	// ---------------------------------------------------------------- scene 0: the game
+
+	static void BuildGame()
+	{
+		prefabs = Host.MakePrefab(new GameObject("prefabs")).transform;
+
+		GameObject cameraObj = Obj("Main Camera", null, 0, 3, -10);
+		cameraObj.tag = "MainCamera";
+		Camera camera = cameraObj.AddComponent<Camera>();
+		camera.orthographic = true;
+		camera.orthographicSize = 4.8f;
+		cameraObj.AddComponent<AudioListener>();
+		cameraObj.AddComponent<AudioSource>();
+		cameraObj.AddComponent<Animation>();
+		CameraState state = cameraObj.AddComponent<CameraState>();
+		state.pause = Obj("pause", null).AddComponent<Camera>();
+		state.mymanin = Obj("mymanin", null).AddComponent<Camera>();
+
+		GameObject tutorial = Obj("tutorial", null);
+		tutorial.AddComponent<AudioSource>();
+		tutorial.AddComponent<GUIText>().text = "Hold the arrows to run, space or a tap to jump";
+		tutorial.AddComponent<tutorialInGame>();
+		tutorial.SetActive(false);
+		state.tutorial = tutorial.transform;
+
+		GameObject menu = Obj("Gameplay", null);
+		menu.AddComponent<justStart>();
+		state.menu = menu.transform;
+
+		BuildRun(menu.transform, camera);
+
+		Register("Scene/StartMenu", StartMenu());
+		Register("Scene/death", DeathScreen());
+		Register("Scene/Shop", Shop());
+		Register("Scene/Credit", Credits());
+	}
+
+	static void Register(string path, GameObject screen)
+	{
+		Host.Register(path, Prefab(screen).transform);
+	}
+
+	/// <summary>
+	/// The gameplay root's content: the turning world with its slot pools, the runner, Grim, the
+	/// texts and the single-use, particle, touch and revival objects.
+	/// </summary>
+	static void BuildRun(Transform menu, Camera camera)
+	{
+		// Coin copies that fly to the bar, hazards and effects.
+		Material coinMat = Mat("coin"), boostCoinMat = Mat("boostCoin"), clockMat = Mat("clock");
+		GameObject normalFake = Prefab(Quad("normalFake", null));
+		collectibleGoTowardBar toward = normalFake.AddComponent<collectibleGoTowardBar>();
+		toward.normalCollectibleTexture = coinMat;
+		toward.boostCoinTexture = boostCoinMat;
+		GameObject megaFake = Prefab(Quad("megaPointFake", null));
+		megaFake.AddComponent<collectibleGoTowardBar>();
+		GameObject grimFake = Prefab(Quad("grimBackFake", null));
+		grimFake.AddComponent<collectibleGoTowardBar>();
+		GameObject[] hazards = new GameObject[13];
+		for (int i = 0; i < 13; i++)
+		{
+			hazards[i] = Prefab(Box("hazard" + (i + 1), null, 0, 0, 0, 0.9f, 0.5f));
+			hazards[i].GetComponent<BoxCollider>().center = new Vector3(0, 0.15f, 0);
+			hazards[i].GetComponent<BoxCollider>().isTrigger = true;
+			hazards[i].AddComponent<Hazard>();
+			// Layer 8 is what the runner's side probes pass over: pickups and hazards are met, not walls.
+			hazards[i].layer = 8;
+		}
+		Transform shine = Prefab(Quad("CFXM2_ShinyItem", null)).transform;
+		Transform boostParticle = Prefab(Quad("boostParticle", null)).transform;
+
+		// The turning world.
+		GameObject world = Obj("World", menu, 0, -5, 0);
+		world.transform.rotation = Quaternion.Euler(0, 0, 270);
+		world.AddComponent<rotateWorld>();
+		RandomizedLoadSector generator = world.AddComponent<RandomizedLoadSector>();
+		Transform sectors = Obj("allSectors", world.transform).transform;
+		Transform collectibles = Obj("allCollectibles", world.transform).transform;
+		Material platformMat = Mat("platform"), slotMat = Mat("slot");
+		for (int d = 0; d < 36; d++)
+		{
+			Transform column = Obj(d + "D", sectors).transform;
+			Transform columnC = Obj(d + "C", collectibles).transform;
+			column.localRotation = columnC.localRotation = Quaternion.Euler(0, 0, 90 + 10 * (d - 8));
+			for (int n = 1; n <= 20; n++)
+			{
+				float top = 5.95f + 0.5f * (n - 1);
+				GameObject platform = Box("" + n, column, 0, top - 0.2f, 0, top * 0.1745f * 1.05f, 0.4f);
+				platform.GetComponent<Renderer>().sharedMaterial = platformMat;
+				platform.GetComponent<BoxCollider>().enabled = false;
+				GameObject slot = Box("" + n, columnC, 0, top + 0.45f, 0, 0.5f, 0.5f);
+				slot.GetComponent<Renderer>().sharedMaterial = slotMat;
+				slot.GetComponent<BoxCollider>().enabled = false;
+				slot.layer = 8;
+				Collectible collectible = slot.AddComponent<Collectible>();
+				collectible.normalFake = normalFake;
+				collectible.megaPointFake = megaFake;
+				collectible.grimBackFake = grimFake;
+				collectible.enabled = false;
+				slot.AddComponent<collectibleBackwardAnimation>().enabled = false;
+			}
+		}
+		generator.GrimModel = Prefab(Obj("GrimModel", null));
+		generator.DeadlinePluse = 0.5f;
+		generator.DeadlineMinus = 0.5f;
+		generator.gu = Text("gu", menu, 0.5f, 0.5f);
+		generator.breathing = new AudioSource[] { world.AddComponent<AudioSource>(), world.AddComponent<AudioSource>() };
+		generator.boostCollectibleTexture = Mat("broomstick");
+		generator.GrimeBackwardCollectibleTexture = clockMat;
+		generator.normalCollectibleTexture = coinMat;
+		generator.boostCoinTexture = boostCoinMat;
+		generator.magnet = Mat("magnet");
+		generator.MegaPoint = Mat("megaCoin");
+		generator.wheelchairTexture = Mat("wheelchair");
+		generator.resurrectionTexture = Mat("key");
+		generator.arrowTexture = Mat("arrow");
+		generator.defoultMat = platformMat;
+		generator.platfromName = Text("Page", menu, 0.8f, 0.9f);
+		generator.generatRatio1 = generator.generatRatio2 = generator.generatRatio3 = generator.generatRatio4 = 6;
+		generator.generatRatio5 = generator.generatRatio6 = generator.generatRatio7 = generator.generatRatio8 = 5;
+		generator.generatRatio9 = generator.generatRatio10 = generator.generatRatio11 = 4;
+		generator.chunkSpeed_1 = Steps(12, 45, 2);
+		generator.chunkSpeed_2 = Steps(11, 55, 2);
+		generator.chunkSpeed_3 = Steps(10, 60, 2);
+		generator.chunkSpeed_4 = Steps(9, 65, 2);
+		generator.chunkSpeed_5 = Steps(8, 70, 2);
+		generator.grimSpeed_1 = Steps(12, 1, 0);
+		generator.grimSpeed_2 = Steps(11, 2, 0);
+		generator.grimSpeed_3 = Steps(10, 2, 0);
+		generator.grimSpeed_4 = Steps(9, 3, 0);
+		generator.grimSpeed_5 = Steps(8, 3, 0);
+		generator.normalSize = 1;
+		generator.HazardsObj = hazards;
+		GUIText day = Text("Day", menu, 0.5f, 0.7f);
+		day.gameObject.AddComponent<hideText>();
+		day.gameObject.SetActive(false);
+		generator.roundCounter = day;
+		generator.backGroundsTexture = new Texture2D[19];
+		for (int i = 0; i < 19; i++)
+			generator.backGroundsTexture[i] = new Texture2D(1, 1);
+		GameObject back = Quad("Background", menu, 0, 3, 20);
+		generator.mainBack = back.transform;
+		generator.collectibleParticles = shine;
+
+		// Texts, bar and counters.
+		GameObject bar = Obj("Bar", menu, -6, 6.5f, 0);
+		bar.tag = "bar";
+		bar.AddComponent<Animation>();
+		Transform barColor = Quad("barColor", bar.transform).transform;
+		bar.AddComponent<Bar>().barColor = barColor;
+		GUIText score = Text("Score", menu, 0.03f, 0.92f, "0");
+		ScoringSYS scoring = score.gameObject.AddComponent<ScoringSYS>();
+		scoring.scoreGU = score;
+		scoring.cam = camera;
+		scoring.GearsClips = Clips(15);
+		scoring.GearsInMagnet = Clips(15);
+		scoring.ClockClips = Clips(2);
+		scoring.source = score.gameObject.AddComponent<AudioSource>();
+		scoring.sourceClock = score.gameObject.AddComponent<AudioSource>();
+		scoring.justAPos = Obj("scorePlace", menu, -7, 7.2f, 0).transform;
+		GUIText timer = Text("Timer", menu, 0.03f, 0.88f, "0");
+		timer.gameObject.AddComponent<TimeManager>();
+		GUIPositioning positioning = Obj("GUI", menu).AddComponent<GUIPositioning>();
+		positioning.Score = score;
+		positioning.Timer = timer;
+		positioning.bar = bar.transform;
+		achievmentChecking achievements = Obj("Achievements", menu).AddComponent<achievmentChecking>();
+		achievements.totalNumberOfAchievment = 6;
+		achievements.achievmentStyle = new GUIStyle();
+		achievements.rewardStyle = new GUIStyle();
+		particleManager particles = Obj("Particles", menu).AddComponent<particleManager>();
+		particles.CoinEffect = Effect("CoinEffect", menu);
+		particles.ClockEffect = Effect("ClockEffect", menu);
+		particles.MagnetEffect = Effect("MagnetEffect", menu);
+		particles.MegaEffect = Effect("MegaEffect", menu);
+		particles.WheelchairEffect = Effect("WheelchairEffect", menu);
+		particles.BroomstickEffect = Effect("BroomstickEffect", menu);
+		Obj("Touch", menu).AddComponent<Touchmanager>();
+
+		// The runner.
+		GameObject lady = Box("Lady Runner", menu, 0, 1.45f, 0.4f, 0.6f, 1f);
+		lady.tag = "Lady Runner";
+		lady.layer = 8;
+		lady.AddComponent<Rigidbody>().useGravity = false;
+		Raycast ray = lady.AddComponent<Raycast>();
+		ray.fallspeed = 30;
+		ray.Speed = 12;
+		ray.ForceValue = 50;
+		ray.worldBoostSpead = 90;
+		ray.worldWheelchairSpead = 80;
+		ray.Bar = bar.transform;
+		ray.particle = boostParticle;
+		GameObject sweeperPlane = Quad("sweeperPlane", menu);
+		sweeperPlane.SetActive(false);
+		ray.mplan = sweeperPlane.transform;
+		ray.myCamera = camera;
+		ray.jumpClips = Clips(3);
+		ray.BoostClips = Clips(3);
+		ray.FallClips = Clips(4);
+		ray.magnetClips = Clips(1);
+		ray.source = lady.AddComponent<AudioSource>();
+		ray.mainSource = lady.AddComponent<AudioSource>();
+		ray.Jaro = Mat("Jaro");
+		ray.normalFake = normalFake;
+		ray.grimBackFake = grimFake;
+		ray.mm = Text("mm", menu, 0.5f, 0.1f);
+		AnimateTiledTexture sprite = lady.AddComponent<AnimateTiledTexture>();
+		sprite.columns = 4;
+		sprite.rows = 2;
+		sprite.framesPerSecond = 10;
+		sprite.runFrames = new int[] { 0, 1, 2, 3 };
+		sprite.deathFrames = new int[] { 4, 5, 6, 7 };
+
+		// Grim, its sprite and the tap-to-freeze plane.
+		GameObject grim = Obj("Grim", menu, 0, -5, 0);
+		grim.tag = "grim";
+		grim.AddComponent<Grim>();
+		GameObject grimSprite = Quad("GrimSprite", grim.transform, 0, 6.45f, 0.3f);
+		GameObject planeTouch = Quad("PlaneTouch", grimSprite.transform);
+		grim_animation grimAnimation = grimSprite.AddComponent<grim_animation>();
+		grimAnimation.columns = 3;
+		grimAnimation.rows = 4;
+		grimAnimation.PlaneTouch = planeTouch.transform;
+		grimAnimation.backwardAnimation = Mat("grimBackward");
+		grimAnimation.main = Mat("grimMain");
+		grimAnimation.Magic_Grim = Mat("grimMagic");
+
+		// Head start button.
+		GameObject headStart = Box("headStart", menu, 6, 7, 0, 1, 1);
+		headStart.AddComponent<singleUses>().lady = lady.transform;
+
+		// The revival offer, shown by AnimateTiledTexture on death.
+		GameObject revival = Obj("Revival", menu);
+		GameObject offer = Box("resurrection", revival.transform, 0, 3, 0, 3, 2);
+		resurectionMenu rez = offer.AddComponent<resurectionMenu>();
+		rez.notEnoughStyle = new GUIStyle();
+		rez.mfont = new Font();
+		rez.cam = camera;
+		rez.plan = offer.transform;
+		rez.gu = Text("Dots", revival.transform, 0, 0);
+		rez.guiTimerPlace = Obj("dotsPlace", revival.transform, 0, 2.5f, 0).transform;
+		rez.guiRez = Text("KeysHeld", revival.transform, 0, 0);
+		rez.RezPlace = Obj("keysPlace", revival.transform, -1, 3.5f, 0).transform;
+		rez.needGUI = Text("KeysNeeded", revival.transform, 0, 0);
+		rez.needPos = Obj("needPlace", revival.transform, 1, 3.5f, 0).transform;
+		revival.SetActive(false);
+		sprite.resurrectionPanel = revival;
+	}
+
+	static Transform Effect(string name, Transform parent)
+	{
+		GameObject g = Obj(name, parent);
+		g.AddComponent<Renderer>().sharedMaterial = Mat(name);
+		g.AddComponent<ParticleSystem>();
+		g.AddComponent<BarParticle>();
+		g.GetComponent<Renderer>().enabled = false;
+		return g.transform;
+	}
+
+	// ---------------------------------------------------------------- screens
+
+	static GameObject StartMenu()
+	{
+		GameObject root = Obj("StartMenu", null);
+		Transform howTo = Prefab(Box("HowToPlay", null, 0, 0, 0, 4, 3)).transform;
+		Transform trophies = Prefab(Box("Trophies", null, 0, 0, 0, 4, 3)).transform;
+		GameObject records = Prefab(Obj("Records", null));
+		record rec = records.AddComponent<record>();
+		rec.txtrecords = new GUIText[4];
+		for (int i = 0; i < 4; i++)
+			rec.txtrecords[i] = Text("record" + (i + 1), records.transform, 0.4f, 0.7f - i * 0.08f);
+		rec.urRecord = Text("yourRecord", records.transform, 0.4f, 0.3f);
+		GameObject noSound = Quad("noSound", root.transform, 5, 0, 0);
+		string[] buttons = { "play", "shop", "score", "tuturial", "achivement", "sound" };
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			keys key = Box(buttons[i], root.transform, -5 + 2 * i, 0, 0, 1.5f, 1).AddComponent<keys>();
+			key.tuturial = howTo;
+			key.score = records.transform;
+			key.noSound = noSound.transform;
+			key.achivement = trophies;
+		}
+
+		GameObject popMenu = Obj("PopMenu", root.transform, 3.6f, 5, 0);
+		popMenu.AddComponent<AudioSource>();
+		firstmenu pop = Box("popup", root.transform, 7, 6, 0, 1, 1).AddComponent<firstmenu>();
+		pop.popMenu = popMenu.transform;
+		pop.clip = new AudioClip();
+		Transform help = Box("HelpPanel", root.transform, 8, 2, 0, 3, 3).transform;
+		Transform achieve = Box("AchievePanel", root.transform, 8, 2, 0, 3, 3).transform;
+		Transform setting = Box("SettingPanel", root.transform, 8, 2, 0, 3, 3).transform;
+		popTuturial popHelp = Box("popTuturial", popMenu.transform, 0, 0, 0, 1, 1).AddComponent<popTuturial>();
+		popHelp.panel = help;
+		PopAchive popAchieve = Box("popAchive", popMenu.transform, 0, -1.2f, 0, 1, 1).AddComponent<PopAchive>();
+		popAchieve.panel = achieve;
+		PopSetting popSetting = Box("popSetting", popMenu.transform, 0, -2.4f, 0, 1, 1).AddComponent<PopSetting>();
+		popSetting.panel = setting;
+		popHelp.inX = popAchieve.inX = popSetting.inX = 2;
+		popHelp.outX = popAchieve.outX = popSetting.outX = 8;
+		GameObject sound = Box("Sound", setting, 0, 1, 0, 1, 1);
+		sound.AddComponent<Setting>()._sound = sound.transform;
+		Box("credit", setting, 0, 0, 0, 1, 1).AddComponent<Setting>()._sound = sound.transform;
+		Box("facebook", setting, 0, -1, 0, 1, 1).AddComponent<Setting>()._sound = sound.transform;
+
+		Obj("NameBox", root.transform).AddComponent<getName>().myfont = new Font();
+		GameObject grimModel = Obj("GrimModel", root.transform, 0, -5, 0);
+		grimModel.tag = "grim";
+		grimModel.AddComponent<Renderer>().sharedMaterial = Mat("grimModel");
+		return root;
+	}
+
+	static GameObject DeathScreen()
+	{
+		GameObject root = Obj("DeathScreen", null);
+		death_touch death = root.AddComponent<death_touch>();
+		death.key = Obj("key", root.transform).transform;
+		death.time = Text("Distance", root.transform, 0, 0);
+		death.gu = Text("Best", root.transform, 0, 0);
+		death.final = Text("Coins", root.transform, 0, 0);
+		death.grim = Obj("deadGrim", root.transform).transform;
+		GameObject best = Obj("NewBest", root.transform);
+		best.AddComponent<Animation>();
+		best.AddComponent<Renderer>().sharedMaterial = Mat("newBest");
+		death.highScorePlan = best.transform;
+		death.Gear = Obj("gearPlace", root.transform, 2, 5, 3.6f).transform;
+		death.clock = Obj("clockPlace", root.transform, -2, 5, 0).transform;
+		death.placeForBest = Obj("bestPlace", root.transform, -2, 4, 0).transform;
+		death.deathMusic = Clips(5);
+		death.music = root.AddComponent<AudioSource>();
+		Box("exit", root.transform, -3, 1, 0, 2, 1);
+		Box("restart", root.transform, 0, 1, 0, 2, 1);
+		Box("shop", root.transform, 3, 1, 0, 2, 1);
+		return root;
+	}
+
+	static GameObject Shop()
+	{
+		GameObject root = Obj("ShopScreen", null);
+		root.AddComponent<AudioSource>();
+		Transform ups = Tab("Ups", 4), store = Tab("Store", 7), singles = Tab("SingleUses", 2);
+		Transform backs = Tab("BackGrounds", 3), sounds = Tab("Sound", 2);
+		string[] buttons = { "Ups", "Store", "SingleUses", "BackGrounds", "Sound", "next", "previous", "back" };
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			shopMain main = Box(buttons[i], root.transform, -7 + 2 * i, 7, 0, 1.5f, 1).AddComponent<shopMain>();
+			main.Ups = ups;
+			main.Store = store;
+			main.SingleUses = singles;
+			main.BackGrounds = backs;
+			main.Sound = sounds;
+		}
+		just_collide focus = Obj("Focus", root.transform).AddComponent<just_collide>();
+		focus.UPMateral = Mats("upOn", 4);
+		focus.UPMateralMain = Mats("upOff", 4);
+		focus.SingleMat = Mats("singleOn", 2);
+		focus.singleMain = Mats("singleOff", 2);
+		focus.backMat = Mats("backOn", 3);
+		focus.backMain = Mats("backOff", 3);
+
+		GameObject buyButton = Box("buy", root.transform, 4, -1, 0, 2, 1);
+		PowerUps buy = buyButton.AddComponent<PowerUps>();
+		buy.BoostCosts = new int[] { 500, 1000, 2000, 4000, 8000, 16000, 0 };
+		buy.MagCost = new int[] { 500, 1000, 2000, 4000, 8000, 16000, 0 };
+		buy.wheelchairCost = new int[] { 800, 1600, 3200, 6400, 12800, 25600, 0 };
+		buy.megaPointCost = new int[] { 5, 10, 20, 40, 80, 160, 0 };
+		buy.monyStoreP = new int[] { 1, 3, 7, 20, 1, 2, 3 };
+		buy.storeGearsP = new int[] { 2000, 10000, 30000, 100000, 20, 50, 100 };
+		buy.shapes = new Texture[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
+		buy.coins = Text("ShopCoins", root.transform, 0.05f, 0.9f);
+		buy.costTxt = Text("ShopText", root.transform, 0, 0);
+		buy.ShopTxt = Text("ShopTitle", root.transform, 0, 0);
+		buy.buyTxt = Text("Price", root.transform, 0, 0);
+		buy.clip = new AudioClip();
+		buy.freezeCost = 300;
+		buy.headStartCost = 500;
+		buy.notEnoughStyle = new GUIStyle();
+		buy.shopNAme = Obj("titlePlace", root.transform, -4, 4, 0).transform;
+		buy.shopTxt = Obj("textPlace", root.transform, -4, 2, 0).transform;
+		buy.buyPlace = Obj("pricePlace", root.transform, 4, -1, 0).transform;
+		GameObject cube = Quad("CostShape", root.transform, 5, -1, 0);
+		buy.CubeForCostShape = cube.transform;
+		buy.BackCost = new int[] { 0, 1000, 2000 };
+		return root;
+	}
+
+	/// <summary>
+	/// A shop tab: its items in a row along z, three apart, the first in focus.
+	/// </summary>
+	static Transform Tab(string name, int items)
+	{
+		GameObject tab = Prefab(Obj(name, null, 0, 2, 0));
+		for (int i = 0; i < items; i++)
+			Box(name + "Item" + (i + 1), tab.transform, 0, 0, 3 * i, 2, 2);
+		return tab.transform;
+	}
+
+	static GameObject Credits()
+	{
+		GameObject root = Obj("CreditScreen", null);
+		GameObject text = Obj("creditText", root.transform);
+		text.AddComponent<GUIText>().text = "Credits: the game's team thanks you for playing";
+		credit scroll = Box("credits", root.transform, 0, 3, 0, 16, 9).AddComponent<credit>();
+		scroll.creditTXT = text.transform;
+		Box("back2", root.transform, 7, 0, -1, 1, 1).AddComponent<credit>().creditTXT = text.transform;
+		return root;
+	}
+
+	// ---------------------------------------------------------------- scene 1: the level editor
+
+	static void BuildEditor()
+	{
+		prefabs = Host.MakePrefab(new GameObject("prefabs")).transform;
+		GameObject cameraObj = Obj("Main Camera", null, 0, 0, -10);
+		cameraObj.tag = "MainCamera";
+		Camera camera = cameraObj.AddComponent<Camera>();
+		camera.orthographic = true;
+		camera.orthographicSize = 12;
+		rotateWorld.world_speed = 60;
+
+		// One page of the editor: blocks 0D..35D with cells 1..12, a few of them shown and tagged.
+		string[] tags = { "Untagged", "hazard", "collectible", "Item" };
+		for (int j = 0; j < 36; j++)
+		{
+			GameObject block = Obj(j + "D", null, -17.5f + j, -10, 0);
+			for (int i = 1; i <= 12; i++)
+			{
+				GameObject cell = Obj("" + i, block.transform, 0, i, 0);
+				cell.AddComponent<Renderer>().sharedMaterial = Mat("cell");
+				cell.GetComponent<Renderer>().enabled = i == 1 || (j % 4 == 1 && i == 3) || (j % 6 == 2 && i == 4);
+				cell.tag = i == 1 ? tags[0] : tags[j % 4];
+			}
+		}
+		SaveInLevelGenerate save = Box("save", null, 10, 10, 0, 2, 1).AddComponent<SaveInLevelGenerate>();
+		save.pageNumber = 1;
+		save.fileName = "page.txt";
+
+		Transform[] sectors = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			// Euler(angle, 90, 90) turns local z onto the ring, so the piece sits at its radius.
+			GameObject piece = Prefab(Box("sector" + (i + 1), null, 0, 0, 0, 1, 1));
+			piece.GetComponent<BoxCollider>().center = new Vector3(0, 0, 5 + i * 0.5f);
+			sectors[i] = piece.transform;
+		}
+		GameObject grimModel = Prefab(Obj("GrimModel", null));
+		grimModel.AddComponent<Renderer>().sharedMaterial = Mat("grim");
+
+		GameObject byDegree = Obj("ByDegree", null, -8, 0, 0);
+		byDegree.AddComponent<rotateWorld>();
+		loadSectorByDegree fromFile = byDegree.AddComponent<loadSectorByDegree>();
+		fromFile.sectors = sectors;
+		fromFile.lines = 72;
+		fromFile.GrimModel = grimModel;
+
+		GameObject tortazo = Obj("Tortazo", null, 8, 0, 0);
+		tortazo.AddComponent<rotateWorld>();
+		loadSectorTortazo hazards = tortazo.AddComponent<loadSectorTortazo>();
+		hazards.sectors = sectors;
+		GameObject cube = Prefab(Box("cube", null, 0, 0, 0, 0.5f, 0.5f));
+		cube.GetComponent<BoxCollider>().center = new Vector3(0, 0, 6);
+		hazards.collectibleCube = new Transform[] { cube.transform };
+		hazards.GrimModel = grimModel;
+		hazards.lines = 36;
+		hazards.gu = Text("gu", null, 0.5f, 0.5f);
+		hazards.freezeCollectibleTexture = Mat("freeze");
+		hazards.boostCollectibleTexture = Mat("boost");
+		hazards.GrimeBackwardCollectibleTexture = Mat("clock");
+	}
+}

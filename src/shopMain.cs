@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// The shop's buttons, acting by object name: a tab name opens that tab, next and previous move
+/// the tab's items one place along z, back returns to the start menu. The open tab is a clone of
+/// one of the tab prefabs; its items sit in a row at z = 0, itemSpacing, 2 * itemSpacing, ...
+/// and the one within z -1.5..1.5 is in focus.
+/// </summary>
+public class shopMain : MonoBehaviour {
+
+	public static Transform nowObj;
+	public Transform Ups;
+	public Transform Store;
+	public Transform SingleUses;
+	public Transform BackGrounds;
+	public Transform Sound;
+	public float itemSpacing = 3;
+
+	void Awake () {
+		// The first tab is opened here so just_collide.Start finds it.
+		if (nowObj == null)
+			open(Ups);
+	}
+
+	void OnMouseDown () {
+		if (transform.name == "Ups")
+			open(Ups);
+		else if (transform.name == "Store")
+			open(Store);
+		else if (transform.name == "SingleUses")
+			open(SingleUses);
+		else if (transform.name == "BackGrounds")
+			open(BackGrounds);
+		else if (transform.name == "Sound")
+			open(Sound);
+		else if (transform.name == "next")
+			move(-itemSpacing);
+		else if (transform.name == "previous")
+			move(itemSpacing);
+		else if (transform.name == "back")
+			CameraState.appScene = -1;
+	}
+
+	void open (Transform tab) {
+		if (nowObj != null)
+			Destroy(nowObj.gameObject);
+		nowObj = (Transform)Instantiate(tab);
+		nowObj.parent = transform.root;
+	}
+
+	/// <summary>
+	/// Moves every item one place; the one falling off one end of the row wraps to the other end.
+	/// </summary>
+	void move (float step) {
+		float length = nowObj.childCount * itemSpacing;
+		for (int i = 0; i < nowObj.childCount; i++) {
+			Transform item = nowObj.GetChild(i);
+			float z = item.localPosition.z + step;
+			if (z < -itemSpacing / 2)
+				z += length;
+			else if (z > length - itemSpacing / 2)
+				z -= length;
+			item.localPosition = new Vector3(item.localPosition.x, item.localPosition.y, z);
+		}
+	}
+}

@@ -1,0 +1,292 @@
+// Stand-in for the engine's API: camera, rendering, animation, audio and GUI (state only; text that is
+// shown is printed by the host).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Camera : Behaviour
+    {
+        public bool orthographic;
+        public float orthographicSize = 5f;
+        public float fieldOfView = 60f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
+        public Color backgroundColor = Color.black;
+        public float depth;
+        public float aspect { get { return (float)Screen.width / Screen.height; } }
+
+        /// <summary>The first active, enabled camera on an object tagged "MainCamera".</summary>
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject g in GameObject.FindGameObjectsWithTag("MainCamera"))
+                    foreach (Camera c in g.GetComponents<Camera>()) if (c.enabled) return c;
+                return null;
+            }
+        }
+        public static Camera mainCamera { get { return main; } }
+
+        // Half extents of the view at distance z (camera space).
+        void Half(float z, out float hw, out float hh)
+        {
+            hh = orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+            hw = hh * aspect;
+        }
+        public Vector3 WorldToViewportPoint(Vector3 p)
+        {
+            Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            float hw, hh;
+            Half(l.z, out hw, out hh);
+            return new Vector3(0.5f + l.x / (2 * hw), 0.5f + l.y / (2 * hh), l.z);
+        }
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 v = WorldToViewportPoint(p);
+            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            float hw, hh;
+            Half(v.z, out hw, out hh);
+            return transform.position + transform.rotation * new Vector3((v.x - 0.5f) * 2 * hw, (v.y - 0.5f) * 2 * hh, v.z);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 s)
+        {
+            return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
+        }
+        /// <summary>Orthographic: from the screen point on the camera plane, along the camera's forward.</summary>
+        public Ray ScreenPointToRay(Vector3 s)
+        {
+            if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0)), transform.forward);
+            Vector3 far = ScreenToWorldPoint(new Vector3(s.x, s.y, 1));
+            return new Ray(transform.position, far - transform.position);
+        }
+    }
+
+    public class Texture : Object
+    {
+        public int width, height;
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+    }
+
+    public class Material : Object
+    {
+        public Color color = Color.white;
+        public Texture mainTexture;
+        public Vector2 mainTextureOffset = Vector2.zero;
+        public Vector2 mainTextureScale = Vector2.one;
+        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
+
+        public Material() { }
+        public Material(Material source)
+        {
+            name = source.name;
+            color = source.color;
+            mainTexture = source.mainTexture;
+            mainTextureOffset = source.mainTextureOffset;
+            mainTextureScale = source.mainTextureScale;
+            offsets = new Dictionary<string, Vector2>(source.offsets);
+            scales = new Dictionary<string, Vector2>(source.scales);
+        }
+        public void SetTextureOffset(string propertyName, Vector2 offset)
+        {
+            if (propertyName == "_MainTex") mainTextureOffset = offset; else offsets[propertyName] = offset;
+        }
+        public void SetTextureScale(string propertyName, Vector2 scale)
+        {
+            if (propertyName == "_MainTex") mainTextureScale = scale; else scales[propertyName] = scale;
+        }
+        public Vector2 GetTextureOffset(string propertyName)
+        {
+            return propertyName == "_MainTex" ? mainTextureOffset : offsets.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.zero;
+        }
+        public Vector2 GetTextureScale(string propertyName)
+        {
+            return propertyName == "_MainTex" ? mainTextureScale : scales.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.one;
+        }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public Material sharedMaterial;
+        Material instance;   // the copy this renderer made; reading .material again reuses it
+
+        /// <summary>This renderer's own copy of its material, made on first access.</summary>
+        public Material material
+        {
+            get
+            {
+                if (sharedMaterial != null && sharedMaterial != instance)
+                {
+                    instance = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)" };
+                    sharedMaterial = instance;
+                }
+                return sharedMaterial;
+            }
+            set { sharedMaterial = value; }
+        }
+        public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
+        public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { sharedMaterial = value.Length > 0 ? value[0] : null; } }
+        internal override void OnCloned() { instance = null; }
+    }
+
+    public class Animation : Behaviour
+    {
+        public string clip;   // the default clip's name
+        string playing;
+        public bool isPlaying { get { return playing != null; } }
+        public bool IsPlaying(string name) { return playing == name; }
+        public bool Play() { playing = clip ?? ""; return true; }
+        public bool Play(string animation) { playing = animation; return true; }
+        public void CrossFade(string animation) { playing = animation; }
+        public void Stop() { playing = null; }
+        public void Stop(string name) { if (playing == name) playing = null; }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool loop;
+        public float volume = 1f;
+        public bool mute;
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void PlayOneShot(AudioClip c) { }
+    }
+
+    public class AudioListener : Behaviour
+    {
+        public static float volume = 1f;
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class Font : Object
+    {
+        public Material material = new Material();
+    }
+
+    /// <summary>Screen text; transform.position holds its place in viewport coordinates.</summary>
+    public class GUIText : Behaviour
+    {
+        public string text = "";
+        public Color color = Color.white;
+        public int fontSize;
+        public Font font;
+        public Material material = new Material();
+        internal string shown;   // text last printed while shown (null: not shown)
+    }
+
+    public class GUIStyleState
+    {
+        public Color textColor = Color.black;
+        public Texture2D background;
+    }
+
+    public class GUIStyle
+    {
+        public GUIStyleState normal = new GUIStyleState();
+        public int fontSize;
+        public Font font;
+        public GUIStyle() { }
+        public GUIStyle(GUIStyle other)
+        {
+            normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
+            fontSize = other.fontSize;
+            font = other.font;
+        }
+        public static GUIStyle none { get { return new GUIStyle(); } }
+    }
+
+    public class GUIContent
+    {
+        public string text;
+        public GUIContent() { text = ""; }
+        public GUIContent(string text) { this.text = text; }
+    }
+
+    public class GUISkin : ScriptableObject
+    {
+        Font fontValue;
+        public Font font { get { return fontValue ?? (fontValue = new Font()); } set { fontValue = value; } }
+        public GUIStyle label = new GUIStyle(), box = new GUIStyle(), button = new GUIStyle(), textField = new GUIStyle();
+    }
+
+    /// <summary>Immediate-mode GUI: what a script draws in OnGUI is recorded; new texts are printed.</summary>
+    public static class GUI
+    {
+        public static Color color = Color.white;
+        public static Color backgroundColor = Color.white;
+        public static Color contentColor = Color.white;
+        public static int depth;
+        public static GUISkin skin = new GUISkin();
+        internal static string nextName, focused;
+        internal static HashSet<string> drawn = new HashSet<string>(), drawnBefore = new HashSet<string>();
+        internal static string typed = "";
+
+        internal static void Reset()
+        {
+            color = backgroundColor = contentColor = Color.white;
+            skin = new GUISkin();
+            nextName = focused = null;
+            drawn.Clear(); drawnBefore.Clear();
+            typed = "";
+        }
+        internal static void EndFrame()
+        {
+            drawnBefore = drawn;
+            drawn = new HashSet<string>();
+            nextName = null;
+        }
+        static void Draw(string text)
+        {
+            nextName = null;
+            if (string.IsNullOrEmpty(text)) return;
+            if (drawn.Add(text) && !drawnBefore.Contains(text)) Host.Out.WriteLine("[GUI] " + text);
+        }
+
+        public static void Box(Rect position, string text) { Draw(text); }
+        public static void Box(Rect position, string text, GUIStyle style) { Draw(text); }
+        public static void Box(Rect position, GUIContent content) { Draw(content == null ? null : content.text); }
+        public static void Box(Rect position, GUIContent content, GUIStyle style) { Draw(content == null ? null : content.text); }
+        public static void Label(Rect position, string text) { Draw(text); }
+        public static void Label(Rect position, string text, GUIStyle style) { Draw(text); }
+        public static void Label(Rect position, GUIContent content) { Draw(content == null ? null : content.text); }
+        public static void Label(Rect position, GUIContent content, GUIStyle style) { Draw(content == null ? null : content.text); }
+
+        /// <summary>Returns the text plus whatever the host typed while this field has the focus.</summary>
+        public static string TextField(Rect position, string text) { return TextField(position, text, skin.textField); }
+        public static string TextField(Rect position, string text, GUIStyle style)
+        {
+            if (nextName != null && nextName == focused && typed.Length > 0)
+            {
+                text = (text ?? "") + typed;
+                typed = "";
+            }
+            Draw(text);
+            return text;
+        }
+        public static void SetNextControlName(string name) { nextName = name; }
+        public static void FocusControl(string name) { focused = name; }
+        public static string GetNameOfFocusedControl() { return focused ?? ""; }
+    }
+}

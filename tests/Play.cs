@@ -1,0 +1,36 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the game as a player would: the example's scene, its input commands, its frames. Each
+/// test starts from empty PlayerPrefs.
+/// </summary>
+public abstract class Play
+{
+	protected readonly StringWriter output = new StringWriter();
+
+	protected Play()
+	{
+		Host.Out = output;
+		Scenes.Load(0);
+		PlayerPrefs.DeleteAll();
+		Run("wait 2");
+	}
+
+	/// <summary>
+	/// Runs input lines, separated by ';'.
+	/// </summary>
+	protected void Run(string lines)
+	{
+		foreach (string line in lines.Split(';'))
+			Program.Run(line.Trim());
+	}
+
+	protected static bool Shown(string name)
+	{
+		return GameObject.Find(name) != null;
+	}
+}
