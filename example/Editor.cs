@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene 1: the level editor's page of blocks and the worlds built from layout files.
+/// </summary>
+public static partial class Scenes
+{
+	static void BuildEditor()
+	{
+		prefabs = Host.MakePrefab(new GameObject("prefabs")).transform;
+		GameObject cameraObj = Obj("Main Camera", null, 0, 0, -10);
+		cameraObj.tag = "MainCamera";
+		Camera camera = cameraObj.AddComponent<Camera>();
+		camera.orthographic = true;
+		camera.orthographicSize = 12;
+		rotateWorld.world_speed = 60;
+
+		// One page of the editor: blocks 0D..35D with cells 1..12, a few of them shown and tagged.
+		string[] tags = { "Untagged", "hazard", "collectible", "Item" };
+		for (int j = 0; j < 36; j++)
+		{
+			GameObject block = Obj(j + "D", null, -17.5f + j, -10, 0);
+			for (int i = 1; i <= 12; i++)
+			{
+				GameObject cell = Obj("" + i, block.transform, 0, i, 0);
+				cell.AddComponent<Renderer>().sharedMaterial = Mat("cell");
+				cell.GetComponent<Renderer>().enabled = i == 1 || (j % 4 == 1 && i == 3) || (j % 6 == 2 && i == 4);
+				cell.tag = i == 1 ? tags[0] : tags[j % 4];
+			}
+		}
+		SaveInLevelGenerate save = Box("save", null, 10, 10, 0, 2, 1).AddComponent<SaveInLevelGenerate>();
+		save.pageNumber = 1;
+		save.fileName = "page.txt";
+
+		Transform[] sectors = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			// Euler(angle, 90, 90) turns local z onto the ring, so the piece sits at its radius.
+			GameObject piece = Prefab(Box("sector" + (i + 1), null, 0, 0, 0, 1, 1));
+			piece.GetComponent<BoxCollider>().center = new Vector3(0, 0, 5 + i * 0.5f);
+			sectors[i] = piece.transform;
+		}
+		GameObject grimModel = Prefab(Obj("GrimModel", null));
+		grimModel.AddComponent<Renderer>().sharedMaterial = Mat("grim");
+
+		GameObject byDegree = Obj("ByDegree", null, -8, 0, 0);
+		byDegree.AddComponent<rotateWorld>();
+		loadSectorByDegree fromFile = byDegree.AddComponent<loadSectorByDegree>();
+		fromFile.sectors = sectors;
+		fromFile.lines = 72;
+		fromFile.GrimModel = grimModel;
+
+		GameObject tortazo = Obj("Tortazo", null, 8, 0, 0);
+		tortazo.AddComponent<rotateWorld>();
+		loadSectorTortazo hazards = tortazo.AddComponent<loadSectorTortazo>();
+		hazards.sectors = sectors;
+		GameObject cube = Prefab(Box("cube", null, 0, 0, 0, 0.5f, 0.5f));
+		cube.GetComponent<BoxCollider>().center = new Vector3(0, 0, 6);
+		hazards.collectibleCube = new Transform[] { cube.transform };
+		hazards.GrimModel = grimModel;
+		hazards.lines = 36;
+		hazards.gu = Text("gu", null, 0.5f, 0.5f);
+		hazards.freezeCollectibleTexture = Mat("freeze");
+		hazards.boostCollectibleTexture = Mat("boost");
+		hazards.GrimeBackwardCollectibleTexture = Mat("clock");
+	}
+}
