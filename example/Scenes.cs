@@ -46,6 +46,7 @@ public static partial class Scenes
 		if (parent != null)
 			g.transform.parent = parent;
 		g.transform.localPosition = new Vector3(x, y, z);
+		g.transform.localRotation = Quaternion.identity;
 		return g;
 	}
 
