@@ -10,6 +10,8 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
+		// The game's files (save.txt, file.txt, PlayerPrefs) are beside the program.
+		System.IO.Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 		bool editor = args.Length > 0 && args[0] == "editor";
 		Scenes.Load(editor ? 1 : 0);
 		string line;

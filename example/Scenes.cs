@@ -169,14 +169,9 @@ public static partial class Scenes
 	{
 		// Coin copies that fly to the bar, hazards and effects.
 		Material coinMat = Mat("coin"), boostCoinMat = Mat("boostCoin"), clockMat = Mat("clock");
-		GameObject normalFake = Prefab(Quad("normalFake", null));
-		collectibleGoTowardBar toward = normalFake.AddComponent<collectibleGoTowardBar>();
-		toward.normalCollectibleTexture = coinMat;
-		toward.boostCoinTexture = boostCoinMat;
-		GameObject megaFake = Prefab(Quad("megaPointFake", null));
-		megaFake.AddComponent<collectibleGoTowardBar>();
-		GameObject grimFake = Prefab(Quad("grimBackFake", null));
-		grimFake.AddComponent<collectibleGoTowardBar>();
+		GameObject normalFake = Fake("normalFake", coinMat, boostCoinMat);
+		GameObject megaFake = Fake("megaPointFake", coinMat, boostCoinMat);
+		GameObject grimFake = Fake("grimBackFake", coinMat, boostCoinMat);
 		GameObject[] hazards = new GameObject[13];
 		for (int i = 0; i < 13; i++)
 		{
@@ -190,8 +185,10 @@ public static partial class Scenes
 		Transform shine = Prefab(Quad("CFXM2_ShinyItem", null)).transform;
 		Transform boostParticle = Prefab(Quad("boostParticle", null)).transform;
 
-		// The turning world.
-		GameObject world = Obj("World", menu, 0, -5, 0);
+		// The turning world: the runner stands inside the ring at its bottom, so turning right (z
+		// lowering) brings the rows from the right. Column 8 is under the runner at z = 270; slot n's
+		// top is 0.5 * (n - 1) above slot 1's, nearer the centre.
+		GameObject world = Obj("World", menu, 0, 12.95f, 0);
 		world.transform.rotation = Quaternion.Euler(0, 0, 270);
 		world.AddComponent<rotateWorld>();
 		RandomizedLoadSector generator = world.AddComponent<RandomizedLoadSector>();
@@ -205,11 +202,11 @@ public static partial class Scenes
 			column.localRotation = columnC.localRotation = Quaternion.Euler(0, 0, 90 + 10 * (d - 8));
 			for (int n = 1; n <= 20; n++)
 			{
-				float top = 5.95f + 0.5f * (n - 1);
-				GameObject platform = Box("" + n, column, 0, top - 0.2f, 0, top * 0.1745f * 1.05f, 0.4f);
+				float top = 12 - 0.5f * (n - 1);
+				GameObject platform = Box("" + n, column, 0, -top - 0.2f, 0, top * 0.1745f * 1.05f, 0.4f);
 				platform.GetComponent<Renderer>().sharedMaterial = platformMat;
 				platform.GetComponent<BoxCollider>().enabled = false;
-				GameObject slot = Box("" + n, columnC, 0, top + 0.45f, 0, 0.5f, 0.5f);
+				GameObject slot = Box("" + n, columnC, 0, 0.45f - top, 0, 0.5f, 0.5f);
 				slot.GetComponent<Renderer>().sharedMaterial = slotMat;
 				slot.GetComponent<BoxCollider>().enabled = false;
 				slot.layer = 8;
@@ -222,8 +219,8 @@ public static partial class Scenes
 			}
 		}
 		generator.GrimModel = Prefab(Obj("GrimModel", null));
-		generator.DeadlinePluse = 0.5f;
-		generator.DeadlineMinus = 0.5f;
+		generator.DeadlinePluse = 0.3f;
+		generator.DeadlineMinus = 0.3f;
 		generator.gu = Text("gu", menu, 0.5f, 0.5f);
 		generator.breathing = new AudioSource[] { world.AddComponent<AudioSource>(), world.AddComponent<AudioSource>() };
 		generator.boostCollectibleTexture = Mat("broomstick");
@@ -240,16 +237,16 @@ public static partial class Scenes
 		generator.generatRatio1 = generator.generatRatio2 = generator.generatRatio3 = generator.generatRatio4 = 6;
 		generator.generatRatio5 = generator.generatRatio6 = generator.generatRatio7 = generator.generatRatio8 = 5;
 		generator.generatRatio9 = generator.generatRatio10 = generator.generatRatio11 = 4;
-		generator.chunkSpeed_1 = Steps(12, 45, 2);
-		generator.chunkSpeed_2 = Steps(11, 55, 2);
-		generator.chunkSpeed_3 = Steps(10, 60, 2);
-		generator.chunkSpeed_4 = Steps(9, 65, 2);
-		generator.chunkSpeed_5 = Steps(8, 70, 2);
+		generator.chunkSpeed_1 = Steps(12, 30, 1);
+		generator.chunkSpeed_2 = Steps(11, 36, 1);
+		generator.chunkSpeed_3 = Steps(10, 40, 1);
+		generator.chunkSpeed_4 = Steps(9, 44, 1);
+		generator.chunkSpeed_5 = Steps(8, 48, 1);
 		generator.grimSpeed_1 = Steps(12, 1, 0);
-		generator.grimSpeed_2 = Steps(11, 2, 0);
-		generator.grimSpeed_3 = Steps(10, 2, 0);
-		generator.grimSpeed_4 = Steps(9, 3, 0);
-		generator.grimSpeed_5 = Steps(8, 3, 0);
+		generator.grimSpeed_2 = Steps(11, 1, 0);
+		generator.grimSpeed_3 = Steps(10, 1, 0);
+		generator.grimSpeed_4 = Steps(9, 2, 0);
+		generator.grimSpeed_5 = Steps(8, 2, 0);
 		generator.normalSize = 1;
 		generator.HazardsObj = hazards;
 		GUIText day = Text("Day", menu, 0.5f, 0.7f);
@@ -299,7 +296,7 @@ public static partial class Scenes
 		Obj("Touch", menu).AddComponent<Touchmanager>();
 
 		// The runner.
-		GameObject lady = Box("Lady Runner", menu, 0, 1.45f, 0.4f, 0.6f, 1f);
+		GameObject lady = Box("Lady Runner", menu, 0, 1.45f, 0.4f, 0.2f, 1f);
 		lady.tag = "Lady Runner";
 		lady.layer = 8;
 		lady.AddComponent<Rigidbody>().useGravity = false;
@@ -333,10 +330,11 @@ public static partial class Scenes
 		sprite.deathFrames = new int[] { 4, 5, 6, 7 };
 
 		// Grim, its sprite and the tap-to-freeze plane.
-		GameObject grim = Obj("Grim", menu, 0, -5, 0);
+		// Grim turns about the ring's centre; a negative angle is behind the runner.
+		GameObject grim = Obj("Grim", menu, 0, 12.95f, 0);
 		grim.tag = "grim";
-		grim.AddComponent<Grim>();
-		GameObject grimSprite = Quad("GrimSprite", grim.transform, 0, 6.45f, 0.3f);
+		grim.AddComponent<Grim>().degreesPerGap = -6;
+		GameObject grimSprite = Quad("GrimSprite", grim.transform, 0, -11.5f, 0.3f);
 		GameObject planeTouch = Quad("PlaneTouch", grimSprite.transform);
 		grim_animation grimAnimation = grimSprite.AddComponent<grim_animation>();
 		grimAnimation.columns = 3;
@@ -366,6 +364,17 @@ public static partial class Scenes
 		rez.needPos = Obj("needPlace", revival.transform, 1, 3.5f, 0).transform;
 		revival.SetActive(false);
 		sprite.resurrectionPanel = revival;
+	}
+
+	/// <summary>
+	/// A collected pickup's copy that flies to the bar (or to the runner under a magnet).
+	/// </summary>
+	static GameObject Fake(string name, Material coin, Material boostCoin)
+	{
+		collectibleGoTowardBar toward = Prefab(Quad(name, null)).AddComponent<collectibleGoTowardBar>();
+		toward.normalCollectibleTexture = coin;
+		toward.boostCoinTexture = boostCoin;
+		return toward.gameObject;
 	}
 
 	static Transform Effect(string name, Transform parent)

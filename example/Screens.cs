@@ -49,7 +49,7 @@ public static partial class Scenes
 		Box("facebook", setting, 0, -1, 0, 1, 1).AddComponent<Setting>()._sound = sound.transform;
 
 		Obj("NameBox", root.transform).AddComponent<getName>().myfont = new Font();
-		GameObject grimModel = Obj("GrimModel", root.transform, 0, -5, 0);
+		GameObject grimModel = Obj("GrimModel", root.transform, 0, 12.95f, 0);
 		grimModel.tag = "grim";
 		grimModel.AddComponent<Renderer>().sharedMaterial = Mat("grimModel");
 		return root;
