@@ -112,7 +112,6 @@ public static partial class Scenes
 		buy.monyStoreP = new int[] { 1, 3, 7, 20, 1, 2, 3 };
 		buy.storeGearsP = new int[] { 2000, 10000, 30000, 100000, 20, 50, 100 };
 		buy.shapes = new Texture[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
-		buy.coins = Text("ShopCoins", root.transform, 0.05f, 0.9f);
 		buy.costTxt = Text("ShopText", root.transform, 0, 0);
 		buy.ShopTxt = Text("ShopTitle", root.transform, 0, 0);
 		buy.buyTxt = Text("Price", root.transform, 0, 0);
@@ -130,13 +129,13 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// A shop tab: its items in a row along z, three apart, the first in focus.
+	/// A shop tab: its items in a row along z, shopMain.itemSpacing (4) apart, the first in focus.
 	/// </summary>
 	static Transform Tab(string name, int items)
 	{
 		GameObject tab = Prefab(Obj(name, null, 0, 2, 0));
 		for (int i = 0; i < items; i++)
-			Box(name + "Item" + (i + 1), tab.transform, 0, 0, 3 * i, 2, 2);
+			Box(name + "Item" + (i + 1), tab.transform, 0, 0, 4 * i, 2, 2);
 		return tab.transform;
 	}
 

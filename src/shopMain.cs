@@ -2,9 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// The shop's buttons, acting by object name: a tab name opens that tab, next and previous move
-/// the tab's items one place along z, back returns to the start menu. The open tab is a clone of
-/// one of the tab prefabs; its items sit in a row at z = 0, itemSpacing, 2 * itemSpacing, ...
-/// and the one within z -1.5..1.5 is in focus.
+/// the tab's items one place along z at moveSpeed, back returns to the start menu. The open tab
+/// is a clone of one of the tab prefabs; its items sit in a row at z = 0, itemSpacing,
+/// 2 * itemSpacing, ... and the one within z -1.5..1.5 is in focus. With itemSpacing over 3 a
+/// move passes a moment with none in focus, when just_collide puts the last one back.
 /// </summary>
 public class shopMain : MonoBehaviour {
 
@@ -14,7 +15,9 @@ public class shopMain : MonoBehaviour {
 	public Transform SingleUses;
 	public Transform BackGrounds;
 	public Transform Sound;
-	public float itemSpacing = 3;
+	public float itemSpacing = 4;
+	public float moveSpeed = 20;
+	float toMove;
 
 	void Awake () {
 		// The first tab is opened here so just_collide.Start finds it.
@@ -34,11 +37,19 @@ public class shopMain : MonoBehaviour {
 		else if (transform.name == "Sound")
 			open(Sound);
 		else if (transform.name == "next")
-			move(-itemSpacing);
+			toMove -= itemSpacing;
 		else if (transform.name == "previous")
-			move(itemSpacing);
+			toMove += itemSpacing;
 		else if (transform.name == "back")
 			CameraState.appScene = -1;
+	}
+
+	void Update () {
+		if (toMove == 0)
+			return;
+		float step = Mathf.Clamp(toMove, -moveSpeed * Time.deltaTime, moveSpeed * Time.deltaTime);
+		toMove -= step;
+		move(step);
 	}
 
 	void open (Transform tab) {
@@ -46,10 +57,12 @@ public class shopMain : MonoBehaviour {
 			Destroy(nowObj.gameObject);
 		nowObj = (Transform)Instantiate(tab);
 		nowObj.parent = transform.root;
+		// just_collide starts over on the new tab, or it would keep the old tab's store item.
+		((just_collide)FindObjectOfType(typeof(just_collide))).Start();
 	}
 
 	/// <summary>
-	/// Moves every item one place; the one falling off one end of the row wraps to the other end.
+	/// Moves every item by step; the one falling off one end of the row wraps to the other end.
 	/// </summary>
 	void move (float step) {
 		float length = nowObj.childCount * itemSpacing;
