@@ -12,6 +12,10 @@ public class Grim : MonoBehaviour {
 	public float freezeTime = 5;
 	public float backwardTime = 3;
 	public float backwardSpeed = 4;
+	/// <summary>
+	/// Grim's speed until RandomizedLoadSector sets one for the page.
+	/// </summary>
+	public float startSpeed = 1;
 
 	public static bool animStart;
 	public static bool backBar;
@@ -45,8 +49,9 @@ public class Grim : MonoBehaviour {
 		grimIsNear = false;
 		freezeCounting = false;
 		clearCount = false;
-		// Every run and every revival begins with Grim at the start gap.
+		// Every run and every revival begins with Grim at the start gap and speed.
 		RandomizedLoadSector.deadline = startGap;
+		forward_Speed = startSpeed;
 	}
 
 	void Update () {

@@ -29,6 +29,21 @@ public abstract class Play
 			Program.Run(line.Trim());
 	}
 
+	protected static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<GUIText>().text;
+	}
+
+	protected static float RunnerY()
+	{
+		return GameObject.Find("Lady Runner").transform.position.y;
+	}
+
+	protected static float WorldZ()
+	{
+		return GameObject.Find("World").transform.eulerAngles.z;
+	}
+
 	protected static bool Shown(string name)
 	{
 		return GameObject.Find(name) != null;

@@ -4,11 +4,6 @@ using Xunit;
 
 public class ShopTests : Play
 {
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<GUIText>().text;
-	}
-
 	static Transform Item(int n)
 	{
 		return shopMain.nowObj.GetChild(n - 1);

@@ -1,0 +1,78 @@
+using UnityEngine;
+using Xunit;
+
+public class RunTests : Play
+{
+	[Fact]
+	public void HoldingRightPlacesRowsGrowsTheTimerAndTheDeadlineAndAJumpLands()
+	{
+		Run("click play; wait 20");
+		int row = RandomizedLoadSector.counter;
+		float deadline = RandomizedLoadSector.deadline;
+		Run("hold right; wait 180");
+		Assert.True(RandomizedLoadSector.counter > row + 5);
+		Assert.True(TimeManager.myTime > 5);
+		Assert.Equal(TimeManager.myTime.ToString(), Text("Timer"));
+		Assert.Equal(TimeManager.myTime, rotateWorld.record);
+		Assert.True(RandomizedLoadSector.deadline > deadline);
+		float ground = RunnerY();
+		Run("key space; wait 10");
+		Assert.True(RunnerY() > ground + 0.5f);
+		Run("wait 50");
+		Assert.True(Raycast.grounded);
+		Assert.InRange(RunnerY(), 1.4f, 3.5f);
+		Assert.False(Raycast.ladyDeath);
+	}
+
+	[Fact]
+	public void LeftTurnsBackNeitherStopsAndDirectionChangesCount()
+	{
+		Run("click play; wait 20; hold right; wait 60");
+		float z = WorldZ();
+		int row = RandomizedLoadSector.counter;
+		Run("release right; hold left; wait 30");
+		Assert.True(WorldZ() > z);
+		Assert.True(RandomizedLoadSector.counter < row);
+		Assert.Equal(1, rotateWorld.rightLeftCount);
+		Assert.True(RandomizedLoadSector.goBackSector > 0);
+		Run("release left; wait 2");
+		z = WorldZ();
+		float deadline = RandomizedLoadSector.deadline;
+		Run("wait 60");
+		Assert.True(rotateWorld.stop);
+		Assert.Equal(z, WorldZ());
+		Assert.True(RandomizedLoadSector.deadline < deadline);
+	}
+
+	[Fact]
+	public void EscapePausesAndResumesTheRun()
+	{
+		Run("click play; wait 20; hold right; key escape; wait 2");
+		float z = WorldZ();
+		Run("wait 30");
+		Assert.Equal(z, WorldZ());
+		Run("key escape; wait 30");
+		Assert.NotEqual(z, WorldZ());
+	}
+
+	[Fact]
+	public void TheTapThatStartedTheRunDoesNotJumpALaterOneDoes()
+	{
+		Run("click play; wait 1");
+		Assert.True(GameObject.Find("Gameplay").GetComponent<justStart>().justEnabled);
+		Run("tap Lady Runner");
+		Assert.False(Touchmanager.justJump);
+		Run("hold right; wait 30; tap Lady Runner");
+		Assert.True(Raycast.jumping);
+	}
+
+	[Fact]
+	public void TheTutorialShowsOncePerVisitOfTheMenu()
+	{
+		Run("click play; wait 2");
+		Assert.True(Shown("tutorial"));
+		Run("wait 200");
+		Assert.False(Shown("tutorial"));
+		Assert.False(tutorialInGame.tutoSetActive);
+	}
+}
