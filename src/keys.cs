@@ -9,8 +9,8 @@ public class keys : MonoBehaviour {
 	public Transform score;
 	public Transform credit;
 	public Transform noSound;
-	private Transform menu;
-	private Transform menu1;
+	private static Transform menu;
+	private static Transform menu1;
 	public Transform achivement;
 	public static bool soundActive;
 	public static bool tuturialActive;
