@@ -56,7 +56,7 @@ public class record : MonoBehaviour
 		txtrecords [3].text = names [3] + " : " + score [3];
 
 			
-		StreamWriter write = new StreamWriter (System.IO.File.OpenWrite ("save.txt"));
+		StreamWriter write = new StreamWriter (System.IO.File.Create ("save.txt"));
 		using (write) {
 				float edit = (float)Convert.ToDouble (rotateWorld.record);
 				bool done = false;
