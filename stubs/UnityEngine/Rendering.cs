@@ -256,6 +256,8 @@ namespace UnityEngine
             drawnBefore = drawn;
             drawn = new HashSet<string>();
             nextName = null;
+            // Keys typed while no field has the focus are lost.
+            typed = "";
         }
         static void Draw(string text)
         {
