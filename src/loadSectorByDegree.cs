@@ -82,6 +82,7 @@ public class loadSectorByDegree : MonoBehaviour {
 				// Snaps the reference angle to the next multiple of 10 so small overshoots do not
 				// start a second step.
 				lastRotation.eulerAngles = new Vector3(0,0, (float)(Math.Ceiling(transform.rotation.eulerAngles.z/10.0f)) * 10.0f);
+				counter %= lines;
 				for(int element = 0 ; element < allPlatforms[counter].Length; element++){
 					if(allPlatforms[counter][element] != string.Empty && allPlatforms[counter][element] != " "){
 						sector= Instantiate(sectors[Convert.ToInt32(allPlatforms[counter][element]) - 1] , new Vector3(0,0,0) , Quaternion.Euler(320 - zRotationDiffrence,90,90)) as Transform;
@@ -89,7 +90,8 @@ public class loadSectorByDegree : MonoBehaviour {
 						sector.parent = transform;
 					}
 				}
-				// Keeps 25 rows alive by removing the row that is now 25 behind.
+				// Keeps 25 rows alive by removing the row that is now 25 behind, round the file's rows.
+				if(counter < 25) counter += lines;
 				if(counter > 24){
 					for(int element = 0 ; element < allPlatforms[counter - 25].Length; element++){
 						if(transform.Find("sector[" + (counter - 25) + "]" + "(" + allPlatforms[counter - 25][element] + ")") != null){
@@ -103,8 +105,9 @@ public class loadSectorByDegree : MonoBehaviour {
 			}
 			if(rotateWorld.isLeft){
 				// Turning left steps back first, rebuilds the row 25 behind and removes the front
-				// row, reversing the right step.
+				// row, reversing the right step. Rows are counted round the rows of the file.
 				counter -= 1;
+				while(counter < 25) counter += lines;
 				deadline -= 0.1f;
 				Debug.Log("deadline =" + deadline);
 				float zRotationDiffrence = (transform.rotation.eulerAngles.z) - (lastRotation.eulerAngles.z);
@@ -115,6 +118,7 @@ public class loadSectorByDegree : MonoBehaviour {
 						sector.parent = transform;
 					}
 				}
+				counter %= lines;
 				for(int element = 0 ; element < allPlatforms[counter].Length; element ++){
 					if(transform.Find("sector[" + (counter) + "]" + "(" + allPlatforms[counter][element] + ")")!= null){
 						Destroy(transform.Find("sector[" + (counter) + "]" + "(" + allPlatforms[counter][element] + ")").gameObject);

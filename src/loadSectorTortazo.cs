@@ -147,7 +147,8 @@ public class loadSectorTortazo : MonoBehaviour
 			  // lastRotation snaps up to the next multiple of 10, so z = 23 gives 30.
 			  lastRotation.eulerAngles = new Vector3(0,0,(float)(Math.Ceiling(transform.rotation.eulerAngles.z/10)*10));
 			  
-			  // Turning right spawns row counter ahead of the world.
+			  // Turning right spawns row counter ahead of the world; counter is kept within the ring of rows.
+			  counter %= lines;
 			  for(int i = 1; i < allPlatforms[counter].Length;i++){
 				if(allPlatforms[counter][i]!=string.Empty && allPlatforms[counter][i] != " "){
 					
@@ -181,14 +182,14 @@ public class loadSectorTortazo : MonoBehaviour
 						sector.parent=transform;
 					}
 					else if(i <= Convert.ToInt32(allPlatforms[counter][0])){
-						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(270-diff,90,90)) as Transform;
+						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(260-diff,90,90)) as Transform;
 						sector.name = "sector["+counter+"]("+allPlatforms[counter][i]+")";
 						sector.parent=transform;
 						// The static number counts safe platforms spawned while turning right.
 						number++;
 					}
 					else{
-						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(270-diff,90,90)) as Transform;
+						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(260-diff,90,90)) as Transform;
 						sector.renderer.material.color = Color.red;
 						sector.gameObject.AddComponent<Hazard>();
 						sector.collider.isTrigger = true;
@@ -199,6 +200,7 @@ public class loadSectorTortazo : MonoBehaviour
 				}
 			}	
 			//Removing conflicting hazards			
+			if(counter < 36) counter += lines;
 			if(counter > 35){
 						for(int i=1; i < allPlatforms[counter-36].Length;i++){
 							
@@ -213,8 +215,9 @@ public class loadSectorTortazo : MonoBehaviour
 
 
 			// Turning left steps back one row, respawns row counter-36 behind, and destroys row
-			// counter.
+			// counter, both taken within the ring of rows.
 			counter --;
+			while(counter < 36) counter += lines;
 			
 			
 			var diff2 = transform.rotation.eulerAngles.z-lastRotation.eulerAngles.z;
@@ -252,12 +255,12 @@ public class loadSectorTortazo : MonoBehaviour
 						sector.parent=transform;
 					}
 					else if(i <= Convert.ToInt32(allPlatforms[counter-36][0])){
-						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter-36][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(260-diff2,90,90)) as Transform;
+						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter-36][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(270-diff2,90,90)) as Transform;
 						sector.name = "sector["+(counter-36)+"]("+allPlatforms[counter-36][i]+")";
 						sector.parent=transform;
 					}
 					else{
-						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter-36][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(260-diff2,90,90)) as Transform;
+						sector = Instantiate(sectors[(Convert.ToInt32(allPlatforms[counter-36][i]))-1], new Vector3 (0,0,0),Quaternion.Euler(270-diff2,90,90)) as Transform;
 						sector.renderer.material.color = Color.red;
 						sector.gameObject.AddComponent<Hazard>();
 						sector.collider.isTrigger = true;
@@ -268,6 +271,7 @@ public class loadSectorTortazo : MonoBehaviour
 				}	
 			}	
 			
+			counter %= lines;
 			for(int i=1; i < allPlatforms[counter].Length;i++){
 				
 				if(transform.Find("sector["+counter+"]("+allPlatforms[counter][i]+")") != null){
