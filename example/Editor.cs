@@ -15,16 +15,17 @@ public static partial class Scenes
 		camera.orthographicSize = 12;
 		rotateWorld.world_speed = 60;
 
-		// One page of the editor: blocks 0D..35D with cells 1..12, a few of them shown and tagged.
+		// One page of the editor, under the worlds: blocks 0D..35D with cells 1..12. Cell 1 is shown
+		// plain in every block; cell 2 + j % 4 is shown as a hazard, a collectible or an Item.
 		string[] tags = { "Untagged", "hazard", "collectible", "Item" };
 		for (int j = 0; j < 36; j++)
 		{
-			GameObject block = Obj(j + "D", null, -17.5f + j, -10, 0);
+			GameObject block = Obj(j + "D", null, -17.5f + j, -22, 0);
 			for (int i = 1; i <= 12; i++)
 			{
 				GameObject cell = Obj("" + i, block.transform, 0, i, 0);
 				cell.AddComponent<Renderer>().sharedMaterial = Mat("cell");
-				cell.GetComponent<Renderer>().enabled = i == 1 || (j % 4 == 1 && i == 3) || (j % 6 == 2 && i == 4);
+				cell.GetComponent<Renderer>().enabled = i == 1 || (j % 4 != 0 && i == 2 + j % 4);
 				cell.tag = i == 1 ? tags[0] : tags[j % 4];
 			}
 		}
@@ -43,20 +44,22 @@ public static partial class Scenes
 		GameObject grimModel = Prefab(Obj("GrimModel", null));
 		grimModel.AddComponent<Renderer>().sharedMaterial = Mat("grim");
 
-		GameObject byDegree = Obj("ByDegree", null, -8, 0, 0);
+		// Both worlds turn about the origin, where the loaders place their rows.
+		GameObject byDegree = Obj("ByDegree", null);
 		byDegree.AddComponent<rotateWorld>();
 		loadSectorByDegree fromFile = byDegree.AddComponent<loadSectorByDegree>();
 		fromFile.sectors = sectors;
 		fromFile.lines = 72;
 		fromFile.GrimModel = grimModel;
 
-		GameObject tortazo = Obj("Tortazo", null, 8, 0, 0);
+		GameObject tortazo = Obj("Tortazo", null);
 		tortazo.AddComponent<rotateWorld>();
 		loadSectorTortazo hazards = tortazo.AddComponent<loadSectorTortazo>();
 		hazards.sectors = sectors;
-		GameObject cube = Prefab(Box("cube", null, 0, 0, 0, 0.5f, 0.5f));
-		cube.GetComponent<BoxCollider>().center = new Vector3(0, 0, 6);
-		hazards.collectibleCube = new Transform[] { cube.transform };
+		// Collectible n (fileHazard's cube id) stands above the ring's top, at the height of sector n.
+		hazards.collectibleCube = new Transform[3];
+		for (int i = 0; i < 3; i++)
+			hazards.collectibleCube[i] = Prefab(Box("cube" + (i + 1), null, 0, 5.75f + i * 0.5f, 0, 0.5f, 0.5f)).transform;
 		hazards.GrimModel = grimModel;
 		hazards.lines = 36;
 		hazards.gu = Text("gu", null, 0.5f, 0.5f);
