@@ -483,6 +483,8 @@ if(singleUses.resurrect){
 // The loop leaves counter one past the page. Stepping back keeps it on the page's last row,
 // matching the state after normal placement.
 counter--;
+// The world is back at row 0: the rows between would count as turned, adding to the distance.
+lastUpdatedDegree=0;
 
 	
 	singleUses.resurrect=false;
