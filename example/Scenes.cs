@@ -219,7 +219,9 @@ public static partial class Scenes
 			}
 		}
 		generator.GrimModel = Prefab(Obj("GrimModel", null));
-		generator.DeadlinePluse = 0.3f;
+		// A row run right gains more than Grim closes meanwhile (page speeds 30..55 degrees a second,
+		// Grim 1 or 2 a second), so the runner outruns Grim at every difficulty.
+		generator.DeadlinePluse = 0.5f;
 		generator.DeadlineMinus = 0.3f;
 		generator.gu = Text("gu", menu, 0.5f, 0.5f);
 		generator.breathing = new AudioSource[] { world.AddComponent<AudioSource>(), world.AddComponent<AudioSource>() };
