@@ -532,6 +532,7 @@ public class Raycast : MonoBehaviour
                         // The world speed is saved here and restored when boost ends, since boost
                         // overwrites it every frame.
                         SaveSpeed = rotateWorld.world_speed;
+                        transform.localScale *= 1.7f;
                         rigidbody.AddForce(3.45f*(new Vector3(0,1,0)),ForceMode.VelocityChange);
 
                         Bar.animation.CrossFade("Bar_Come");
@@ -659,8 +660,7 @@ public class Raycast : MonoBehaviour
                         JumpFallBoost = false;
                         Boost = false;
                         Grim.flag = false;
-                        // Divides scale by 1.7; the matching enlargement is not in this method, so
-                        // ending without it shrinks the player each time.
+                        // Divides scale by 1.7, undoing the enlargement at the start of boost.
                         transform.localScale /= 1.7f;
                         
                     }
@@ -685,6 +685,7 @@ public class Raycast : MonoBehaviour
                         rigidbody.velocity = new Vector3(0, 0, 0);
                         transform.position = new Vector3(transform.position.x, transform.position.y, 0.9f);
                         SaveSpeed = rotateWorld.world_speed;
+                        transform.localScale *= 1.7f;
                     }
                     else if (wheelchairCounter < wheelchairTime)
                     {
