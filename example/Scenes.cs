@@ -209,6 +209,8 @@ public static partial class Scenes
 				GameObject slot = Box("" + n, columnC, 0, 0.45f - top, 0, 0.5f, 0.5f);
 				slot.GetComponent<Renderer>().sharedMaterial = slotMat;
 				slot.GetComponent<BoxCollider>().enabled = false;
+				// Deep enough along z to meet the runner in its boost lane (z -1.2) as well as its own (0.4).
+				slot.GetComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 4);
 				slot.layer = 8;
 				Collectible collectible = slot.AddComponent<Collectible>();
 				collectible.normalFake = normalFake;
