@@ -197,8 +197,12 @@ namespace UnityEngine
                     Vector3 smin = new Vector3(min.x, Math.Min(min.y, pmin.y), min.z);
                     Vector3 smax = new Vector3(max.x, Math.Max(max.y, pmax.y), max.z);
                     if (!Overlap(smin, smax, cmin, cmax)) continue;
-                    bool lands = cmax.y <= pmin.y + 0.05f || (rb.velocity.y < 0 && min.y > (cmin.y + cmax.y) / 2);
-                    if (lands && cmax.y > best) best = cmax.y;
+                    // A turned box's top under the body's middle lies below its highest corner.
+                    float top = cmax.y;
+                    foreach (RaycastHit h in RaycastAll(new Vector3((min.x + max.x) / 2, cmax.y + 0.01f, (min.z + max.z) / 2), Vector3.down, cmax.y - cmin.y + 0.02f, AllLayers))
+                        if (h.collider == c) top = h.point.y;
+                    bool lands = top <= pmin.y + 0.05f || (rb.velocity.y < 0 && min.y > (cmin.y + cmax.y) / 2);
+                    if (lands && top > best) best = top;
                 }
                 if (best > float.NegativeInfinity && min.y < best)
                 {
