@@ -1,0 +1,127 @@
+using UnityEngine;
+using Xunit;
+
+public class PickupTests : Play
+{
+	public PickupTests()
+	{
+		// As when the program starts: no clock left over from an earlier run.
+		Bar.Collectiblecount = 0;
+	}
+
+	/// <summary>
+	/// Sets up collectible slot n of column d the way RandomizedLoadSector places a pickup. At the
+	/// start the runner stands on platform 1 of column 8 and columns 9..12 hold nothing.
+	/// </summary>
+	static Transform Place(string tag, int d, int n)
+	{
+		Transform slot = GameObject.Find("World").transform.Find("allCollectibles/" + d + "C").GetChild(n - 1);
+		slot.gameObject.SetActive(true);
+		slot.collider.enabled = true;
+		slot.tag = tag;
+		slot.GetComponent<Collectible>().enabled = true;
+		slot.collider.isTrigger = true;
+		return slot;
+	}
+
+	void RunUntil(System.Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++)
+			Run("wait 1");
+	}
+
+	[Fact]
+	public void ACoinScoresPlaysAGearShowsItsEffectAndItsCopyFliesToTheBar()
+	{
+		Run("click play; wait 3; hold right");
+		RunUntil(() => ScoringSYS.score > 0, 120);
+		GameObject copy = GameObject.FindGameObjectWithTag("normalFake");
+		Run("release right");
+		Assert.Equal(1, ScoringSYS.score);
+		Assert.Contains("[Score] 1", output.ToString());
+		ScoringSYS scoring = GameObject.Find("Score").GetComponent<ScoringSYS>();
+		Assert.True(scoring.source.isPlaying);
+		Assert.Same(scoring.GearsClips[0], scoring.source.clip);
+		Renderer effect = GameObject.Find("CoinEffect").renderer;
+		Assert.True(effect.enabled);
+		Vector3 bar = GameObject.Find("Bar").transform.position, last = copy.transform.position;
+		float alpha = 1;
+		for (int i = 0; i < 60 && copy != null; i++)
+		{
+			last = copy.transform.position;
+			alpha = copy.renderer.material.color.a;
+			Run("wait 1");
+		}
+		Assert.True(copy == null);
+		Assert.True(Vector3.Distance(last, bar) <= 2);
+		Assert.True(alpha < 0.5f);
+		Run("wait 120");
+		Assert.False(effect.enabled);
+	}
+
+	[Fact]
+	public void ThreeClocksSendGrimBackwardAndTheBarFillsThenDrains()
+	{
+		Run("click play; wait 3");
+		for (int d = 9; d <= 11; d++)
+			Place("Grimbackward", d, 1);
+		Run("hold right");
+		RunUntil(() => Grim.backward, 60);
+		Run("release right");
+		Assert.True(Grim.backBar);
+		float gap = RandomizedLoadSector.deadline, most = 0;
+		Transform fill = GameObject.Find("barColor").transform;
+		for (int i = 0; i < 60; i++)
+		{
+			Run("wait 1");
+			most = Mathf.Max(most, fill.localScale.x);
+		}
+		Assert.True(most >= 1);
+		Assert.True(fill.localScale.x < 0.1f);
+		Assert.Equal(0, Bar.Collectiblecount);
+		Assert.True(RandomizedLoadSector.deadline > gap + 2);
+		Run("wait 150");
+		Assert.False(Grim.backward);
+	}
+
+	[Fact]
+	public void AMagnetPullsTheCoinsInRangeForItsTimeAndScoresThemOnArrival()
+	{
+		Run("click play; wait 3");
+		Place("magnet", 9, 1);
+		Transform near = Place("normal", 10, 4), far = Place("normal", 11, 10);
+		int pulled = ScoringSYS.scoreMagnet;
+		Run("hold right");
+		RunUntil(() => Raycast.magnet, 30);
+		Run("wait 2");
+		Assert.False(near.gameObject.activeSelf);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("normalMagnetFake"));
+		Run("wait 30");
+		Assert.True(ScoringSYS.scoreMagnet > pulled);
+		Assert.True(far.gameObject.activeSelf);
+		Assert.Equal("normal", far.tag);
+		Run("wait " + (int)(Raycast.MagnetTime * 60));
+		Assert.False(Raycast.magnet);
+	}
+
+	[Fact]
+	public void ABoostLiftsTheRunnerHoldsGrimOffAndItsEndGivesBackTheWorldSpeed()
+	{
+		Run("click play; wait 3");
+		Place("boost", 9, 1);
+		float speed = rotateWorld.world_speed;
+		Run("hold right");
+		RunUntil(() => Raycast.Boost, 30);
+		Run("wait 120");
+		Transform lady = GameObject.Find("Lady Runner").transform;
+		Assert.True(RunnerY() > 6);
+		Assert.True(Grim.flag);
+		Assert.Equal(lady.GetComponent<Raycast>().worldBoostSpead, rotateWorld.world_speed);
+		Assert.Contains(RandomizedLoadSector.platformsName, name => name.StartsWith("boost"));
+		RunUntil(() => !Raycast.Boost, 900);
+		Assert.False(Raycast.Boost);
+		Assert.Equal(speed, rotateWorld.world_speed);
+		Assert.False(Grim.flag);
+		Assert.Equal(Vector3.one, lady.localScale);
+	}
+}
