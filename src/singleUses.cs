@@ -12,7 +12,7 @@ public class singleUses : MonoBehaviour {
 	/// <summary>
 	/// World degrees per second during the flight.
 	/// </summary>
-	public float headStartSpeed = 200;
+	public float headStartSpeed = 400;
 	public static bool resurrect;
 	public static bool endOfResurrection;
 	public static bool headStart;
