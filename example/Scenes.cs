@@ -283,7 +283,7 @@ public static partial class Scenes
 		positioning.Timer = timer;
 		positioning.bar = bar.transform;
 		achievmentChecking achievements = Obj("Achievements", menu).AddComponent<achievmentChecking>();
-		achievements.totalNumberOfAchievment = 6;
+		achievements.totalNumberOfAchievment = 9;
 		achievements.achievmentStyle = new GUIStyle();
 		achievements.rewardStyle = new GUIStyle();
 		particleManager particles = Obj("Particles", menu).AddComponent<particleManager>();
