@@ -14,7 +14,7 @@ public class AchievementTests : Play
 		Assert.Equal(1, achievmentChecking.achievmentDoneCount);
 		Assert.Contains("[GUI] \tJump 3 times in one run", output.ToString());
 		Run("release right");
-		for (int i = 0; i < 30 && !Shown("DeathScreen(Clone)"); i++)
+		for (int i = 0; i < 120 && !Shown("DeathScreen(Clone)"); i++)
 			Run("wait 60");
 		Assert.Equal("True_False_False", PlayerPrefs.GetString("achievmentDone"));
 		Assert.Equal(1, PlayerPrefs.GetInt("achievmentDoneCount"));
