@@ -7,12 +7,7 @@ public static partial class Scenes
 {
 	static void BuildEditor()
 	{
-		prefabs = Host.MakePrefab(new GameObject("prefabs")).transform;
-		GameObject cameraObj = Obj("Main Camera", null, 0, 0, -10);
-		cameraObj.tag = "MainCamera";
-		Camera camera = cameraObj.AddComponent<Camera>();
-		camera.orthographic = true;
-		camera.orthographicSize = 12;
+		MainCamera(0, 12);
 		rotateWorld.world_speed = 60;
 
 		// One page of the editor, under the worlds: blocks 0D..35D with cells 1..12. Cell 1 is shown

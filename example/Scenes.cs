@@ -119,17 +119,26 @@ public static partial class Scenes
 		return g;
 	}
 
+	/// <summary>
+	/// Starts a scene: the prefab holder and the orthographic main camera looking along z.
+	/// </summary>
+	static Camera MainCamera(float y, float size)
+	{
+		prefabs = Host.MakePrefab(new GameObject("prefabs")).transform;
+		GameObject cameraObj = Obj("Main Camera", null, 0, y, -10);
+		cameraObj.tag = "MainCamera";
+		Camera camera = cameraObj.AddComponent<Camera>();
+		camera.orthographic = true;
+		camera.orthographicSize = size;
+		return camera;
+	}
+
 	// ---------------------------------------------------------------- scene 0: the game
 
 	static void BuildGame()
 	{
-		prefabs = Host.MakePrefab(new GameObject("prefabs")).transform;
-
-		GameObject cameraObj = Obj("Main Camera", null, 0, 3, -10);
-		cameraObj.tag = "MainCamera";
-		Camera camera = cameraObj.AddComponent<Camera>();
-		camera.orthographic = true;
-		camera.orthographicSize = 4.8f;
+		Camera camera = MainCamera(3, 4.8f);
+		GameObject cameraObj = camera.gameObject;
 		cameraObj.AddComponent<AudioListener>();
 		cameraObj.AddComponent<AudioSource>();
 		cameraObj.AddComponent<Animation>();

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A button of the pop-up menu: a tap slides its tutorial panel in along x, a second tap or
-/// PopOut1 (set by firstmenu) slides it out and hides it.
+/// PopOut1 (set by firstmenu) slides it out and hides it. PopAchive and PopSetting are the same
+/// button for their panels, each with its own pair of flags.
 /// </summary>
 public class popTuturial : MonoBehaviour {
 
@@ -14,10 +15,19 @@ public class popTuturial : MonoBehaviour {
 	private bool popin;
 	private bool popOut;
 
+	/// <summary>
+	/// This button's panel is open.
+	/// </summary>
+	protected virtual bool active { get { return tuturialActive; } set { tuturialActive = value; } }
+	/// <summary>
+	/// firstmenu asks this button's panel to slide out.
+	/// </summary>
+	protected virtual bool askedOut { get { return PopOut1; } set { PopOut1 = value; } }
+
 	public void Start () {
 		panel.gameObject.SetActive(false);
-		tuturialActive = false;
-		PopOut1 = false;
+		active = false;
+		askedOut = false;
 		popin = false;
 		popOut = false;
 	}
@@ -25,12 +35,12 @@ public class popTuturial : MonoBehaviour {
 	void Update () {
 		// Moves 0.1 per frame toward outX when sliding out, toward inX when sliding in.
 		float step = outX > inX ? 0.1f : -0.1f;
-		if (popOut || PopOut1) {
+		if (popOut || askedOut) {
 			popin = false;
 			if ((panel.position.x - outX) * step >= 0) {
 				panel.gameObject.SetActive(false);
-				tuturialActive = false;
-				PopOut1 = false;
+				active = false;
+				askedOut = false;
 				popOut = false;
 			}
 			else
@@ -45,8 +55,8 @@ public class popTuturial : MonoBehaviour {
 	}
 
 	void OnMouseDown () {
-		if (!tuturialActive) {
-			tuturialActive = true;
+		if (!active) {
+			active = true;
 			panel.gameObject.SetActive(true);
 			panel.position = new Vector3(outX, panel.position.y, panel.position.z);
 			popin = true;

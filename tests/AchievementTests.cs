@@ -14,8 +14,8 @@ public class AchievementTests : Play
 		Assert.Equal(1, achievmentChecking.achievmentDoneCount);
 		Assert.Contains("[GUI] \tJump 3 times in one run", output.ToString());
 		Run("release right");
-		for (int i = 0; i < 120 && !Shown("DeathScreen(Clone)"); i++)
-			Run("wait 60");
+		WaitUntil(() => Shown("DeathScreen(Clone)"), 7200);
+		Run("wait 2");
 		Assert.Equal("True_False_False", PlayerPrefs.GetString("achievmentDone"));
 		Assert.Equal(1, PlayerPrefs.GetInt("achievmentDoneCount"));
 		Assert.Equal(3, PlayerPrefs.GetInt("jumpCount"));

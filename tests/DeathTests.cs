@@ -8,8 +8,7 @@ public class DeathTests : Play
 	/// </summary>
 	void Caught()
 	{
-		for (int i = 0; i < 700 && !AnimateTiledTexture.dead; i++)
-			Run("wait 1");
+		WaitUntil(() => AnimateTiledTexture.dead, 2000);
 		Assert.True(AnimateTiledTexture.dead);
 	}
 

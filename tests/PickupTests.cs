@@ -3,12 +3,6 @@ using Xunit;
 
 public class PickupTests : Play
 {
-	public PickupTests()
-	{
-		// As when the program starts: no clock left over from an earlier run.
-		Bar.Collectiblecount = 0;
-	}
-
 	/// <summary>
 	/// Sets up collectible slot n of column d the way RandomizedLoadSector places a pickup. At the
 	/// start the runner stands on platform 1 of column 8 and columns 9..12 hold nothing.
@@ -24,17 +18,11 @@ public class PickupTests : Play
 		return slot;
 	}
 
-	void RunUntil(System.Func<bool> done, int frames)
-	{
-		for (int i = 0; i < frames && !done(); i++)
-			Run("wait 1");
-	}
-
 	[Fact]
 	public void ACoinScoresPlaysAGearShowsItsEffectAndItsCopyFliesToTheBar()
 	{
 		Run("click play; wait 3; hold right");
-		RunUntil(() => ScoringSYS.score > 0, 120);
+		WaitUntil(() => ScoringSYS.score > 0, 120);
 		GameObject copy = GameObject.FindGameObjectWithTag("normalFake");
 		Run("release right");
 		Assert.Equal(1, ScoringSYS.score);
@@ -66,7 +54,7 @@ public class PickupTests : Play
 		for (int d = 9; d <= 11; d++)
 			Place("Grimbackward", d, 1);
 		Run("hold right");
-		RunUntil(() => Grim.backward, 60);
+		WaitUntil(() => Grim.backward, 60);
 		Run("release right");
 		Assert.True(Grim.backBar);
 		float gap = RandomizedLoadSector.deadline, most = 0;
@@ -92,7 +80,7 @@ public class PickupTests : Play
 		Transform near = Place("normal", 10, 4), far = Place("normal", 11, 10);
 		int pulled = ScoringSYS.scoreMagnet;
 		Run("hold right");
-		RunUntil(() => Raycast.magnet, 30);
+		WaitUntil(() => Raycast.magnet, 30);
 		Run("wait 2");
 		Assert.False(near.gameObject.activeSelf);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("normalMagnetFake"));
@@ -111,14 +99,14 @@ public class PickupTests : Play
 		Place("boost", 9, 1);
 		float speed = rotateWorld.world_speed;
 		Run("hold right");
-		RunUntil(() => Raycast.Boost, 30);
+		WaitUntil(() => Raycast.Boost, 30);
 		Run("wait 120");
 		Transform lady = GameObject.Find("Lady Runner").transform;
 		Assert.True(RunnerY() > 6);
 		Assert.True(Grim.flag);
 		Assert.Equal(lady.GetComponent<Raycast>().worldBoostSpead, rotateWorld.world_speed);
 		Assert.Contains(RandomizedLoadSector.platformsName, name => name.StartsWith("boost"));
-		RunUntil(() => !Raycast.Boost, 900);
+		WaitUntil(() => !Raycast.Boost, 900);
 		Assert.False(Raycast.Boost);
 		Assert.Equal(speed, rotateWorld.world_speed);
 		Assert.False(Grim.flag);

@@ -17,6 +17,10 @@ public abstract class Play
 		Host.Out = output;
 		Scenes.Load(0);
 		PlayerPrefs.DeleteAll();
+		// The same chunks and rolls every time, and no clock or shop flag left by an earlier test.
+		UnityEngine.Random.seed = 1;
+		Bar.Collectiblecount = 0;
+		PowerUps.boostActive = PowerUps.wheelchairActive = false;
 		Run("wait 2");
 	}
 
@@ -27,6 +31,15 @@ public abstract class Play
 	{
 		foreach (string line in lines.Split(';'))
 			Program.Run(line.Trim());
+	}
+
+	/// <summary>
+	/// Runs frames until done() or the frames run out; while running right, jumps at each wall.
+	/// </summary>
+	protected void WaitUntil(System.Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++)
+			Run(rotateWorld.isRight && Raycast.SthOnRight ? "key space" : "wait 1");
 	}
 
 	protected static string Text(string name)

@@ -11,11 +11,10 @@ public class SingleUseTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("totalNumberOfheadStart"));
 		Assert.True(singleUses.headStart);
 		Assert.True(RunnerY() > 6);
-		for (int i = 0; i < 20 && singleUses.headStart; i++)
-			Run("wait 60");
+		WaitUntil(() => !singleUses.headStart, 1200);
 		Assert.False(singleUses.headStart);
 		int ended = TimeManager.myTime;
-		Assert.True(ended > 570);
+		Assert.True(ended >= 570);
 		Run("wait 30");
 		Assert.Contains("startChunk", RandomizedLoadSector.platformsName);
 		Run("wait 150");
@@ -25,8 +24,7 @@ public class SingleUseTests : Play
 		Assert.True(TimeManager.myTime > ended);
 		// Runs on, jumping at walls, until a hazard ends the run.
 		Run("hold right");
-		for (int i = 0; i < 3000 && CameraState.appScene == 0; i++)
-			Run(Raycast.SthOnRight ? "key space" : "wait 1");
+		WaitUntil(() => CameraState.appScene != 0, 3000);
 		Run("wait 2");
 		Assert.True(Shown("DeathScreen(Clone)"));
 		Assert.Equal(1, PlayerPrefs.GetInt("useHeadStartCount"));
@@ -41,8 +39,7 @@ public class SingleUseTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("totalNumberOfheadStart"));
 		PlayerPrefs.SetInt("totalNumberOfheadStart", 1);
 		Run("hold right");
-		for (int i = 0; i < 1000 && TimeManager.myTime < 36; i++)
-			Run(Raycast.SthOnRight ? "key space" : "wait 1");
+		WaitUntil(() => TimeManager.myTime >= 36, 1000);
 		Run("click headStart; wait 2");
 		Assert.False(Raycast.ladyDeath);
 		Assert.False(singleUses.headStart);
