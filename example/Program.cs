@@ -126,12 +126,21 @@ public static class Program
 	{
 		Host.Out.WriteLine("-- objects:");
 		foreach (GameObject root in Host.Roots)
-			Host.Out.WriteLine("   " + root.name);
+		{
+			string shown = "";
+			foreach (Transform child in root.transform)
+				if (child.gameObject.activeSelf)
+					shown += (shown == "" ? ": " : ", ") + child.name;
+			Host.Out.WriteLine("   " + root.name + shown);
+		}
 		Host.Out.WriteLine("-- texts:");
 		foreach (GUIText text in Host.Texts)
 			Host.Out.WriteLine("   [" + text.gameObject.name + "] " + text.text);
 		Host.Out.WriteLine("-- keys " + PlayerPrefs.GetInt("totalNumberOfKook") + ", coins " + PlayerPrefs.GetInt("NumberOfNormals")
-			+ ", runner y " + Runner().ToString("0.00", CultureInfo.InvariantCulture));
+			+ ", freezes " + PlayerPrefs.GetInt("NumberOfFreeze") + ", head starts " + PlayerPrefs.GetInt("totalNumberOfheadStart")
+			+ ", runner y " + Runner().ToString("0.00", CultureInfo.InvariantCulture)
+			+ ", Grim's gap " + RandomizedLoadSector.deadline.ToString("0.0", CultureInfo.InvariantCulture) + (Grim.Freeze ? " (frozen)" : "")
+			+ ", bar " + Bar.Collectiblecount + "/3, sound " + (AudioListener.volume > 0 ? "on" : "off"));
 	}
 
 	static float Runner()
