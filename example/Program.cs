@@ -135,7 +135,8 @@ public static class Program
 		}
 		Host.Out.WriteLine("-- texts:");
 		foreach (GUIText text in Host.Texts)
-			Host.Out.WriteLine("   [" + text.gameObject.name + "] " + text.text);
+			Host.Out.WriteLine("   [" + text.gameObject.name + "] " + text.text + "   (at " + text.transform.position.x.ToString("0.##", CultureInfo.InvariantCulture)
+				+ ", " + text.transform.position.y.ToString("0.##", CultureInfo.InvariantCulture) + ")");
 		Host.Out.WriteLine("-- keys " + PlayerPrefs.GetInt("totalNumberOfKook") + ", coins " + PlayerPrefs.GetInt("NumberOfNormals")
 			+ ", freezes " + PlayerPrefs.GetInt("NumberOfFreeze") + ", head starts " + PlayerPrefs.GetInt("totalNumberOfheadStart")
 			+ ", runner y " + Runner().ToString("0.00", CultureInfo.InvariantCulture)
