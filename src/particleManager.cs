@@ -29,35 +29,22 @@ public class particleManager : MonoBehaviour {
 	}
 
 	void Update () {
-		if (CoinParticleCheck) {
-			show(CoinEffect);
-			CoinParticleCheck = false;
-		}
-		if (ClockParticleCheck) {
-			show(ClockEffect);
-			ClockParticleCheck = false;
-		}
-		if (MagnetParticleCheck) {
-			show(MagnetEffect);
-			MagnetParticleCheck = false;
-		}
-		if (MegaParticleCheck) {
-			show(MegaEffect);
-			MegaParticleCheck = false;
-		}
-		if (WheelchairParticleCheck) {
-			show(WheelchairEffect);
-			WheelchairParticleCheck = false;
-		}
-		if (BroomStrickParticleCheck) {
-			show(BroomstickEffect);
-			BroomStrickParticleCheck = false;
-		}
+		CoinParticleCheck = show(CoinParticleCheck, CoinEffect);
+		ClockParticleCheck = show(ClockParticleCheck, ClockEffect);
+		MagnetParticleCheck = show(MagnetParticleCheck, MagnetEffect);
+		MegaParticleCheck = show(MegaParticleCheck, MegaEffect);
+		WheelchairParticleCheck = show(WheelchairParticleCheck, WheelchairEffect);
+		BroomStrickParticleCheck = show(BroomStrickParticleCheck, BroomstickEffect);
 	}
 
-	void show (Transform effect) {
-		effect.particleSystem.renderer.enabled = true;
-		// Restarts its 2 seconds.
-		effect.GetComponent<BarParticle>().Start();
+	/// <summary>
+	/// A set check shows its effect and restarts BarParticle's 2 seconds; the check is then cleared.
+	/// </summary>
+	bool show (bool check, Transform effect) {
+		if (check) {
+			effect.particleSystem.renderer.enabled = true;
+			effect.GetComponent<BarParticle>().Start();
+		}
+		return false;
 	}
 }
