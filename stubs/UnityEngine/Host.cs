@@ -95,11 +95,10 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode k) { Input.nextDown.Add(k); Input.nextTapped.Add(k); }
         public static void HoldKey(KeyCode k) { if (!Input.held.Contains(k)) Input.nextDown.Add(k); Input.held.Add(k); }
-        public static void ReleaseKey(KeyCode k) { if (Input.held.Remove(k)) Input.nextUp.Add(k); }
+        public static void ReleaseKey(KeyCode k) { Input.held.Remove(k); }
         public static void SetTouches(params Touch[] touches) { Input.touchList = (touches ?? new Touch[0]).ToArray(); }
         public static void MouseDown(GameObject g) { mouseEvents.Add(new KeyValuePair<GameObject, bool>(g, true)); }
         public static void MouseUp(GameObject g) { mouseEvents.Add(new KeyValuePair<GameObject, bool>(g, false)); }
-        public static bool MouseHeld(GameObject g) { return mouseHeld.Contains(g); }
         public static void Type(string text) { GUI.typed += text; }
         public static Vector3 ScreenPoint(GameObject g) { return Camera.main.WorldToScreenPoint(g.transform.position); }
 

@@ -5,18 +5,16 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
     /// <summary>A running coroutine; yielding it waits until it is done.</summary>
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
@@ -55,18 +53,14 @@ namespace UnityEngine
     {
         internal bool awoken, started, isOn;
 
-        public static void print(object message) { Debug.Log(message); }
-
         public Coroutine StartCoroutine(IEnumerator routine) { return Start(routine, null); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(string methodName)
         {
-            object r = Host.Call(this, methodName, value, false);
+            object r = Host.Call(this, methodName, null, false);
             if (r is IEnumerator e) return Start(e, methodName);
-            Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+            Debug.Log("Coroutine '" + methodName + "' couldn't be started!");
             return null;
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Start(routine, null); }
 
         Coroutine Start(IEnumerator routine, string methodName)
         {
@@ -82,29 +76,6 @@ namespace UnityEngine
         public void StopCoroutine(string methodName)
         {
             foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this && c.methodName == methodName).ToArray()) Host.StopCoroutine(c);
-        }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this && c.routine == routine).ToArray()) Host.StopCoroutine(c);
-        }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) Host.StopCoroutine(routine); }
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this).ToArray()) Host.StopCoroutine(c);
-        }
-
-        /// <summary>Calls the named method after time seconds (game time).</summary>
-        public void Invoke(string methodName, float time) { Start(InvokeLater(methodName, time), "Invoke:" + methodName); }
-        public void CancelInvoke(string methodName) { StopCoroutine("Invoke:" + methodName); }
-        public void CancelInvoke()
-        {
-            foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this && c.methodName != null && c.methodName.StartsWith("Invoke:")).ToArray())
-                Host.StopCoroutine(c);
-        }
-        IEnumerator InvokeLater(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Host.Call(this, methodName, null, true);
         }
     }
 }

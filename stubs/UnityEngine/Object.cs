@@ -3,12 +3,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
     public class Object
     {
         static int nextId;
@@ -18,7 +15,6 @@ namespace UnityEngine
         public virtual string name { get { return nameValue; } set { nameValue = value; } }
 
         public int GetInstanceID() { return id; }
-        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         // A destroyed object compares equal to null, as in the engine.
         static bool Dead(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
@@ -28,7 +24,6 @@ namespace UnityEngine
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return !Dead(o); }
 
         public static Object Instantiate(Object original)
         {
@@ -43,11 +38,10 @@ namespace UnityEngine
         {
             return Host.Clone(original, position, rotation);
         }
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
             if (Dead(obj)) return;
-            if (obj is GameObject || obj is Component) Host.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
+            if (obj is GameObject || obj is Component) Host.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time));
             else obj.destroyed = true;
         }
         public static void DestroyImmediate(Object obj)
@@ -58,18 +52,15 @@ namespace UnityEngine
             else obj.destroyed = true;
         }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
-        public static Object[] FindObjectsOfType(Type type)
+        public static Object FindObjectOfType(Type type)
         {
-            var found = new List<Object>();
             foreach (GameObject g in Host.objects.ToArray())
             {
                 if (!g.InScene || !g.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(g)) found.Add(g);
-                foreach (Component c in g.components) if (type.IsInstanceOfType(c)) found.Add(c);
+                if (type.IsInstanceOfType(g)) return g;
+                foreach (Component c in g.components) if (type.IsInstanceOfType(c)) return c;
             }
-            return found.ToArray();
+            return null;
         }
     }
 
@@ -81,7 +72,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -100,14 +90,12 @@ namespace UnityEngine
         {
             get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public void SetActive(bool value)
         {
             if (activeSelfValue == value) return;
             activeSelfValue = value;
             Host.RefreshTree(this);
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
@@ -121,16 +109,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            foreach (Transform t in transform.Tree())
-                if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.components.OfType<T>());
-            return list.ToArray();
-        }
 
         /// <summary>Calls the method on every script of this object (even inactive or disabled).</summary>
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
@@ -140,19 +118,16 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb && !mb.destroyed) Host.Call(mb, methodName, value, true);
         }
         /// <summary>Calls the method on every script of this object and its active descendants.</summary>
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null); }
-        public void BroadcastMessage(string methodName, object value)
+        public void BroadcastMessage(string methodName)
         {
             foreach (Transform t in transform.Tree().ToArray())
-                if (t.gameObject == this || t.gameObject.activeInHierarchy) t.gameObject.SendMessage(methodName, value);
+                if (t.gameObject == this || t.gameObject.activeInHierarchy) t.gameObject.SendMessage(methodName, null);
         }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
@@ -173,7 +148,6 @@ namespace UnityEngine
             return null;
         }
         public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Host.objects.Where(g => g.tag == tag && g.InScene && g.activeInHierarchy).ToArray();
@@ -187,27 +161,14 @@ namespace UnityEngine
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) { return go.tag == t; }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
         public void SendMessage(string methodName) { go.SendMessage(methodName, null); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName, null); }
-        public void BroadcastMessage(string methodName, object value) { go.BroadcastMessage(methodName, value); }
 
         public Renderer renderer { get { return go.renderer; } }
         public Collider collider { get { return go.collider; } }
         public Rigidbody rigidbody { get { return go.rigidbody; } }
         public Animation animation { get { return go.animation; } }
-        public AudioSource audio { get { return go.audio; } }
-        public Camera camera { get { return go.camera; } }
-        public GUIText guiText { get { return go.guiText; } }
         public ParticleSystem particleSystem { get { return go.particleSystem; } }
 
         /// <summary>Called on the copy made by Instantiate (fields already copied and remapped).</summary>
@@ -265,7 +226,6 @@ namespace UnityEngine
             }
         }
         public Vector3 localScale { get { return ls; } set { ls = value; Changed(); } }
-        public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 position
         {
             get { return World().Point(Vector3.zero); }
@@ -276,67 +236,40 @@ namespace UnityEngine
             get { return parentT == null ? lr : parentT.rotation * lr; }
             set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 lossyScale { get { return parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-        public Vector3 TransformPoint(Vector3 p) { return World().Point(p); }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Affine inv;
             return World().Invert(out inv) ? inv.Point(p) : Quaternion.Inverse(rotation) * (p - position);
         }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = lr * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            if (relativeTo == Space.Self) localRotation = lr * q;
-            else rotation = q * rotation;
-        }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-        public void Translate(Vector3 v) { Translate(v, Space.Self); }
-        public void Translate(Vector3 v, Space relativeTo)
-        {
-            position = position + (relativeTo == Space.Self ? TransformDirection(v) : v);
-        }
+        public void Rotate(Vector3 eulers) { localRotation = lr * Quaternion.Euler(eulers); }
+        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
-        public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
-        public void SetParent(Transform p, bool worldPositionStays)
+        public Transform parent
         {
-            if (p == this || (p != null && p.IsChildOf(this))) return;
-            Vector3 wp = position, wsc = lossyScale;
-            Quaternion wr = rotation;
-            if (parentT != null) parentT.children.Remove(this);
-            parentT = p;
-            if (p != null) p.children.Add(this);
-            Changed();
-            if (worldPositionStays)
+            get { return parentT; }
+            set
             {
+                Transform p = value;
+                if (p == this || (p != null && p.IsChildOf(this))) return;
+                Vector3 wp = position, wsc = lossyScale;
+                Quaternion wr = rotation;
+                if (parentT != null) parentT.children.Remove(this);
+                parentT = p;
+                if (p != null) p.children.Add(this);
+                Changed();
                 position = wp;
                 rotation = wr;
                 Vector3 ps = p == null ? Vector3.one : p.lossyScale;
                 localScale = new Vector3(ps.x == 0 ? 0 : wsc.x / ps.x, ps.y == 0 ? 0 : wsc.y / ps.y, ps.z == 0 ? 0 : wsc.z / ps.z);
+                Host.RefreshTree(gameObject);
             }
-            Host.RefreshTree(gameObject);
         }
         internal void AttachRaw(Transform p) { parentT = p; p.children.Add(this); Changed(); }
 
@@ -360,7 +293,6 @@ namespace UnityEngine
             return t;
         }
         public Transform FindChild(string path) { return Find(path); }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 }

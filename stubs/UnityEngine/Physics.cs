@@ -5,13 +5,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Force, VelocityChange }
 
     public class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         internal bool Live { get { return enabled && !destroyed && go.activeInHierarchy && go.InScene; } }
         /// <summary>World matrix mapping the unit cube [-0.5, 0.5]^3 onto the collider's box.</summary>
         internal virtual Affine Box() { return transform.World(); }
@@ -41,7 +40,6 @@ namespace UnityEngine
         public Vector3 velocity;
         public float mass = 1f;
         public bool useGravity = true;
-        public bool isKinematic;
         internal Vector3 pendingDv;
 
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -51,31 +49,24 @@ namespace UnityEngine
             switch (mode)
             {
                 case ForceMode.Force: pendingDv += force / mass * dt; break;
-                case ForceMode.Acceleration: pendingDv += force * dt; break;
-                case ForceMode.Impulse: pendingDv += force / mass; break;
                 default: pendingDv += force; break;
             }
         }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
     }
 
     public struct Ray
     {
         Vector3 o, d;
         public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
-        public Vector3 origin { get { return o; } set { o = value; } }
-        public Vector3 direction { get { return d; } set { d = value.normalized; } }
-        public Vector3 GetPoint(float distance) { return o + d * distance; }
+        public Vector3 origin { get { return o; } }
+        public Vector3 direction { get { return d; } }
     }
 
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider { get; set; }
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
     }
 
     public static class Physics
@@ -86,32 +77,17 @@ namespace UnityEngine
 
         internal static IEnumerable<Collider> Live() { return Host.colliders.Where(c => c.Live).ToArray(); }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(origin, direction, Mathf.Infinity); }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
         {
             return RaycastAll(origin, direction, maxDistance, layerMask).Length > 0;
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(new Ray(origin, direction), out hitInfo); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        }
-        public static bool Raycast(Ray ray) { return Raycast(ray.origin, ray.direction); }
-        public static bool Raycast(Ray ray, float maxDistance) { return Raycast(ray.origin, ray.direction, maxDistance); }
-        public static bool Raycast(Ray ray, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, maxDistance, layerMask); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            RaycastHit[] hits = RaycastAll(ray.origin, ray.direction, maxDistance, layerMask);
+            RaycastHit[] hits = RaycastAll(ray.origin, ray.direction, Mathf.Infinity, DefaultRaycastLayers);
             hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
             return hits.Length > 0;
         }
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray.origin, ray.direction, Mathf.Infinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray.origin, ray.direction, maxDistance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(origin, direction, maxDistance, DefaultRaycastLayers); }
 
         /// <summary>Exact ray against every live box, nearest first; a ray starting inside a box misses it.</summary>
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
@@ -126,34 +102,29 @@ namespace UnityEngine
                 if (!box.Invert(out inv)) continue;
                 Vector3 o = inv.Point(origin), d = inv.Vector(dir);
                 float tNear = float.NegativeInfinity, tFar = float.PositiveInfinity;
-                int axis = -1; float sign = 0;
+                int axis = -1;
                 bool miss = false;
                 for (int i = 0; i < 3 && !miss; i++)
                 {
                     if (Math.Abs(d[i]) < 1e-12f) { miss = o[i] < -0.5f || o[i] > 0.5f; continue; }
                     float t1 = (-0.5f - o[i]) / d[i], t2 = (0.5f - o[i]) / d[i];
-                    float s = -1;
-                    if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; s = 1; }
-                    if (t1 > tNear) { tNear = t1; axis = i; sign = s; }
+                    if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
+                    if (t1 > tNear) { tNear = t1; axis = i; }
                     if (t2 < tFar) tFar = t2;
                     miss = tNear > tFar;
                 }
                 if (miss || tNear < 0 || tNear > maxDistance || axis < 0) continue;
-                Vector3 n = Vector3.zero; n[axis] = sign;
-                hits.Add(new RaycastHit { point = origin + dir * tNear, distance = tNear, collider = c,
-                                          normal = (c.transform.rotation * n).normalized });
+                hits.Add(new RaycastHit { point = origin + dir * tNear, distance = tNear, collider = c });
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }
 
         /// <summary>Colliders whose box comes within radius of the centre.</summary>
-        public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, AllLayers); }
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+        public static Collider[] OverlapSphere(Vector3 position, float radius)
         {
             var found = new List<Collider>();
             foreach (Collider c in Live())
             {
-                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 Affine box = c.Box(), inv;
                 if (!box.Invert(out inv)) continue;
                 Vector3 l = inv.Point(position);
@@ -177,7 +148,6 @@ namespace UnityEngine
                 if (rb.destroyed || !rb.go.InScene || !rb.go.activeInHierarchy) continue;
                 Vector3 dv = rb.pendingDv;
                 rb.pendingDv = Vector3.zero;
-                if (rb.isKinematic) continue;
                 rb.velocity += dv + (rb.useGravity ? gravity * dt : Vector3.zero);
                 Collider body = rb.GetComponent<Collider>();
                 Vector3 pmin = Vector3.zero, pmax = Vector3.zero;

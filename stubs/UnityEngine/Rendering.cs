@@ -10,10 +10,6 @@ namespace UnityEngine
         public bool orthographic;
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
-        public Color backgroundColor = Color.black;
-        public float depth;
         public float aspect { get { return (float)Screen.width / Screen.height; } }
 
         /// <summary>The first active, enabled camera on an object tagged "MainCamera".</summary>
@@ -46,33 +42,22 @@ namespace UnityEngine
             Vector3 v = WorldToViewportPoint(p);
             return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
         }
-        public Vector3 ViewportToWorldPoint(Vector3 v)
-        {
-            float hw, hh;
-            Half(v.z, out hw, out hh);
-            return transform.position + transform.rotation * new Vector3((v.x - 0.5f) * 2 * hw, (v.y - 0.5f) * 2 * hh, v.z);
-        }
-        public Vector3 ScreenToWorldPoint(Vector3 s)
-        {
-            return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
-        }
         /// <summary>Orthographic: from the screen point on the camera plane, along the camera's forward.</summary>
         public Ray ScreenPointToRay(Vector3 s)
         {
-            if (orthographic) return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0)), transform.forward);
-            Vector3 far = ScreenToWorldPoint(new Vector3(s.x, s.y, 1));
-            return new Ray(transform.position, far - transform.position);
+            float z = orthographic ? 0 : 1, hw, hh;
+            Half(z, out hw, out hh);
+            Vector3 p = transform.position + transform.rotation * new Vector3((s.x / Screen.width - 0.5f) * 2 * hw, (s.y / Screen.height - 0.5f) * 2 * hh, z);
+            if (orthographic) return new Ray(p, transform.forward);
+            return new Ray(transform.position, p - transform.position);
         }
     }
 
-    public class Texture : Object
-    {
-        public int width, height;
-    }
+    public class Texture : Object { }
 
     public class Texture2D : Texture
     {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height) { }
     }
 
     public class Material : Object
@@ -81,7 +66,6 @@ namespace UnityEngine
         public Texture mainTexture;
         public Vector2 mainTextureOffset = Vector2.zero;
         public Vector2 mainTextureScale = Vector2.one;
-        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
 
         public Material() { }
         public Material(Material source)
@@ -91,24 +75,14 @@ namespace UnityEngine
             mainTexture = source.mainTexture;
             mainTextureOffset = source.mainTextureOffset;
             mainTextureScale = source.mainTextureScale;
-            offsets = new Dictionary<string, Vector2>(source.offsets);
-            scales = new Dictionary<string, Vector2>(source.scales);
         }
         public void SetTextureOffset(string propertyName, Vector2 offset)
         {
-            if (propertyName == "_MainTex") mainTextureOffset = offset; else offsets[propertyName] = offset;
+            if (propertyName == "_MainTex") mainTextureOffset = offset;
         }
         public void SetTextureScale(string propertyName, Vector2 scale)
         {
-            if (propertyName == "_MainTex") mainTextureScale = scale; else scales[propertyName] = scale;
-        }
-        public Vector2 GetTextureOffset(string propertyName)
-        {
-            return propertyName == "_MainTex" ? mainTextureOffset : offsets.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.zero;
-        }
-        public Vector2 GetTextureScale(string propertyName)
-        {
-            return propertyName == "_MainTex" ? mainTextureScale : scales.TryGetValue(propertyName, out Vector2 v) ? v : Vector2.one;
+            if (propertyName == "_MainTex") mainTextureScale = scale;
         }
     }
 
@@ -132,40 +106,28 @@ namespace UnityEngine
             }
             set { sharedMaterial = value; }
         }
-        public Material[] materials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
-        public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { sharedMaterial = value.Length > 0 ? value[0] : null; } }
         internal override void OnCloned() { instance = null; }
     }
 
     public class Animation : Behaviour
     {
-        public string clip;   // the default clip's name
         string playing;
         public bool isPlaying { get { return playing != null; } }
-        public bool IsPlaying(string name) { return playing == name; }
-        public bool Play() { playing = clip ?? ""; return true; }
+        public bool Play() { playing = ""; return true; }
         public bool Play(string animation) { playing = animation; return true; }
         public void CrossFade(string animation) { playing = animation; }
         public void Stop() { playing = null; }
-        public void Stop(string name) { if (playing == name) playing = null; }
     }
 
-    public class AudioClip : Object
-    {
-        public float length;
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public bool loop;
-        public float volume = 1f;
-        public bool mute;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { }
     }
 
     public class AudioListener : Behaviour
@@ -173,12 +135,7 @@ namespace UnityEngine
         public static float volume = 1f;
     }
 
-    public class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-    }
+    public class ParticleSystem : Component { }
 
     public class Font : Object
     {
@@ -191,36 +148,24 @@ namespace UnityEngine
         public string text = "";
         public Color color = Color.white;
         public int fontSize;
-        public Font font;
-        public Material material = new Material();
         internal string shown;   // text last printed while shown (null: not shown)
     }
 
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     public class GUIStyle
     {
         public GUIStyleState normal = new GUIStyleState();
         public int fontSize;
-        public Font font;
-        public GUIStyle() { }
-        public GUIStyle(GUIStyle other)
-        {
-            normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
-            fontSize = other.fontSize;
-            font = other.font;
-        }
         public static GUIStyle none { get { return new GUIStyle(); } }
     }
 
     public class GUIContent
     {
         public string text;
-        public GUIContent() { text = ""; }
         public GUIContent(string text) { this.text = text; }
     }
 
@@ -228,7 +173,7 @@ namespace UnityEngine
     {
         Font fontValue;
         public Font font { get { return fontValue ?? (fontValue = new Font()); } set { fontValue = value; } }
-        public GUIStyle label = new GUIStyle(), box = new GUIStyle(), button = new GUIStyle(), textField = new GUIStyle();
+        public GUIStyle label = new GUIStyle(), box = new GUIStyle();
     }
 
     /// <summary>Immediate-mode GUI: what a script draws in OnGUI is recorded; new texts are printed.</summary>
@@ -236,8 +181,6 @@ namespace UnityEngine
     {
         public static Color color = Color.white;
         public static Color backgroundColor = Color.white;
-        public static Color contentColor = Color.white;
-        public static int depth;
         public static GUISkin skin = new GUISkin();
         internal static string nextName, focused;
         internal static HashSet<string> drawn = new HashSet<string>(), drawnBefore = new HashSet<string>();
@@ -245,7 +188,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            color = backgroundColor = contentColor = Color.white;
+            color = backgroundColor = Color.white;
             skin = new GUISkin();
             nextName = focused = null;
             drawn.Clear(); drawnBefore.Clear();
@@ -266,17 +209,11 @@ namespace UnityEngine
             if (drawn.Add(text) && !drawnBefore.Contains(text)) Host.Out.WriteLine("[GUI] " + text);
         }
 
-        public static void Box(Rect position, string text) { Draw(text); }
         public static void Box(Rect position, string text, GUIStyle style) { Draw(text); }
-        public static void Box(Rect position, GUIContent content) { Draw(content == null ? null : content.text); }
         public static void Box(Rect position, GUIContent content, GUIStyle style) { Draw(content == null ? null : content.text); }
         public static void Label(Rect position, string text) { Draw(text); }
-        public static void Label(Rect position, string text, GUIStyle style) { Draw(text); }
-        public static void Label(Rect position, GUIContent content) { Draw(content == null ? null : content.text); }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { Draw(content == null ? null : content.text); }
 
         /// <summary>Returns the text plus whatever the host typed while this field has the focus.</summary>
-        public static string TextField(Rect position, string text) { return TextField(position, text, skin.textField); }
         public static string TextField(Rect position, string text, GUIStyle style)
         {
             if (nextName != null && nextName == focused && typed.Length > 0)
@@ -289,6 +226,5 @@ namespace UnityEngine
         }
         public static void SetNextControlName(string name) { nextName = name; }
         public static void FocusControl(string name) { focused = name; }
-        public static string GetNameOfFocusedControl() { return focused ?? ""; }
     }
 }

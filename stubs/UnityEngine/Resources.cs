@@ -13,10 +13,9 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-        public static ScriptableObject CreateInstance(Type type)
+        public static T CreateInstance<T>() where T : ScriptableObject
         {
-            var o = (ScriptableObject)Activator.CreateInstance(type, true);
+            var o = (T)Activator.CreateInstance(typeof(T), true);
             Host.SerializedDefaults(o);
             return o;
         }
@@ -55,7 +54,6 @@ namespace UnityEngine
             return o;
         }
         public static T Load<T>(string path) where T : Object { return (T)As(Load(path), typeof(T)); }
-        public static Object Load(string path, Type type) { return As(Load(path), type); }
         static Object As(Object o, Type type)
         {
             if (o is GameObject g && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
@@ -78,7 +76,6 @@ namespace UnityEngine
             return paths.OrderBy(p => p.Substring(p.LastIndexOf('/') + 1), StringComparer.Ordinal)
                         .Select(Load).Where(o => o != null).ToArray();
         }
-        public static T[] LoadAll<T>(string folder) where T : Object { return LoadAll(folder).OfType<T>().ToArray(); }
         public static void UnloadUnusedAssets() { }
 
         static Object FromJson(string file)
@@ -159,12 +156,9 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return Prefs.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { object v; return Prefs.TryGetValue(key, out v) && v is float f ? f : defaultValue; }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue) { object v; return Prefs.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
+        public static float GetFloat(string key) { object v; return Prefs.TryGetValue(key, out v) && v is float f ? f : 0f; }
+        public static string GetString(string key) { object v; return Prefs.TryGetValue(key, out v) && v is string s ? s : ""; }
         public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
         public static void DeleteAll() { Prefs.Clear(); Save(); }
     }
 
@@ -183,7 +177,5 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Host.Out.WriteLine(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
     }
 }
