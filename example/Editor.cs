@@ -57,7 +57,6 @@ public static partial class Scenes
 			hazards.collectibleCube[i] = Prefab(Box("cube" + (i + 1), null, 0, 5.75f + i * 0.5f, 0, 0.5f, 0.5f)).transform;
 		hazards.GrimModel = grimModel;
 		hazards.lines = 36;
-		hazards.gu = Text("gu", null, 0.5f, 0.5f);
 		hazards.freezeCollectibleTexture = Mat("freeze");
 		hazards.boostCollectibleTexture = Mat("boost");
 		hazards.GrimeBackwardCollectibleTexture = Mat("clock");

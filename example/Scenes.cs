@@ -229,12 +229,10 @@ public static partial class Scenes
 				slot.AddComponent<collectibleBackwardAnimation>().enabled = false;
 			}
 		}
-		generator.GrimModel = Prefab(Obj("GrimModel", null));
 		// A row run right gains more than Grim closes meanwhile (page speeds 30..55 degrees a second,
 		// Grim 1 or 2 a second), so the runner outruns Grim at every difficulty.
 		generator.DeadlinePluse = 0.5f;
 		generator.DeadlineMinus = 0.3f;
-		generator.gu = Text("gu", menu, 0.5f, 0.5f);
 		generator.breathing = new AudioSource[] { world.AddComponent<AudioSource>(), world.AddComponent<AudioSource>() };
 		generator.boostCollectibleTexture = Mat("broomstick");
 		generator.GrimeBackwardCollectibleTexture = clockMat;
@@ -245,7 +243,6 @@ public static partial class Scenes
 		generator.wheelchairTexture = Mat("wheelchair");
 		generator.resurrectionTexture = Mat("key");
 		generator.arrowTexture = Mat("arrow");
-		generator.defoultMat = platformMat;
 		generator.platfromName = Text("Page", menu, 0.8f, 0.9f);
 		generator.generatRatio1 = generator.generatRatio2 = generator.generatRatio3 = generator.generatRatio4 = 6;
 		generator.generatRatio5 = generator.generatRatio6 = generator.generatRatio7 = generator.generatRatio8 = 5;
@@ -331,10 +328,8 @@ public static partial class Scenes
 		ray.magnetClips = Clips(1);
 		ray.source = lady.AddComponent<AudioSource>();
 		ray.mainSource = lady.AddComponent<AudioSource>();
-		ray.Jaro = Mat("Jaro");
 		ray.normalFake = normalFake;
 		ray.grimBackFake = grimFake;
-		ray.mm = Text("mm", menu, 0.5f, 0.1f);
 		AnimateTiledTexture sprite = lady.AddComponent<AnimateTiledTexture>();
 		sprite.columns = 4;
 		sprite.rows = 2;
@@ -355,7 +350,6 @@ public static partial class Scenes
 		grimAnimation.PlaneTouch = planeTouch.transform;
 		grimAnimation.backwardAnimation = Mat("grimBackward");
 		grimAnimation.main = Mat("grimMain");
-		grimAnimation.Magic_Grim = Mat("grimMagic");
 
 		// Head start button.
 		GameObject headStart = Box("headStart", menu, 6, 7, 0, 1, 1);
@@ -366,9 +360,6 @@ public static partial class Scenes
 		GameObject offer = Box("resurrection", revival.transform, 0, 3, 0, 3, 2);
 		resurectionMenu rez = offer.AddComponent<resurectionMenu>();
 		rez.notEnoughStyle = new GUIStyle();
-		rez.mfont = new Font();
-		rez.cam = camera;
-		rez.plan = offer.transform;
 		rez.gu = Text("Dots", revival.transform, 0, 0);
 		rez.guiTimerPlace = Obj("dotsPlace", revival.transform, 0, 2.5f, 0).transform;
 		rez.guiRez = Text("KeysHeld", revival.transform, 0, 0);

@@ -59,11 +59,9 @@ public static partial class Scenes
 	{
 		GameObject root = Obj("DeathScreen", null);
 		death_touch death = root.AddComponent<death_touch>();
-		death.key = Obj("key", root.transform).transform;
 		death.time = Text("Distance", root.transform, 0, 0);
 		death.gu = Text("Best", root.transform, 0, 0);
 		death.final = Text("Coins", root.transform, 0, 0);
-		death.grim = Obj("deadGrim", root.transform).transform;
 		GameObject best = Obj("NewBest", root.transform);
 		best.AddComponent<Animation>();
 		best.AddComponent<Renderer>().sharedMaterial = Mat("newBest");
