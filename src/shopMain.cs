@@ -58,7 +58,7 @@ public class shopMain : MonoBehaviour {
 		nowObj = (Transform)Instantiate(tab);
 		nowObj.parent = transform.root;
 		// just_collide starts over on the new tab, or it would keep the old tab's store item.
-		((just_collide)FindObjectOfType(typeof(just_collide))).Start();
+		FindObjectOfType<just_collide>().Start();
 	}
 
 	/// <summary>
