@@ -527,11 +527,12 @@ if(singleUses.endOfHeadStart){
 	}
 	
 // Maps the z angle to a degree row (0..35) in 10-degree steps, with 270 as row 0. For example,
-// z=260 gives 1 and z=300 gives 6+27=33. Convert.ToInt32 rounds half to even.
+// z=260 gives 1 and z=300 gives 6+27=33. Convert.ToInt32 rounds half to even; z just above 270
+// gives 9+27=36, which is row 0.
 if(transform.rotation.eulerAngles.z<=270 )
 	theLastMustUpdate=Convert.ToInt32(270-transform.rotation.eulerAngles.z)/10;
 else
-	theLastMustUpdate=Convert.ToInt32(360-transform.rotation.eulerAngles.z)/10+27;
+	theLastMustUpdate=(Convert.ToInt32(360-transform.rotation.eulerAngles.z)/10+27)%36;
 if(theLastMustUpdate!=lastUpdatedDegree){
 	// Moving right and crossing the 35-to-0 seam: the steps are counted through the wrap. For
 	// example, last=34 and now=1 gives 35-34+1+1=3. Jumps above 20 are treated as a glitch and
