@@ -31,8 +31,11 @@ public class rotateWorld : MonoBehaviour {
 	}
 
 	void Update () {
-		if (CameraState.appScene == 0 && Input.GetKeyDown(KeyCode.Escape))
+		if (CameraState.appScene == 0 && Input.GetKeyDown(KeyCode.Escape)) {
 			pause_menu = !pause_menu;
+			// Game time stands while paused, so the runner's body and the run's timers hold.
+			Time.timeScale = pause_menu ? 0 : 1;
+		}
 		record = TimeManager.myTime;
 		if (pause_menu || AnimateTiledTexture.dead)
 			return;
