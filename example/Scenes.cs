@@ -314,6 +314,8 @@ public static partial class Scenes
 		ray.fallspeed = 30;
 		ray.Speed = 12;
 		ray.ForceValue = 50;
+		// A touch that ends while rising cuts the rise to this: a tap's short hop still clears a step.
+		ray.EndTouchSpeed = 8;
 		ray.worldBoostSpead = 90;
 		ray.worldWheelchairSpead = 80;
 		ray.Bar = bar.transform;
