@@ -45,14 +45,40 @@ public class RunTests : Play
 	}
 
 	[Fact]
-	public void EscapePausesAndResumesTheRun()
+	public void ATurnToAndFroLeavesTheTimerStillOnceStanding()
 	{
-		Run("click play; wait 20; hold right; key escape; wait 2");
-		float z = WorldZ();
-		Run("wait 30");
+		Run("click play; wait 20");
+		for (int i = 0; i < 6; i++)
+			Run("hold right; wait 8; release right; hold left; wait 8; release left");
+		Run("wait 2");
+		int time = TimeManager.myTime;
+		Run("wait 60");
+		Assert.Equal(time, TimeManager.myTime);
+	}
+
+	[Fact]
+	public void EscapeHoldsTheRunAndTheRunnerInTheAirAndResumes()
+	{
+		Run("click play; wait 20; hold right; wait 30; key space; wait 5; key escape; wait 2");
+		float z = WorldZ(), y = RunnerY();
+		Assert.True(y > 2);
+		Run("wait 120");
 		Assert.Equal(z, WorldZ());
-		Run("key escape; wait 30");
+		Assert.Equal(y, RunnerY());
+		Run("key escape; wait 60");
 		Assert.NotEqual(z, WorldZ());
+		Assert.InRange(RunnerY(), 1.4f, 3.5f);
+	}
+
+	[Fact]
+	public void ARunnerWhoDoesNotJumpAtAGapFallsThroughToTheRevivalOffer()
+	{
+		Run("click play; wait 20; hold right");
+		// Jumps at walls only; the first difficulty page the fixed seed gives has a gap.
+		WaitUntil(() => Raycast.ladyDeath, 3000);
+		Assert.True(RunnerY() <= 1);
+		Run("wait 2");
+		Assert.True(Shown("Revival"));
 	}
 
 	[Fact]
