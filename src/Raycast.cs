@@ -37,6 +37,8 @@ public class Raycast : MonoBehaviour
     public float jumpForceValue = 25f;
     public float GroundForce = 25f;
     public float SaveSpeed;
+    // The runner's size outside boost and wheelchair, which enlarge it by 1.7.
+    private Vector3 normalScale;
     public float EndTouchSpeed = 0f;
     public Transform Bar;
     public Transform particle;
@@ -92,6 +94,7 @@ public class Raycast : MonoBehaviour
         campos = myCamera.transform.position;
         camsize = myCamera.orthographicSize;
         Collectible.megaCoinValu = 10;
+        normalScale = transform.localScale;
         
     }
     public void Start()
@@ -144,6 +147,7 @@ public class Raycast : MonoBehaviour
         layerMask = ~layerMask;
         lastWasUp = false;
         wheelchair = false;
+        transform.localScale = normalScale;
         magnet = false;
         if(copy_particle != null)
         {
@@ -532,7 +536,7 @@ public class Raycast : MonoBehaviour
                         // The world speed is saved here and restored when boost ends, since boost
                         // overwrites it every frame.
                         SaveSpeed = rotateWorld.world_speed;
-                        transform.localScale *= 1.7f;
+                        transform.localScale = normalScale * 1.7f;
                         rigidbody.AddForce(3.45f*(new Vector3(0,1,0)),ForceMode.VelocityChange);
 
                         Bar.animation.CrossFade("Bar_Come");
@@ -660,8 +664,8 @@ public class Raycast : MonoBehaviour
                         JumpFallBoost = false;
                         Boost = false;
                         Grim.flag = false;
-                        // Divides scale by 1.7, undoing the enlargement at the start of boost.
-                        transform.localScale /= 1.7f;
+                        // Back to the normal size, undoing the enlargement at the start of boost.
+                        transform.localScale = normalScale;
                         
                     }
                 }
@@ -685,7 +689,8 @@ public class Raycast : MonoBehaviour
                         rigidbody.velocity = new Vector3(0, 0, 0);
                         transform.position = new Vector3(transform.position.x, transform.position.y, 0.9f);
                         SaveSpeed = rotateWorld.world_speed;
-                        transform.localScale *= 1.7f;
+                        // The same size when the wheelchair cuts a boost short, which enlarged it.
+                        transform.localScale = normalScale * 1.7f;
                     }
                     else if (wheelchairCounter < wheelchairTime)
                     {
@@ -716,7 +721,7 @@ public class Raycast : MonoBehaviour
                         wheelchairCounter = 0;
                         wheelchair = false;
                         Grim.flag = false;
-                        transform.localScale /= 1.7f;
+                        transform.localScale = normalScale;
                         
                     }
                 }
