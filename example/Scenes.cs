@@ -142,22 +142,27 @@ public static partial class Scenes
 		cameraObj.AddComponent<AudioListener>();
 		cameraObj.AddComponent<AudioSource>();
 		cameraObj.AddComponent<Animation>();
-		CameraState state = cameraObj.AddComponent<CameraState>();
-		state.pause = Obj("pause", null).AddComponent<Camera>();
-		state.mymanin = Obj("mymanin", null).AddComponent<Camera>();
+		Camera pause = Obj("pause", null).AddComponent<Camera>();
+		Camera mymanin = Obj("mymanin", null).AddComponent<Camera>();
 
 		GameObject tutorial = Obj("tutorial", null);
 		tutorial.AddComponent<AudioSource>();
 		tutorial.AddComponent<GUIText>().text = "Hold the arrows to run, space or a tap to jump";
 		tutorial.AddComponent<tutorialInGame>();
 		tutorial.SetActive(false);
-		state.tutorial = tutorial.transform;
 
 		GameObject menu = Obj("Gameplay", null);
 		menu.AddComponent<justStart>();
-		state.menu = menu.transform;
 
 		BuildRun(menu.transform, camera);
+
+		// Made after the gameplay tree's scripts, so they awake as the scene loads, as in the
+		// engine, before CameraState.OnEnable hides the tree.
+		CameraState state = cameraObj.AddComponent<CameraState>();
+		state.pause = pause;
+		state.mymanin = mymanin;
+		state.tutorial = tutorial.transform;
+		state.menu = menu.transform;
 
 		Register("Scene/StartMenu", StartMenu());
 		Register("Scene/death", DeathScreen());
