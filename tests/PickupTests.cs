@@ -112,4 +112,47 @@ public class PickupTests : Play
 		Assert.False(Grim.flag);
 		Assert.Equal(Vector3.one, lady.localScale);
 	}
+
+	[Fact]
+	public void AMegaLevelBoughtBeforeTheFirstRunIsThatRunsCoinWorth()
+	{
+		PlayerPrefs.SetInt("totalNumberOfKook", 100);
+		Run("click shop; wait 2; click next; wait 20; click next; wait 20; click buy; wait 1; click back; wait 2");
+		Assert.Equal(1, PlayerPrefs.GetInt("MegaLevel"));
+		Run("click play; wait 3");
+		Place("megaPoint", 9, 1);
+		Run("hold right");
+		WaitUntil(() => ScoringSYS.score > 0, 60);
+		Assert.Equal(30, ScoringSYS.score);
+	}
+
+	[Fact]
+	public void AWheelchairTakenDuringABoostEndsAtTheNormalSizeAndARunEndedInOneStartsTheNextAtIt()
+	{
+		Run("click play; wait 3");
+		Place("boost", 9, 1);
+		Run("hold right");
+		WaitUntil(() => Raycast.Boost, 30);
+		// On the boost page (rows 72..107; the runner starts on row 8), where wheelchairs are met.
+		WaitUntil(() => TimeManager.myTime > 66, 600);
+		// Three columns ahead of the one under the runner, at the height it flies.
+		Place("wheelchair", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 39) % 36, 11);
+		WaitUntil(() => Raycast.wheelchair, 60);
+		Assert.True(Raycast.wheelchair);
+		WaitUntil(() => !Raycast.wheelchair, 1200);
+		Run("wait 60");
+		Transform lady = GameObject.Find("Lady Runner").transform;
+		Assert.Equal(Vector3.one, lady.localScale);
+		Assert.InRange(RunnerY(), 1.4f, 2.1f);
+
+		// A run that ends in a wheelchair: the next one starts at the normal size.
+		Place("wheelchair", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 38) % 36, (int)System.Math.Round((RunnerY() - 1.45f) / 0.5f) + 1);
+		WaitUntil(() => Raycast.wheelchair, 60);
+		Run("wait 2");
+		Assert.NotEqual(Vector3.one, lady.localScale);
+		Raycast.ladyDeath = true;
+		Run("release right; wait 320; key escape; wait 5");
+		Assert.Equal(0, CameraState.appScene);
+		Assert.Equal(Vector3.one, lady.localScale);
+	}
 }

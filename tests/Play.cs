@@ -17,10 +17,12 @@ public abstract class Play
 		Host.Out = output;
 		Scenes.Load(0);
 		PlayerPrefs.DeleteAll();
-		// The same chunks and rolls every time, and no clock or shop flag left by an earlier test.
+		// The same chunks and rolls every time, and no clock, shop or revival flag left by an
+		// earlier test.
 		UnityEngine.Random.seed = 1;
 		Bar.Collectiblecount = 0;
 		PowerUps.boostActive = PowerUps.wheelchairActive = false;
+		resurectionMenu.resurectionActive = false;
 		Run("wait 2");
 	}
 
