@@ -116,10 +116,11 @@ public class Grim : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A tap on Grim spends one freeze bought in the shop: Grim is frozen and sent back.
+	/// A tap on Grim spends one freeze bought in the shop: Grim is frozen and sent back. A tap while
+	/// Grim is frozen spends nothing.
 	/// </summary>
 	void OnMouseDown () {
-		if (CameraState.appScene == 0 && !AnimateTiledTexture.dead && PlayerPrefs.GetInt("NumberOfFreeze") > 0) {
+		if (CameraState.appScene == 0 && !AnimateTiledTexture.dead && !Freeze && PlayerPrefs.GetInt("NumberOfFreeze") > 0) {
 			PlayerPrefs.SetInt("NumberOfFreeze", PlayerPrefs.GetInt("NumberOfFreeze") - 1);
 			magic = true;
 			Freeze = true;

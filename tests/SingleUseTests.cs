@@ -67,4 +67,14 @@ public class SingleUseTests : Play
 		Assert.Equal(1, Grim.magicUse);
 		Assert.Equal(0, PlayerPrefs.GetInt("NumberOfFreeze"));
 	}
+
+	[Fact]
+	public void TappingGrimWhileItIsFrozenSpendsNothing()
+	{
+		PlayerPrefs.SetInt("NumberOfFreeze", 2);
+		Run("click play; wait 30; hold right; click Grim; wait 30; click Grim; wait 2");
+		Assert.True(Grim.Freeze);
+		Assert.Equal(1, PlayerPrefs.GetInt("NumberOfFreeze"));
+		Assert.Equal(1, Grim.magicUse);
+	}
 }
