@@ -18,6 +18,7 @@ public class shopMain : MonoBehaviour {
 	public float itemSpacing = 4;
 	public float moveSpeed = 20;
 	float toMove;
+	Transform movedTab;
 
 	void Awake () {
 		// The first tab is opened here so just_collide.Start finds it.
@@ -45,6 +46,8 @@ public class shopMain : MonoBehaviour {
 	}
 
 	void Update () {
+		// A move that next or previous left pending is dropped when another tab opens.
+		if (movedTab != nowObj) { movedTab = nowObj; toMove = 0; }
 		if (toMove == 0)
 			return;
 		float step = Mathf.Clamp(toMove, -moveSpeed * Time.deltaTime, moveSpeed * Time.deltaTime);
