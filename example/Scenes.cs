@@ -147,7 +147,7 @@ public static partial class Scenes
 
 		GameObject tutorial = Obj("tutorial", null);
 		tutorial.AddComponent<AudioSource>();
-		tutorial.AddComponent<GUIText>().text = "Hold the arrows to run, space or a tap to jump";
+		tutorial.AddComponent<GUIText>();
 		tutorial.AddComponent<tutorialInGame>();
 		tutorial.SetActive(false);
 

@@ -141,7 +141,7 @@ public static partial class Scenes
 	{
 		GameObject root = Obj("CreditScreen", null);
 		GameObject text = Obj("creditText", root.transform);
-		text.AddComponent<GUIText>().text = "Credits: the game's team thanks you for playing";
+		text.AddComponent<GUIText>();
 		credit scroll = Box("credits", root.transform, 0, 3, 0, 16, 9).AddComponent<credit>();
 		scroll.creditTXT = text.transform;
 		Box("back2", root.transform, 7, 0, -1, 1, 1).AddComponent<credit>().creditTXT = text.transform;
