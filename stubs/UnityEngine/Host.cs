@@ -104,7 +104,7 @@ namespace UnityEngine
 
         // ---- the frame ----
 
-        /// <summary>One frame: time, Start, physics, mouse, Update, coroutines, LateUpdate, OnGUI,
+        /// <summary>One frame: time, Start, physics, mouse, Update, coroutines, OnGUI,
         /// end-of-frame coroutines, shown texts, destroy queue, level load, input flags cleared.</summary>
         public static void Frame()
         {
@@ -147,7 +147,6 @@ namespace UnityEngine
 
                 Each("Update");
                 StepCoroutines(false);
-                Each("LateUpdate");
                 Each("OnGUI");
                 GUI.EndFrame();
                 StepCoroutines(true);

@@ -27,12 +27,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            if (original is GameObject || original is Component) return Host.Clone(original, null, null);
-            if (original is Material m) return new Material(m) { name = m.name + "(Clone)" };
-            Object copy = (Object)original.MemberwiseClone();
-            copy.destroyed = false;
-            copy.name = original.name + "(Clone)";
-            return copy;
+            return Host.Clone(original, null, null);
         }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -72,12 +67,11 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
 
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             Host.objects.Add(this);
             Host.AttachComponent(this, new Transform());
-            foreach (Type t in components) AddComponent(t);
         }
         internal GameObject(string name, bool noTransform) { this.name = name; }
 

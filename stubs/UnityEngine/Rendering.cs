@@ -9,8 +9,6 @@ namespace UnityEngine
     {
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
-        public float aspect { get { return (float)Screen.width / Screen.height; } }
 
         /// <summary>The first active, enabled camera on an object tagged "MainCamera".</summary>
         public static Camera main
@@ -24,17 +22,17 @@ namespace UnityEngine
         }
         public static Camera mainCamera { get { return main; } }
 
-        // Half extents of the view at distance z (camera space).
-        void Half(float z, out float hw, out float hh)
+        // Half extents of the orthographic view.
+        void Half(out float hw, out float hh)
         {
-            hh = orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
-            hw = hh * aspect;
+            hh = orthographicSize;
+            hw = hh * Screen.width / Screen.height;
         }
         public Vector3 WorldToViewportPoint(Vector3 p)
         {
             Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
             float hw, hh;
-            Half(l.z, out hw, out hh);
+            Half(out hw, out hh);
             return new Vector3(0.5f + l.x / (2 * hw), 0.5f + l.y / (2 * hh), l.z);
         }
         public Vector3 WorldToScreenPoint(Vector3 p)
@@ -42,14 +40,13 @@ namespace UnityEngine
             Vector3 v = WorldToViewportPoint(p);
             return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
         }
-        /// <summary>Orthographic: from the screen point on the camera plane, along the camera's forward.</summary>
+        /// <summary>From the screen point on the camera plane, along the camera's forward.</summary>
         public Ray ScreenPointToRay(Vector3 s)
         {
-            float z = orthographic ? 0 : 1, hw, hh;
-            Half(z, out hw, out hh);
-            Vector3 p = transform.position + transform.rotation * new Vector3((s.x / Screen.width - 0.5f) * 2 * hw, (s.y / Screen.height - 0.5f) * 2 * hh, z);
-            if (orthographic) return new Ray(p, transform.forward);
-            return new Ray(transform.position, p - transform.position);
+            float hw, hh;
+            Half(out hw, out hh);
+            Vector3 p = transform.position + transform.rotation * new Vector3((s.x / Screen.width - 0.5f) * 2 * hw, (s.y / Screen.height - 0.5f) * 2 * hh, 0);
+            return new Ray(p, transform.forward);
         }
     }
 

@@ -166,11 +166,10 @@ namespace UnityEngine
     {
         internal static int? pendingLevel;
         public static void OpenURL(string url) { Host.Out.WriteLine("[URL] " + url); }
-        /// <summary>Asks the host to build scene n (at the end of the frame when called by a script).</summary>
+        /// <summary>Asks the host to build scene n at the end of the frame.</summary>
         public static void LoadLevel(int index)
         {
-            if (Host.live) pendingLevel = index;
-            else if (Host.LevelLoader != null) Host.LevelLoader(index);
+            pendingLevel = index;
         }
     }
 
