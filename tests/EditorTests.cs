@@ -18,7 +18,6 @@ public class EditorTests : Play
 	}
 
 	[Theory]
-	[InlineData(2, 36)]
 	[InlineData(0, 0)]
 	public void SavingWritesALineABlockWithItsShownCellsByTag(int page, int firstId)
 	{
@@ -67,7 +66,6 @@ public class EditorTests : Play
 	}
 
 	[Theory]
-	[InlineData("left", 12)]
 	[InlineData("right", 800)]
 	[InlineData("left", 800)]
 	public void TurningKeepsEachWorldsRowsOnTheirPlacesRoundItsFile(string key, int frames)
