@@ -128,7 +128,6 @@ public static partial class Scenes
 		GameObject cameraObj = Obj("Main Camera", null, 0, y, -10);
 		cameraObj.tag = "MainCamera";
 		Camera camera = cameraObj.AddComponent<Camera>();
-		camera.orthographic = true;
 		camera.orthographicSize = size;
 		return camera;
 	}

@@ -1,13 +1,11 @@
 // Stand-in for the engine's API: camera, rendering, animation, audio and GUI (state only; text that is
 // shown is printed by the host).
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic;
         public float orthographicSize = 5f;
 
         /// <summary>The first active, enabled camera on an object tagged "MainCamera".</summary>
