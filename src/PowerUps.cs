@@ -471,6 +471,7 @@ public class PowerUps : MonoBehaviour {
 					PlayerPrefs.SetInt("BoostLevel",boostLvl);
 					PlayerPrefs.SetInt("Boost",1);
 					boostActive= true;
+					Raycast.BoostTime= 36*boostLvl +18;
 					// The balance is re-read from PlayerPrefs at the moment of purchase. The
 					// amount spent is added to a running total used as a lifetime spend counter.
 					PlayerPrefs.SetInt("NumberOfNormals", PlayerPrefs.GetInt("NumberOfNormals")-BoostCosts[0]);
@@ -566,6 +567,7 @@ public class PowerUps : MonoBehaviour {
 					PlayerPrefs.SetInt("wheelchairLevel",whellchairLvl);
 					PlayerPrefs.SetInt("wheelchair",1);
 					wheelchairActive= true;
+					Raycast.wheelchairTime= 36*whellchairLvl + 8;
 					PlayerPrefs.SetInt("NumberOfNormals", PlayerPrefs.GetInt("NumberOfNormals")-wheelchairCost[0]);
 					PlayerPrefs.SetInt("spendCoinCount", wheelchairCost[0] + PlayerPrefs.GetInt("spendCoinCount"));
 					message= false;

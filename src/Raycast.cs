@@ -691,6 +691,11 @@ public class Raycast : MonoBehaviour
                         SaveSpeed = rotateWorld.world_speed;
                         // The same size when the wheelchair cuts a boost short, which enlarged it.
                         transform.localScale = normalScale * 1.7f;
+                        // A boost cut short never runs its end, so its counts start again here.
+                        insideBoost = 0;
+                        boostCounter = 0;
+                        JumpFallBoost = false;
+                        RandomizedLoadSector.MustBeBoost = false;
                     }
                     else if (wheelchairCounter < wheelchairTime)
                     {

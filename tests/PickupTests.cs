@@ -114,6 +114,22 @@ public class PickupTests : Play
 	}
 
 	[Fact]
+	public void AFirstBoostLevelBoughtJustBeforeTheRunFliesThatLevelsRows()
+	{
+		PlayerPrefs.SetInt("NumberOfNormals", 600);
+		Run("click shop; wait 2; click buy; wait 1; click back; wait 2");
+		Assert.Equal(1, PlayerPrefs.GetInt("BoostLevel"));
+		Run("click play; wait 3");
+		Place("boost", 9, 1);
+		Run("hold right");
+		WaitUntil(() => RandomizedLoadSector.MustBeBoost, 600);
+		int from = TimeManager.myTime;
+		WaitUntil(() => !Raycast.Boost, 1200);
+		// Once its page is placed, level 1 flies 54 rows, level 0 only 18.
+		Assert.InRange(TimeManager.myTime - from, 50, 58);
+	}
+
+	[Fact]
 	public void AMegaLevelBoughtBeforeTheFirstRunIsThatRunsCoinWorth()
 	{
 		PlayerPrefs.SetInt("totalNumberOfKook", 100);
@@ -126,24 +142,39 @@ public class PickupTests : Play
 		Assert.Equal(30, ScoringSYS.score);
 	}
 
-	[Fact]
-	public void AWheelchairTakenDuringABoostEndsAtTheNormalSizeAndARunEndedInOneStartsTheNextAtIt()
+	/// <summary>
+	/// Takes a boost, and once the runner is past row after + 8 on the boost page (rows 72..107; it
+	/// starts on row 8), where wheelchairs are met, a wheelchair three columns ahead at the height it
+	/// flies; then rides the wheelchair to its end.
+	/// </summary>
+	void RideAWheelchairTakenDuringABoost(int after)
 	{
 		Run("click play; wait 3");
 		Place("boost", 9, 1);
 		Run("hold right");
 		WaitUntil(() => Raycast.Boost, 30);
-		// On the boost page (rows 72..107; the runner starts on row 8), where wheelchairs are met.
-		WaitUntil(() => TimeManager.myTime > 66, 600);
-		// Three columns ahead of the one under the runner, at the height it flies.
+		WaitUntil(() => TimeManager.myTime > after, 600);
 		Place("wheelchair", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 39) % 36, 11);
 		WaitUntil(() => Raycast.wheelchair, 60);
 		Assert.True(Raycast.wheelchair);
 		WaitUntil(() => !Raycast.wheelchair, 1200);
+	}
+
+	[Fact]
+	public void AWheelchairRidesUpAStepToItsEndStandsAtTheNormalSizeAndARunEndedInOneStartsTheNextAtIt()
+	{
+		// Level 1 of boost and wheelchair (54 and 44 rows), and a seed whose page after the boost
+		// page starts a step higher: a wheelchair taken late on the boost page rides up it.
+		PlayerPrefs.SetInt("BoostLevel", 1);
+		PlayerPrefs.SetInt("wheelchairLevel", 1);
+		Run("click shop; wait 2; click back; wait 2");
+		UnityEngine.Random.seed = 9;
+		RideAWheelchairTakenDuringABoost(73);
 		Run("wait 60");
+		Assert.False(Raycast.ladyDeath);
 		Transform lady = GameObject.Find("Lady Runner").transform;
 		Assert.Equal(Vector3.one, lady.localScale);
-		Assert.InRange(RunnerY(), 1.4f, 2.1f);
+		Assert.InRange(RunnerY(), 1.9f, 2.1f);
 
 		// A run that ends in a wheelchair: the next one starts at the normal size.
 		Place("wheelchair", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 38) % 36, (int)System.Math.Round((RunnerY() - 1.45f) / 0.5f) + 1);
@@ -154,5 +185,20 @@ public class PickupTests : Play
 		Run("release right; wait 320; key escape; wait 5");
 		Assert.Equal(0, CameraState.appScene);
 		Assert.Equal(Vector3.one, lady.localScale);
+	}
+
+	[Fact]
+	public void ABoostAfterAWheelchairThatCutTheFirstShortStartsAsTheFirstDid()
+	{
+		RideAWheelchairTakenDuringABoost(66);
+		Run("wait 30");
+		Place("boost", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 38) % 36, (int)System.Math.Round((RunnerY() - 1.45f) / 0.5f) + 1);
+		WaitUntil(() => Raycast.Boost, 60);
+		Run("wait 120");
+		Transform lady = GameObject.Find("Lady Runner").transform;
+		Assert.True(RunnerY() > 6);
+		Assert.NotEqual(Vector3.one, lady.localScale);
+		Assert.Equal(lady.GetComponent<Raycast>().worldBoostSpead, rotateWorld.world_speed);
+		Assert.Contains(RandomizedLoadSector.platformsName, name => name.StartsWith("boost"));
 	}
 }

@@ -171,7 +171,8 @@ namespace UnityEngine
                     float top = cmax.y;
                     foreach (RaycastHit h in RaycastAll(new Vector3((min.x + max.x) / 2, cmax.y + 0.01f, (min.z + max.z) / 2), Vector3.down, cmax.y - cmin.y + 0.02f, AllLayers))
                         if (h.collider == c) top = h.point.y;
-                    bool lands = top <= pmin.y + 0.05f || (rb.velocity.y < 0 && min.y > (cmin.y + cmax.y) / 2);
+                    // A box whose top is below the body's middle is a step: the body, held in x, goes up onto it.
+                    bool lands = top <= pmin.y + 0.05f || (rb.velocity.y < 0 && min.y > (cmin.y + cmax.y) / 2) || top < (min.y + max.y) / 2;
                     if (lands && top > best) best = top;
                 }
                 if (best > float.NegativeInfinity && min.y < best)
