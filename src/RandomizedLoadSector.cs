@@ -897,6 +897,8 @@ rotateWorld.recordForAchievment+=numberOfDegreeMustUpdate;
 }
 }
 ////////////////////////////////////////////////deadLine
+// A pause holds the idle clock as it holds the world.
+if(rotateWorld.pause_menu) lastSecond=System.DateTime.Now.Second;
 if(System.DateTime.Now.Second >= lastSecond){
 	secondPass=(System.DateTime.Now.Second) - lastSecond;
 	}

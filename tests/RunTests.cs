@@ -71,6 +71,19 @@ public class RunTests : Play
 	}
 
 	[Fact]
+	public void APauseWhileStandingHoldsGrimsGapHoweverLongItLasts()
+	{
+		Run("click play; wait 30; key escape; wait 2");
+		float deadline = RandomizedLoadSector.deadline;
+		for (int i = 0; i < 3; i++)
+		{
+			System.Threading.Thread.Sleep(1000);
+			Run("wait 1");
+		}
+		Assert.Equal(deadline, RandomizedLoadSector.deadline);
+	}
+
+	[Fact]
 	public void ARunnerWhoDoesNotJumpAtAGapFallsThroughToTheRevivalOffer()
 	{
 		Run("click play; wait 20; hold right");
