@@ -153,6 +153,8 @@ public class PowerUps : MonoBehaviour {
 		// renaming that prefab stops every branch below from matching.
 		if(shopMain .nowObj.transform.name== "Ups(Clone)")
 		{
+			// A theme may have hidden the price; every other priced tab shows it again.
+			buyTxt.enabled= true;
 			// just_collide.witchItem picks the item within the open tab; -1 clears only the
 			// description and leaves the last price on screen.
 			switch(just_collide.witchItem){
@@ -177,6 +179,7 @@ public class PowerUps : MonoBehaviour {
 				else{
 					renderer.material.color= Color.black;
 					CubeForCostShape.renderer.enabled= false;
+					buyTxt.text= string.Empty;
 				}
 				break;
 				
@@ -198,6 +201,7 @@ public class PowerUps : MonoBehaviour {
 				else{
 					renderer.material.color= Color.black;
 					CubeForCostShape.renderer.enabled= false;
+					buyTxt.text= string.Empty;
 				}
 				break;
 				
@@ -218,6 +222,7 @@ public class PowerUps : MonoBehaviour {
 				else{
 					renderer.material.color= Color.black;
 					CubeForCostShape.renderer.enabled= false;
+					buyTxt.text= string.Empty;
 				}
 				break;
 				
@@ -239,6 +244,7 @@ public class PowerUps : MonoBehaviour {
 				else{
 					renderer.material.color= Color.black;
 					CubeForCostShape.renderer.enabled= false;
+					buyTxt.text= string.Empty;
 				}
 				break;
 				
@@ -257,6 +263,7 @@ public class PowerUps : MonoBehaviour {
 			// Every store pack shows the same stretched cost shape, so it is set once before the
 			// switch.
 			CubeForCostShape.renderer.enabled= true;
+			buyTxt.enabled= true;
 			renderer.material.color= Color.white;
 			CubeForCostShape.renderer.sharedMaterial.mainTexture= shapes[2];
 			CubeForCostShape.localScale= new Vector3(0.83f,0.83f,2);
@@ -336,6 +343,7 @@ public class PowerUps : MonoBehaviour {
 		else if(shopMain.nowObj.transform.name== "SingleUses(Clone)")
 		{
 			CubeForCostShape.renderer.enabled= true;
+			buyTxt.enabled= true;
 			renderer.material.color= Color.white;
 			switch(just_collide.witchItem)
 			{

@@ -12,8 +12,8 @@ public class Setting : MonoBehaviour
         if(soundEnable==true)
         {
             _sound.renderer.enabled = false;
-            // AudioListener volume works on a 0..1 scale, so 10 is full volume.
-            AudioListener.volume = 10;
+            // AudioListener volume works on a 0..1 scale, so 1 is full volume.
+            AudioListener.volume = 1;
         }
         if (soundEnable == false)
         {
@@ -46,7 +46,7 @@ public class Setting : MonoBehaviour
             {
                 transform.renderer.enabled = false;
                 soundEnable = true;
-                AudioListener.volume = 10;
+                AudioListener.volume = 1;
             }
             else
             {

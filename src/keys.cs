@@ -34,9 +34,10 @@ public class keys : MonoBehaviour {
 	
 	void Update()
 	{
-		// The tutorial panel drops 0.1 each frame from y 3.5 until it reaches 1.5.
+		// The tutorial panel drops 0.1 each frame from y 3.5 until it reaches 1.5, or until it is
+		// closed or removed on the way.
 		if (popin){
-			if(menu.position.y <= 1.5f)
+			if(!tuturialActive || menu.position.y <= 1.5f)
 				popin = false;
 			else
 				menu.position -= new Vector3(0f,0.1f,0f);
@@ -50,7 +51,7 @@ public class keys : MonoBehaviour {
 				menu.position += new Vector3(0f,0.1f,0f);}
 		// The achievement panel slides in from x -3.5 toward -0.3 and back out the same way.
 		if (popinX){
-			if(menu1.position.x >= -0.3f)
+			if(!acivementActive || menu1.position.x >= -0.3f)
 				popinX = false;
 			else
 				menu1.position += new Vector3(0.1f,0f,0f);
@@ -70,16 +71,20 @@ public class keys : MonoBehaviour {
 		}
 		else if (transform.name == "play") CameraState.appScene = 0;
 		else if (transform.name == "score")
-			menu = (Transform)Instantiate(score);            
+			Instantiate(score);            
 		else if (transform.name == "tuturial")
 		{
 			if (!tuturialActive)
 			{
 				// Only one panel is open at a time, so opening the tutorial removes the
-				// achievement panel immediately.
+				// achievement panel, or its own panel still sliding out, immediately.
 				if(acivementActive){
 					acivementActive = false;
 					Destroy(menu1.gameObject); //this menu is the achivemnt tab
+				}
+				if(popOut){
+					popOut = false;
+					Destroy(menu.gameObject);
 				}
 				menu = (Transform)Instantiate(this.tuturial, new Vector3(0f,3.5f,5f), Quaternion.Euler(90f,0f,0f));
 				tuturialActive = true;
@@ -95,10 +100,15 @@ public class keys : MonoBehaviour {
 		{
 			if(!acivementActive)
 			{
-				// Opening the achievements also removes an open tutorial panel immediately.
+				// Opening the achievements also removes an open tutorial panel, or its own panel
+				// still sliding out, immediately.
 				if(tuturialActive){
 					tuturialActive = false;
 					Destroy(menu.gameObject); //this menu is the tuturial Menu.
+				}
+				if(popOutX){
+					popOutX = false;
+					Destroy(menu1.gameObject);
 				}
 				menu1 = (Transform)Instantiate(achivement, new Vector3(-3.5f,1.4f,1.4f) , Quaternion.Euler(90f,0f,0f));
 				acivementActive = true;
@@ -121,7 +131,7 @@ public class keys : MonoBehaviour {
 			else{
 				soundActive = true;
 				noSound.renderer.enabled = false;
-				AudioListener.volume = 10f;
+				AudioListener.volume = 1f;
 			}
 		}else if(transform.name == "credit"){
 		

@@ -21,17 +21,18 @@ public class record : MonoBehaviour
 	void Start ()
 	{
 		urRecord.text = getName.toedit + "  :  " + rotateWorld.record;
-		StreamReader read = new StreamReader ("save.txt");
+		StreamReader read = new StreamReader (File.Open ("save.txt", FileMode.OpenOrCreate));
 		using (read) {
 				
 				// Joins the four lines with ':' and no trailing separator. Each line is already
-				// "name : score", so the split gives eight fields.
+				// "name : score", so the split gives eight fields. A missing line (no file yet, or a
+				// short one) counts as an empty name with 0.
 				for (int i = 0; i < 4; i++) {
 						
 						if (i == 3)
-								words += read.ReadLine ();
+								words += read.ReadLine () ?? " : 0";
 						else
-								words += read.ReadLine () + ":";
+								words += (read.ReadLine () ?? " : 0") + ":";
 				
 				}
 				Debug.Log (words);

@@ -32,16 +32,40 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void APanelTappedMidSlideLeavesNoPanelBehindAndNoError()
+	{
+		// The achievements tapped while the tutorial slides in, the tutorial tapped again while
+		// it slides out, the score opened over it.
+		Run("click tuturial; wait 5; click achivement; wait 40");
+		Run("click tuturial; wait 25; click tuturial; wait 5; click tuturial; wait 25");
+		string kept = File.ReadAllText("save.txt");
+		try
+		{
+			Run("click score; wait 2; click tuturial; wait 60");
+		}
+		finally
+		{
+			File.WriteAllText("save.txt", kept);
+		}
+		Assert.False(Shown("HowToPlay(Clone)"));
+		Assert.False(Shown("Trophies(Clone)"));
+		Assert.True(Shown("Records(Clone)"));
+		Assert.DoesNotContain("[Exception]", output.ToString());
+	}
+
+	[Fact]
 	public void SoundButtonsMuteAndUnmute()
 	{
 		Run("click sound");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(GameObject.Find("noSound").renderer.enabled);
-		Run("click sound; click popup; wait 40; click popSetting; wait 70; click Sound");
+		Run("click sound");
+		Assert.Equal(1, AudioListener.volume);
+		Run("click popup; wait 40; click popSetting; wait 70; click Sound");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(GameObject.Find("Sound").renderer.enabled);
 		Run("click Sound");
-		Assert.NotEqual(0, AudioListener.volume);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -77,13 +101,16 @@ public class MenuTests : Play
 	}
 
 	/// <summary>
-	/// Opens the score panel on the given records after a run of the given distance by "Zoe";
-	/// returns the records written back.
+	/// Opens the score panel on the given records (none: no file) after a run of the given
+	/// distance by "Zoe"; returns the records written back.
 	/// </summary>
-	string[] Score(int last)
+	string[] Score(int last, string saved = "Ada : 300\nBob : 120\nCleo : 450\nDominic : 80\n")
 	{
 		string kept = File.ReadAllText("save.txt");
-		File.WriteAllText("save.txt", "Ada : 300\nBob : 120\nCleo : 450\nDominic : 80\n");
+		if (saved == null)
+			File.Delete("save.txt");
+		else
+			File.WriteAllText("save.txt", saved);
 		getName.toedit = "";
 		try
 		{
@@ -115,5 +142,12 @@ public class MenuTests : Play
 	public void ARunThatBeatsNoneOrTiesLeavesTheRecords()
 	{
 		Assert.Equal(new[] { "Cleo : 450", "Ada : 300", "Bob : 120", "Dominic : 80" }, Score(80));
+	}
+
+	[Fact]
+	public void WithNoSaveFileTheRunIsTheFirstRecord()
+	{
+		Assert.Equal(new[] { "Zoe : 200", " : 0", " : 0", " : 0" }, Score(200, null));
+		Assert.Equal(" : 0", GameObject.Find("record4").guiText.text);
 	}
 }

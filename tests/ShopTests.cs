@@ -12,17 +12,21 @@ public class ShopTests : Play
 	[Fact]
 	public void BuyingTheFirstBoostLevelSpendsItsPriceAndRaisesTheLevel()
 	{
-		PlayerPrefs.SetInt("NumberOfNormals", 1200);
+		PlayerPrefs.SetInt("NumberOfNormals", 2000);
 		Run("click shop; wait 2");
 		Assert.Equal("Power Up\nBroomstick", Text("ShopTitle"));
 		Assert.Equal("500", Text("Price"));
 		Assert.Equal(5, PlayerPrefs.GetInt("totalNumberOfKook"));
 		Assert.Equal(5, PlayerPrefs.GetInt("NumberOfFreeze"));
 		Run("click buy; wait 1");
-		Assert.Equal(700, PlayerPrefs.GetInt("NumberOfNormals"));
+		Assert.Equal(1500, PlayerPrefs.GetInt("NumberOfNormals"));
 		Assert.Equal(1, PlayerPrefs.GetInt("BoostLevel"));
 		Assert.True(PowerUps.boostActive);
 		Assert.Equal("1000", Text("Price"));
+		// The first wheelchair level, too, lasts that level's time.
+		Run("click next; wait 20; click next; wait 20; click next; wait 20; click buy; wait 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("wheelchairLevel"));
+		Assert.Equal(36 + 8, Raycast.wheelchairTime);
 	}
 
 	[Fact]
@@ -50,6 +54,10 @@ public class ShopTests : Play
 		Assert.Equal(200, PlayerPrefs.GetInt("NumberOfNormals"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Selected"));
 		Assert.False(GameObject.Find("Price").GetComponent<GUIText>().enabled);
+		// Another tab shows its prices again.
+		Run("click Ups; wait 2");
+		Assert.True(GameObject.Find("Price").GetComponent<GUIText>().enabled);
+		Assert.Equal("500", Text("Price"));
 	}
 
 	[Fact]

@@ -180,6 +180,8 @@ namespace UnityEngine
         }
     }
 
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
+
     public class Transform : Component, IEnumerable
     {
         internal Transform parentT;
@@ -192,6 +194,8 @@ namespace UnityEngine
         Affine cache;
 
         internal Transform() { }
+        // As in the engine, a destroyed transform's place can no longer be read or set.
+        void Alive() { if (destroyed) throw new MissingReferenceException("this Transform has been destroyed"); }
         internal static void Changed() { version++; }
         internal Affine World()
         {
@@ -222,8 +226,8 @@ namespace UnityEngine
         public Vector3 localScale { get { return ls; } set { ls = value; Changed(); } }
         public Vector3 position
         {
-            get { return World().Point(Vector3.zero); }
-            set { localPosition = parentT == null ? value : parentT.InverseTransformPoint(value); }
+            get { Alive(); return World().Point(Vector3.zero); }
+            set { Alive(); localPosition = parentT == null ? value : parentT.InverseTransformPoint(value); }
         }
         public Quaternion rotation
         {
