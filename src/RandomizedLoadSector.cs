@@ -309,10 +309,14 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 		sector=collectibleObjects[counter,Convert.ToInt32(allPlatforms[counter][p]) -1];
 		sector.gameObject .SetActive (true);
 		sector.collider.enabled=true;
+		particleSector=Instantiate (collectibleParticles) as Transform;
+		particleSector.parent = sector;
+		particleSector.localPosition=new Vector3(0.0f,0.0f,-1.5f);
+		particleSector.localRotation = Quaternion.Euler(270, 0, 0);
 		if(myrandomnum<4){
 				sector.tag="freeze";
-				// particleSector is only assigned in the placement methods, so this uses whatever
-				// was created there last.
+				// particleSector is made just above for this pickup, so the tag goes on its own
+				// particle child.
 				particleSector.tag="freeze";
 				sector.transform.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
 			}
@@ -1578,7 +1582,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			}
 			else {
 			// From page 168 on, the index cycles every 32 pages, so CurrentPage%32/4 is 0..7 and
-			// case 8 is never reached. Case 7 gives difficulty 7 or 8, not 8 or 9.
+			// case 8 is never reached. Case 7 gives difficulty 8 or 9.
 			switch (Convert.ToInt32(CurrentPage%32/4))
 			{
 		case 0:
@@ -1667,9 +1671,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
 			
 			if(random<generatRatio8)
-			difficulty = 7;
-			else
 			difficulty = 8;
+			else
+			difficulty = 9;
 			break;
 		
 		case 8:
@@ -1752,6 +1756,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 		else
 		{
 		chunkNumber=makeRandomNumberChunk(2,maxHight);
+		nextMustNotStartWithOne=false;
 		}
 		switch (difficulty) {
 		// 0 shares the difficulty 1 tables.
@@ -2186,7 +2191,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 					
 				   // An empty result (7xx) leaves the slot hidden; every other kind is shown at
 				   // double size.
-				   if(!lastWasNull){
+				   if(Convert.ToInt32(allPlatforms[instantiatingPage][p])/100!=7){
 				sector.localScale=new Vector3(2,2,1);
 				sector.renderer.material.mainTextureScale=-Vector2.one;	
 				sector.renderer.material.mainTextureOffset=new Vector2(0,0);	
@@ -2741,7 +2746,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 			}
                                                                                                                        
 					
-				   if(!lastWasNull){
+				   if(Convert.ToInt32(allPlatforms[instantiatingPage][p])/100!=7){
 				sector.localScale=new Vector3(2,2,1);
 				sector.renderer.material.mainTextureScale=-Vector2.one;	
 				sector.renderer.material.mainTextureOffset=new Vector2(0,0);	
@@ -2950,7 +2955,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 			sector=collectibleObjects[counter%36,Convert.ToInt32(allPlatforms[instantiatingPage][p]) -1];
 			sector.gameObject .SetActive (true);
 			sector. collider.enabled=true;
-			if(platformsName[counter/36].Split('_')[0]!="boost"){
+			if(platformsName[instantiatingPage/36].Split('_')[0]!="boost"){
 			sector.renderer.material=normalCollectibleTexture;
 			coinValue=1;
 			sector.tag="normal";}
@@ -3146,7 +3151,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
                      else
                         return max+1;    
                 case 12:
-                random=UnityEngine.Random.Range(min+seed,2+max+seed)-seed;
+                random=UnityEngine.Random.Range(min+seed,3+max+seed)-seed;
                      if(random<max-2)
                         return random;
                      else if(random<max)

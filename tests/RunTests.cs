@@ -57,6 +57,16 @@ public class RunTests : Play
 	}
 
 	[Fact]
+	public void AResurrectionRolledWhereTheRollBeforeWasEmptyIsShown()
+	{
+		// With this seed the run's first power-up roll, on row 42, is a resurrection.
+		UnityEngine.Random.seed = 2;
+		Run("click play; wait 20; hold right");
+		WaitUntil(() => RandomizedLoadSector.counter > 42, 3000);
+		Assert.True(Shown("sector[42](802)"));
+	}
+
+	[Fact]
 	public void EscapeHoldsTheRunAndTheRunnerInTheAirAndResumes()
 	{
 		Run("click play; wait 20; hold right; wait 30; key space; wait 5; key escape; wait 2");
