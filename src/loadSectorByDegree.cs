@@ -18,6 +18,7 @@ public class loadSectorByDegree : MonoBehaviour {
 	private  float secondPass;
 	private float lastSecond;
 	public static float deadline;
+	private bool rebuilt;
 
 	void Start () {
 		lastRotation = transform.rotation;
@@ -67,13 +68,15 @@ public class loadSectorByDegree : MonoBehaviour {
 
 	void Update ()
 	{
-		if (CameraState.changState [0]) {
+		if (CameraState.changState [0] && !rebuilt) {
 			deadline = 0f;
 			Debug.Log("In loadSector");
 			// Start is run again to rebuild when the camera state changes, and deadline is reset
-			// first.
+			// first; the rows already built make way.
+			foreach (Transform old in transform) Destroy(old.gameObject);
 			Start();
 		}
+		rebuilt = CameraState.changState [0];
 		rotationAngle = Quaternion.Angle(lastRotation , transform.rotation);
 		//create new sectors when rotation detected.
 		if(rotationAngle > 10.0f){
@@ -95,7 +98,7 @@ public class loadSectorByDegree : MonoBehaviour {
 				if(counter > 24){
 					for(int element = 0 ; element < allPlatforms[counter - 25].Length; element++){
 						if(transform.Find("sector[" + (counter - 25) + "]" + "(" + allPlatforms[counter - 25][element] + ")") != null){
-							Destroy(transform.Find("sector[" + (counter - 25) + "]" + "(" + allPlatforms[counter - 25][element] + ")").gameObject);
+							DestroyImmediate(transform.Find("sector[" + (counter - 25) + "]" + "(" + allPlatforms[counter - 25][element] + ")").gameObject);
 						}
 					}
 				}
@@ -121,7 +124,7 @@ public class loadSectorByDegree : MonoBehaviour {
 				counter %= lines;
 				for(int element = 0 ; element < allPlatforms[counter].Length; element ++){
 					if(transform.Find("sector[" + (counter) + "]" + "(" + allPlatforms[counter][element] + ")")!= null){
-						Destroy(transform.Find("sector[" + (counter) + "]" + "(" + allPlatforms[counter][element] + ")").gameObject);
+						DestroyImmediate(transform.Find("sector[" + (counter) + "]" + "(" + allPlatforms[counter][element] + ")").gameObject);
 					}
 				}
 				lastRotation.eulerAngles = new Vector3(0,0, (float)((-1+Math.Ceiling(transform.rotation.eulerAngles.z/10.0f)) * 10.0f));

@@ -205,7 +205,7 @@ public class loadSectorTortazo : MonoBehaviour
 						for(int i=1; i < allPlatforms[counter-36].Length;i++){
 							
 							if(transform.Find("sector["+(counter-36)+"]("+allPlatforms[counter-36][i]+")") != null){
-								Destroy (transform.Find("sector["+(counter-36)+"]("+allPlatforms[counter-36][i]+")").gameObject);
+								DestroyImmediate (transform.Find("sector["+(counter-36)+"]("+allPlatforms[counter-36][i]+")").gameObject);
 							}
 					}
 			}
@@ -275,7 +275,7 @@ public class loadSectorTortazo : MonoBehaviour
 			for(int i=1; i < allPlatforms[counter].Length;i++){
 				
 				if(transform.Find("sector["+counter+"]("+allPlatforms[counter][i]+")") != null){
-					Destroy (transform.Find("sector["+counter+"]("+allPlatforms[counter][i]+")").gameObject);
+					DestroyImmediate (transform.Find("sector["+counter+"]("+allPlatforms[counter][i]+")").gameObject);
 				}
 			}
 			
