@@ -133,7 +133,7 @@ public class achievmentChecking : MonoBehaviour {
 
 		totalCollectCount=mainAchievmentFeatures.bubbleCollectCount+mainAchievmentFeatures.magnetCollectCount+
 			mainAchievmentFeatures.megaCoinCollectCount+mainAchievmentFeatures.sweeperCollectCount+
-				mainAchievmentFeatures.wheelchairCollectCount+mainAchievmentFeatures.freezeCollectCount;
+				mainAchievmentFeatures.wheelchairCollectCount+mainAchievmentFeatures.freezeCollectCount+mainAchievmentFeatures.kookCollectCount;
 
 
 		//load achievments
@@ -404,11 +404,15 @@ public class achievmentChecking : MonoBehaviour {
 		mainAchievmentFeatures.sendGrimBackCount = PlayerPrefs.GetInt("sendGrimBackCount");
 		
 		mainAchievmentFeatures.nearMissGrimCount = PlayerPrefs.GetInt("nearMissGrimCount");
+		
+		mainAchievmentFeatures.nearMissCount = PlayerPrefs.GetInt("nearMissGrimCount");
+		
+		mainAchievmentFeatures.nearMissHazzardCount = PlayerPrefs.GetInt("nearMissGrimCount");
 
-		// This sum leaves out kook pickups, and it is stored for the cumulative pickup check.
+		// This sum takes in kook pickups, and it is stored for the cumulative pickup check.
 		this.totalCollectCount=mainAchievmentFeatures.bubbleCollectCount+mainAchievmentFeatures.magnetCollectCount+
 			mainAchievmentFeatures.megaCoinCollectCount+mainAchievmentFeatures.sweeperCollectCount+
-				mainAchievmentFeatures.wheelchairCollectCount+mainAchievmentFeatures.freezeCollectCount;
+				mainAchievmentFeatures.wheelchairCollectCount+mainAchievmentFeatures.freezeCollectCount+mainAchievmentFeatures.kookCollectCount;
 	}
 
 	void updatingAchivmentFeatures(){
@@ -478,6 +482,10 @@ public class achievmentChecking : MonoBehaviour {
 			thisRunAchievmentFeatures.sendGrimBackCount=Grim.sendGrimBackCount;
 			
 			thisRunAchievmentFeatures.nearMissGrimCount=Grim.nearMissCount;
+			
+			thisRunAchievmentFeatures.nearMissCount=Grim.nearMissCount;
+			
+			thisRunAchievmentFeatures.nearMissHazzardCount=Grim.nearMissCount;
 		
 		}else if(CameraState.appScene==-1){
 			//copy all achievment values into currnet runing achievment calss 
@@ -498,6 +506,8 @@ public class achievmentChecking : MonoBehaviour {
 			thisRunAchievmentFeatures.megaCoinCollectCount = 0;
 			
 			thisRunAchievmentFeatures.sweeperCollectCount = 0;
+			
+			thisRunAchievmentFeatures.kookCollectCount = 0;
 			
 			thisRunAchievmentFeatures.rightLeftCount=0;
 			
@@ -536,6 +546,10 @@ public class achievmentChecking : MonoBehaviour {
 			thisRunAchievmentFeatures.sendGrimBackCount=0;
 			
 			thisRunAchievmentFeatures.nearMissGrimCount=0;
+			
+			thisRunAchievmentFeatures.nearMissCount=0;
+			
+			thisRunAchievmentFeatures.nearMissHazzardCount=0;
 		}
 	}
 
@@ -906,7 +920,7 @@ public class achievmentChecking : MonoBehaviour {
 				}
 			
 		// The stored part of the sum uses totalCollectCount, which is computed once at load from
-		// the six stored pickup kinds. The run part adds the six live kinds plus kook pickups.
+		// the six stored pickup kinds plus kook pickups. The run part adds the same live counts.
 		case "pickUp":
 			if(currentAchievment.collectCount!=0&&(currentAchievment.collectCount)<=
 				(totalCollectCount+thisRunAchievmentFeatures.bubbleCollectCount+thisRunAchievmentFeatures.magnetCollectCount+
@@ -958,7 +972,7 @@ public class achievmentChecking : MonoBehaviour {
 				if(currentAchievment.collectCount!=0){
 						currentAchievment.howmuchToGo = currentAchievment.collectCount-(totalCollectCount+thisRunAchievmentFeatures.bubbleCollectCount+thisRunAchievmentFeatures.magnetCollectCount+
 						thisRunAchievmentFeatures.megaCoinCollectCount+thisRunAchievmentFeatures.freezeCollectCount+
-						thisRunAchievmentFeatures.sweeperCollectCount+thisRunAchievmentFeatures.wheelchairCollectCount);
+						thisRunAchievmentFeatures.sweeperCollectCount+thisRunAchievmentFeatures.wheelchairCollectCount+thisRunAchievmentFeatures.kookCollectCount);
 					}else if(currentAchievment.bubbleCollectCount!=0){
 						currentAchievment.howmuchToGo = currentAchievment.bubbleCollectCount-thisRunAchievmentFeatures.bubbleCollectCount-mainAchievmentFeatures.bubbleCollectCount;
 					}else if(currentAchievment.magnetCollectCount!=0){
@@ -1235,7 +1249,7 @@ public class achievmentChecking : MonoBehaviour {
 	void achievmentDone(){
 		achievmentDoneCount++;
 		currentColor =startColor;
-		boxReachTotarget=false;
+		if(!itIsRunning) boxReachTotarget=false;
 		StartCoroutine(Fade(0.001f,message,achievmentStyle));
 	}
 
@@ -1245,7 +1259,7 @@ public class achievmentChecking : MonoBehaviour {
 	/// </summary>
 	void getingRewardDone(){
 		currentColor =startColor;
-		boxReachTotarget=false;
+		if(!itIsRunning) boxReachTotarget=false;
 		StartCoroutine(Fade(0.001f,message,rewardStyle));
 	}
 

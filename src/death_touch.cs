@@ -63,7 +63,7 @@ public AudioSource music;
 		music.clip=deathMusic[rand];
 		music.Play();
 		PlayerPrefs.SetInt ("NumberOfNormals", ScoringSYS.score+num);
-		// Reads num as well, so it has to follow the read above.
+		// Adds this run's counts to the stored totals.
 		updatePlayerPrefs ();
 		final.transform.position=Camera.main.WorldToViewportPoint (Gear.position + new Vector3 (0, 0, -3.6f));
 		time.transform.position=Camera.main.WorldToViewportPoint (clock.position);
@@ -253,8 +253,8 @@ public AudioSource music;
         PlayerPrefs.SetInt("jumpCount", Raycast.jumpCount + PlayerPrefs.GetInt("jumpCount"));
         PlayerPrefs.SetFloat("record", System.Convert.ToSingle(rotateWorld.record) + PlayerPrefs.GetFloat("record"));
         PlayerPrefs.SetInt("recordForAchievment", (rotateWorld.recordForAchievment) + PlayerPrefs.GetInt("recordForAchievment"));
-        // Adds to num, the total before this run, not to the stored achievement value.
-        PlayerPrefs.SetInt("scoreForAchievment", ScoringSYS.scoreForAchievment + num);
+        // Adds to the stored achievement value, not to num, the coins held before this run.
+        PlayerPrefs.SetInt("scoreForAchievment", ScoringSYS.scoreForAchievment + PlayerPrefs.GetInt("scoreForAchievment"));
 
 
         PlayerPrefs.SetInt("freezeCount", achievmentChecking.freezeCount + PlayerPrefs.GetInt("freezeCount"));

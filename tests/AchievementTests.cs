@@ -41,6 +41,24 @@ public class AchievementTests : Play
 		Assert.Equal(achievmentType.pickUp, achievmentChecking.currentAchievments[0].type);
 	}
 
+	[Theory]
+	[InlineData(achievmentType.nearMiss)]
+	[InlineData(achievmentType.nearMissHazzard)]
+	public void ANearMissGoalCountsTheNearMissesOfEarlierRuns(achievmentType type)
+	{
+		// No shipped goal has these types, so the second slot gets one once the run has loaded its batch.
+		PlayerPrefs.SetInt("nearMissGrimCount", 2);
+		Run("click play; wait 2");
+		achievment goal = ScriptableObject.CreateInstance<achievment>();
+		goal.type = type;
+		goal.nearMissCount = goal.nearMissHazzardCount = 2;
+		goal.message = "Two near misses";
+		achievmentChecking.currentAchievments[1] = goal;
+		Run("wait 2");
+		Assert.True(goal.done);
+		Assert.Contains("[GUI] \tTwo near misses", output.ToString());
+	}
+
 	[Fact]
 	public void AGoalMetByStoredTotalsEndsTheBatchAndASavedRewardGoesToThePrefs()
 	{
