@@ -50,7 +50,7 @@ public class Collectible: MonoBehaviour
     void Update()
     {
         // Arrow hints fade alpha in by .1 per frame up to 1, then out to 0, and repeat. The switch
-        // at the top needs alpha to equal exactly 1.
+        // at the top comes at 1 or just past it, as the .1 steps add up.
         if (tag == "leftArrow" || tag == "rightArrow")
         {
             if (renderer.material.color.a < 1 && increasingAlpha == true)
@@ -58,7 +58,7 @@ public class Collectible: MonoBehaviour
                 renderer.material.color += new Color(0, 0, 0, .1f);
                 
             }
-            else if(renderer.material.color.a ==1)
+            else if(renderer.material.color.a >=1)
             {
                 increasingAlpha = false;
                 renderer.material.color -= new Color(0, 0, 0, .1f);

@@ -212,8 +212,8 @@ public class Raycast : MonoBehaviour
         if (transform.position.y < 1.4f && !AnimateTiledTexture.dead && justStart)
         {
             transform.position = new Vector3(0, 1.4f, 0.4f);
-            justStart=false;
         }
+        justStart=false;
         if (!Boost)
         {
             if (myCamera.orthographicSize != camsize || myCamera.transform.position != campos)

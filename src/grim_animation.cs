@@ -102,7 +102,7 @@ public class grim_animation : MonoBehaviour {
 				transform.localPosition = basePosition;
 				transform.localScale = baseScale;
 				if (Grim.animStart) {
-					StartCoroutine (updateTiling ());
+					StartCoroutine ("updateTiling");
 				} else {
 					// Idle shows a fixed frame in the top row.
 					renderer.sharedMaterial.SetTextureOffset ("_MainTex", new Vector2 (0f, 0.751f));
@@ -120,7 +120,7 @@ public class grim_animation : MonoBehaviour {
 				columns = 3;   
 				rows = 2;
 				renderer.material = backwardAnimation;
-				StartCoroutine (updateTiling ());
+				StartCoroutine ("updateTiling");
 				// The backward material needs a wider quad, shifted right, to keep its frames in
 				// proportion.
 				transform.localScale = new Vector3 (3.6624f, 1.35f, 1f);
