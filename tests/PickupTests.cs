@@ -143,6 +143,14 @@ public class PickupTests : Play
 	}
 
 	/// <summary>
+	/// Sets up a pickup two columns ahead of the runner, at the height it stands or flies.
+	/// </summary>
+	static Transform PlaceAhead(string tag)
+	{
+		return Place(tag, (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 38) % 36, (int)System.Math.Round((RunnerY() - 1.45f) / 0.5f) + 1);
+	}
+
+	/// <summary>
 	/// Takes a boost, and once the runner is past row after + 8 on the boost page (rows 72..107; it
 	/// starts on row 8), where wheelchairs are met, a wheelchair three columns ahead at the height it
 	/// flies; then rides the wheelchair to its end.
@@ -177,7 +185,7 @@ public class PickupTests : Play
 		Assert.InRange(RunnerY(), 1.9f, 2.1f);
 
 		// A run that ends in a wheelchair: the next one starts at the normal size.
-		Place("wheelchair", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 38) % 36, (int)System.Math.Round((RunnerY() - 1.45f) / 0.5f) + 1);
+		PlaceAhead("wheelchair");
 		WaitUntil(() => Raycast.wheelchair, 60);
 		Run("wait 2");
 		Assert.NotEqual(Vector3.one, lady.localScale);
@@ -192,7 +200,7 @@ public class PickupTests : Play
 	{
 		RideAWheelchairTakenDuringABoost(66);
 		Run("wait 30");
-		Place("boost", (8 + (int)System.Math.Round((270 - WorldZ()) / 10) + 38) % 36, (int)System.Math.Round((RunnerY() - 1.45f) / 0.5f) + 1);
+		PlaceAhead("boost");
 		WaitUntil(() => Raycast.Boost, 60);
 		Run("wait 120");
 		Transform lady = GameObject.Find("Lady Runner").transform;
