@@ -135,7 +135,7 @@ public class Collectible: MonoBehaviour
 
                 Raycast.Boost = true;
                 transform.localScale = new Vector3(transform.localScale.x / 2f, transform.localScale.y / 2f, transform.localScale.z);
-                Grim.flag = true;
+                Grim.holdOff = true;
                 this.gameObject.GetComponent<Collectible>().enabled = false;
                 this.gameObject.collider.enabled = false;
                 this.gameObject.SetActive(false);
@@ -269,7 +269,7 @@ public class Collectible: MonoBehaviour
 
                 Raycast.Boost = true;
                 transform.localScale = new Vector3(transform.localScale.x / 2f, transform.localScale.y / 2f, transform.localScale.z);
-                Grim.flag = true;
+                Grim.holdOff = true;
 
                 Raycast.ladySweeper = true;
 
@@ -290,7 +290,7 @@ public class Collectible: MonoBehaviour
                   }
                 Raycast.wheelchair = true;
 
-                Grim.flag = true;
+                Grim.holdOff = true;
                 transform.localScale = new Vector3(transform.localScale.x / 4f, transform.localScale.y / 4f, transform.localScale.z);
             }
 

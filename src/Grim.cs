@@ -21,7 +21,10 @@ public class Grim : MonoBehaviour {
 	public static bool backBar;
 	public static bool backward;
 	public static bool Freeze;
-	public static bool flag;
+	/// <summary>
+	/// Set while a boost or the wheelchair runs: Grim does not close in and cannot catch the runner.
+	/// </summary>
+	public static bool holdOff;
 	public static bool magic;
 	public static bool freezeJustFinish;
 	public static bool grimIsNear;
@@ -43,7 +46,7 @@ public class Grim : MonoBehaviour {
 		Freeze = false;
 		backward = false;
 		backBar = false;
-		flag = false;
+		holdOff = false;
 		magic = false;
 		freezeJustFinish = false;
 		grimIsNear = false;
@@ -91,11 +94,11 @@ public class Grim : MonoBehaviour {
 				backBar = false;
 			}
 		}
-		else if (!Freeze && !flag)
+		else if (!Freeze && !holdOff)
 			RandomizedLoadSector.deadline -= forward_Speed * Time.deltaTime;
 
 		grimIsNear = RandomizedLoadSector.deadline < nearGap;
-		if (RandomizedLoadSector.deadline <= 0 && !flag)
+		if (RandomizedLoadSector.deadline <= 0 && !holdOff)
 			Raycast.ladyDeath = true;
 
 		transform.rotation = Quaternion.Euler(0, 0, Mathf.Clamp(RandomizedLoadSector.deadline, 0, 30) * degreesPerGap);

@@ -663,7 +663,7 @@ public class Raycast : MonoBehaviour
                         boostCounter = 0;
                         JumpFallBoost = false;
                         Boost = false;
-                        Grim.flag = false;
+                        Grim.holdOff = false;
                         // Back to the normal size, undoing the enlargement at the start of boost.
                         transform.localScale = normalScale;
                         
@@ -725,7 +725,7 @@ public class Raycast : MonoBehaviour
                         insideWheechair = 0;
                         wheelchairCounter = 0;
                         wheelchair = false;
-                        Grim.flag = false;
+                        Grim.holdOff = false;
                         transform.localScale = normalScale;
                         
                     }

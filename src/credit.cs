@@ -63,7 +63,7 @@ public class credit : MonoBehaviour {
             Grim.backBar = false;
             Grim.backward = false;
             Grim.Freeze = false;
-            Grim.flag = false;
+            Grim.holdOff = false;
 
             Collectible.isnormal = false;
             RandomizedLoadSector.counter = 0;

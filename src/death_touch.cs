@@ -165,7 +165,7 @@ public AudioSource music;
 					Grim.backBar = false;
 					Grim.backward = false;
 					Grim.Freeze = false;
-					Grim.flag = false;
+					Grim.holdOff = false;
 
 					Collectible.isnormal=false;
 
@@ -224,7 +224,7 @@ public AudioSource music;
 			Grim.backBar = false;
 			Grim.backward = false;
 			Grim.Freeze = false;
-			Grim.flag = false;
+			Grim.holdOff = false;
 			
 			Collectible.isnormal=false;
 			

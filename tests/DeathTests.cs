@@ -100,7 +100,7 @@ public class DeathTests : Play
 	}
 
 	[Fact]
-	public void GrimComesNearBehindHoldsOffWhileFlaggedAndANearMissShowsForASecond()
+	public void GrimComesNearBehindHoldsOffDuringAPowerUpAndANearMissShowsForASecond()
 	{
 		Run("click play; wait 2");
 		Assert.InRange(GameObject.Find("GrimSprite").transform.position.x, -11, -9);
@@ -108,14 +108,14 @@ public class DeathTests : Play
 		Run("wait 1");
 		Assert.InRange(GameObject.Find("GrimSprite").transform.position.x, -1.5f, -0.5f);
 		Assert.True(Grim.grimIsNear);
-		Grim.flag = true;
+		Grim.holdOff = true;
 		Grim.showNearMissOnGui = true;
 		RandomizedLoadSector.deadline = 0;
 		Run("wait 80");
 		Assert.False(Raycast.ladyDeath);
 		Assert.Contains("[GUI] Near miss!", output.ToString());
 		Assert.False(Grim.showNearMissOnGui);
-		Grim.flag = false;
+		Grim.holdOff = false;
 		Run("wait 2");
 		Assert.True(Raycast.ladyDeath);
 	}

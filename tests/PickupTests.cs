@@ -103,13 +103,13 @@ public class PickupTests : Play
 		Run("wait 120");
 		Transform lady = GameObject.Find("Lady Runner").transform;
 		Assert.True(RunnerY() > 6);
-		Assert.True(Grim.flag);
+		Assert.True(Grim.holdOff);
 		Assert.Equal(lady.GetComponent<Raycast>().worldBoostSpead, rotateWorld.world_speed);
 		Assert.Contains(RandomizedLoadSector.platformsName, name => name.StartsWith("boost"));
 		WaitUntil(() => !Raycast.Boost, 900);
 		Assert.False(Raycast.Boost);
 		Assert.Equal(speed, rotateWorld.world_speed);
-		Assert.False(Grim.flag);
+		Assert.False(Grim.holdOff);
 		Assert.Equal(Vector3.one, lady.localScale);
 	}
 
