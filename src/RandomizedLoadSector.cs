@@ -734,45 +734,45 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 			 	isValid[counter/36+1]=true;
 			 	// The page being left is marked stale so it is refilled on the next lap.
 			 	isValid[counter/36]=false;
-			 	// Chunk names are parsed as prefix_num1_..._num2; both numbers must be integers,
-			 	// or Convert throws. The event value is (num1-1)*10+num2, so "e_2_5" gives 15. The
+			 	// Chunk names are parsed as prefix_chunkDifficulty_..._chunkHeight; both numbers must be integers,
+			 	// or Convert throws. The event value is (chunkDifficulty-1)*10+chunkHeight, so "e_2_5" gives 15. The
 			 	// last argument is the category code 1..10.
-			 	string[] pName=platformsName[counter/36+1].Split('_');
+			 	string[] nameParts=platformsName[counter/36+1].Split('_');
 			 	
-			  int num1=Convert.ToInt32(pName[1]);
-			 	int num2=Convert.ToInt32(pName[pName.Length-1]);
+			  int chunkDifficulty=Convert.ToInt32(nameParts[1]);
+			 	int chunkHeight=Convert.ToInt32(nameParts[nameParts.Length-1]);
 			 	
 			 	
-			 	switch(pName[0]){
+			 	switch(nameParts[0]){
     		case "ve":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,1);
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,1);
         		break;
         	case "e":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,2 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,2 );
         		break;    
         	case "n":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,3 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,3 );
         		break;
         	case "n2":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,4 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,4 );
         		break;    
         	case "h":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,5 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,5 );
         		break;
         	case "vh":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,6 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,6 );
         		break;    
         	case "back":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,7 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,7 );
         		break;
         	case "boost":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,8 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,8 );
         		break;
         	case "start":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(num2),0,9 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(chunkHeight),0,9 );
         		break;
         	case "wheelchair":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,10 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,10 );
         		break;
         	default: 
 			break;
@@ -788,42 +788,42 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		 		 setScriptableObject(0,txt);
 			 	isValid[0]=true;
 			 	isValid[counter/36]=false;
-			 	string[] p=platformsName[0].Split('_');
+			 	string[] nameParts=platformsName[0].Split('_');
 			 	
-			  int num11=Convert.ToInt32(p[1]);
-			 	int num22=Convert.ToInt32(p[p.Length-1]);
+			  int chunkDifficulty=Convert.ToInt32(nameParts[1]);
+			 	int chunkHeight=Convert.ToInt32(nameParts[nameParts.Length-1]);
 			 	
 			 	
-			 	switch(p[0]){
+			 	switch(nameParts[0]){
     		case "ve":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,1);
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,1);
         		break;
         	case "e":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,2 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,2 );
         		break;    
         	case "n":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,3 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,3 );
         		break;
         	case "n2":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,4 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,4 );
         		break;    
         	case "h":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,5 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,5 );
         		break;
         	case "vh":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,6 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,6 );
         		break;    
         	case "back":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,7 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,7 );
         		break;
         	case "boost":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,8 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,8 );
         		break;
         	case "start":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(num22),0,9 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(chunkHeight),0,9 );
         		break;
         	case "wheelchair":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,10 );
+			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,10 );
         		break;
         	default: 
 			break;
