@@ -456,7 +456,7 @@ void Update () {
 // page with a resurrection chunk. The chunk is picked by the height at the page's first row.
 if(singleUses.resurrect){
 	transform.rotation=startRotation;
-	int nextCounter=Convert.ToInt32(counter/36);
+	int nextCounter=counter/36;
 	// Takes back the rows already counted on this page, since they are counted again when the page
 	// is placed below.
 	globalCounter-=counter-nextCounter*36;
@@ -500,7 +500,7 @@ lastUpdatedDegree=0;
 	txts=CameraState.start_c_chunks;
 	txt=(chunkdata)txts[makeRandomNumber(0,txts.Length)];
 	if(counter<108){
-		platformsName[Convert.ToInt32(counter/36)+1]=txt.name;
+		platformsName[counter/36+1]=txt.name;
 		setScriptableObject(counter+1,txt);
 	}
 	else
@@ -596,8 +596,8 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		 	int nextCounter2;
 		 	// Pages wrap: from page 3 (counter 108..143) the next page is 0.
 		 	if(counter<108){
-				platformsName[Convert.ToInt32(counter/36)+1]=txt.name;
-				nextCounter2=(Convert.ToInt32(counter/36)+1)*36;
+				platformsName[counter/36+1]=txt.name;
+				nextCounter2=(counter/36+1)*36;
 				}
 			else
 				{
@@ -619,15 +619,15 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		if(lastIsWheelchair){
 				
 		// The wheelchair chunk is one height below the current page's end height, never below 1.
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
+		maxHight=Convert.ToInt32(allPlatforms[counter/36*36+35][Convert.ToInt32(allPlatforms[counter/36*36+35][0])]);
 
 		 if(maxHight>1) chunkNumber=maxHight-1; else chunkNumber=1;
 		 	txts = CameraState.wheelchair_chunks [chunkNumber-1];
 		 	txt=(chunkdata)txts[makeRandomNumber(0,txts.Length)];
 		 	int lastnextC;
 		 	if(counter<108){
-				platformsName[Convert.ToInt32(counter/36)+1]=txt.name;
-				lastnextC=(Convert.ToInt32(counter/36)+1)*36;
+				platformsName[counter/36+1]=txt.name;
+				lastnextC=(counter/36+1)*36;
 				}
 			else
 				{
@@ -648,13 +648,13 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		// When a wheelchair ends, the next page goes back to a normal difficulty pick.
 		int nextC;
 		if(counter<108){
-				nextC=Convert.ToInt32(counter/36)+1;
+				nextC=counter/36+1;
 				}
 			else
 				{
 				nextC=0;
 				}
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
+		maxHight=Convert.ToInt32(allPlatforms[counter/36*36+35][Convert.ToInt32(allPlatforms[counter/36*36+35][0])]);
 		
 		SetDifficulty(globalCounter/36);
 		nextC*=36;
@@ -672,14 +672,14 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		{
 		int nextNum;
 		if(counter<108){
-				nextNum=Convert.ToInt32(counter/36)+1;
+				nextNum=counter/36+1;
 				}
 			else
 				{
 				nextNum=0;
 				}
 		// Reads the end height from the current page's last row, the page base plus 35.
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
+		maxHight=Convert.ToInt32(allPlatforms[counter/36*36+35][Convert.ToInt32(allPlatforms[counter/36*36+35][0])]);
 		nextNum*=36;
 		txt=(chunkdata)CameraState.start_chunk;
 		platformsName[nextNum/36]=txt.name;
@@ -745,34 +745,34 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 			 	
 			 	switch(nameParts[0]){
     		case "ve":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,1);
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,1);
         		break;
         	case "e":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,2 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,2 );
         		break;    
         	case "n":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,3 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,3 );
         		break;
         	case "n2":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,4 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,4 );
         		break;    
         	case "h":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,5 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,5 );
         		break;
         	case "vh":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,6 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,6 );
         		break;    
         	case "back":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,7 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,7 );
         		break;
         	case "boost":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,8 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,8 );
         		break;
         	case "start":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(chunkHeight),0,9 );
+			 	GA.API.Design.NewEvent("platform2D", 1,chunkHeight,0,9 );
         		break;
         	case "wheelchair":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,10 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,10 );
         		break;
         	default: 
 			break;
@@ -796,34 +796,34 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 			 	
 			 	switch(nameParts[0]){
     		case "ve":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,1);
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,1);
         		break;
         	case "e":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,2 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,2 );
         		break;    
         	case "n":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,3 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,3 );
         		break;
         	case "n2":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,4 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,4 );
         		break;    
         	case "h":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,5 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,5 );
         		break;
         	case "vh":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,6 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,6 );
         		break;    
         	case "back":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,7 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,7 );
         		break;
         	case "boost":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,8 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,8 );
         		break;
         	case "start":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(chunkHeight),0,9 );
+			 	GA.API.Design.NewEvent("platform2D", 1,chunkHeight,0,9 );
         		break;
         	case "wheelchair":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((chunkDifficulty-1)*10 + chunkHeight),0,10 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,10 );
         		break;
         	default: 
 			break;
@@ -928,14 +928,14 @@ if(!rotateWorld.isLeft && !rotateWorld.isRight && secondPass>0.5){
 	
 // Every fourth page (CurrentPage%4==3) skips normal selection and gets a backtrack or safe chunk
 // below. A height of 1 outside the start sequence forces a start chunk instead.
-if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%4)!=3)
+if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 {
      int random;
 		// Pages 0..47 form twelve four-page blocks indexing chunkSpeed_1[0..11]. Each block picks
 		// between two neighbouring difficulties: generatRatioN is how many of the 10 rolls give
 		// the lower one.
-		if(Convert.ToInt32(CurrentPage)<48){
-		switch (Convert.ToInt32(CurrentPage/4))
+		if(CurrentPage<48){
+		switch (CurrentPage/4)
 			{
 		case 0:
 			rotateWorld.world_speed=chunkSpeed_1[0];
@@ -1115,9 +1115,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			break;
 			}
 			}
-			else if(Convert.ToInt32(CurrentPage)<92){
+			else if(CurrentPage<92){
      
-		switch (Convert.ToInt32((CurrentPage-48)/4))
+		switch ((CurrentPage-48)/4)
 			{
 		
 			case 0:
@@ -1290,9 +1290,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			break;
 			}
 			}
-			else if(Convert.ToInt32(CurrentPage)<132){
+			else if(CurrentPage<132){
      
-		switch (Convert.ToInt32((CurrentPage-92)/4))
+		switch ((CurrentPage-92)/4)
 			{
 		case 0:
 			rotateWorld.world_speed=chunkSpeed_3[0];
@@ -1441,9 +1441,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			break;
 			}
 			}
-			else if(Convert.ToInt32(CurrentPage)<168){
+			else if(CurrentPage<168){
      
-		switch (Convert.ToInt32((CurrentPage-132)/4))
+		switch ((CurrentPage-132)/4)
 			{
 		case 0:
 		if(messageDayValid){
@@ -1583,7 +1583,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			else {
 			// From page 168 on, the index cycles every 32 pages, so CurrentPage%32/4 is 0..7 and
 			// case 8 is never reached. Case 7 gives difficulty 8 or 9.
-			switch (Convert.ToInt32(CurrentPage%32/4))
+			switch (CurrentPage%32/4)
 			{
 		case 0:
 			rotateWorld.world_speed=chunkSpeed_5[0];
@@ -1708,11 +1708,11 @@ else if ( maxHight == 1 && !lastIsStart1 && !lastIsStart2 &&!Raycast.Boost){
 	difficulty = 15;
 	lastIsStart1=true;
 	}
-else if(Convert.ToInt32(CurrentPage%4)==3){
+else if(CurrentPage%4==3){
 	// Early pages (below 17) get a downward backtrack (18) and later ones a normal backtrack (14).
 	// During a head start a safe chunk (17) is used, and head-start counting begins.
 	if(!singleUses.headStart){
-	if(Convert.ToInt32(CurrentPage)<17){
+	if(CurrentPage<17){
 	difficulty = 18;
 	}else difficulty = 14;
 	}else{difficulty = 17;startCountingForHeadStart=true;}
