@@ -305,7 +305,7 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 		// Values 0..7 show a pickup, 0..3 as freeze and 4..7 as boost; 8 and 9 leave the position
 		// empty.
 		myrandomnum=makeRandomNumber(0,10);
-		if(myrandomnum<8*2/2){
+		if(myrandomnum<8){
 		sector=collectibleObjects[counter,Convert.ToInt32(allPlatforms[counter][p]) -1];
 		sector.gameObject .SetActive (true);
 		sector.collider.enabled=true;
