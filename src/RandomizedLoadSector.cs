@@ -318,13 +318,13 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 				// particleSector is made just above for this pickup, so the tag goes on its own
 				// particle child.
 				particleSector.tag="freeze";
-				sector.transform.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
+				sector.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
 			}
 		else{
 				sector.renderer.material=boostCollectibleTexture;
 				sector.tag="boost";
 				particleSector.tag="boost";
-				sector.transform.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
+				sector.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
 
 			}
 		sector.gameObject.GetComponent<Collectible>().enabled=true;
@@ -340,7 +340,7 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 		sector.renderer.material=GrimeBackwardCollectibleTexture;
 		sector.gameObject.GetComponent<collectibleBackwardAnimation>().enabled=true;
 		sector.tag="Grimbackward";
-		sector.transform.localScale=new Vector3(sector.localScale.x/1.25f,sector.localScale.y/1.25f,sector.localScale.z);
+		sector.localScale=new Vector3(sector.localScale.x/1.25f,sector.localScale.y/1.25f,sector.localScale.z);
 		sector.gameObject.GetComponent<Collectible>().enabled=true;
 		sector.collider.isTrigger=true;
 		sector.name="sector["+counter+"]"+"("+allPlatforms[counter][p]+")";
