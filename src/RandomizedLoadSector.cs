@@ -1946,11 +1946,11 @@ else if(CurrentPage%4==3){
 			if(p==size - Convert.ToInt32(allPlatforms[instantiatingPage][size-1])-2)
 			{
 			if(Convert.ToInt32(allPlatforms[instantiatingPage][p])<100){
-			int totalArray = 0;
-			// totalArray is 3, or 4 while boost is active. In case 4, boost joins the possible
+			int pickupKinds = 0;
+			// pickupKinds is 3, or 4 while boost is active. In case 4, boost joins the possible
 			// pickups.
-			if(PowerUps.boostActive)totalArray +=1;
-      totalArray +=3;
+			if(PowerUps.boostActive)pickupKinds +=1;
+      pickupKinds +=3;
 			float idx = UnityEngine.Random.Range(0.0f,1.0f);
 			// idx is below 1, so this test always passes.
 			if(idx<0.25f*8){
@@ -1983,7 +1983,7 @@ else if(CurrentPage%4==3){
 			// The odds depend on the previous power-up, so the same kind rarely repeats. For
 			// example, in case 3 after a megapoint the pick is 1/49 resurrection, 23/49 magnet and
 			// 25/49 empty (code 7xx).
-			switch(totalArray){
+			switch(pickupKinds){
 			case 3:
 				
 			if(lastWasNull)
@@ -2514,9 +2514,9 @@ else if(CurrentPage%4==3){
 			// it.
 			if(p==size - Convert.ToInt32(allPlatforms[instantiatingPage][size-1])-2)
 			{if(Convert.ToInt32(allPlatforms[instantiatingPage][p])<100){
-			int totalArray = 0;
-			if(PowerUps.boostActive)totalArray +=1;
-      totalArray +=3;
+			int pickupKinds = 0;
+			if(PowerUps.boostActive)pickupKinds +=1;
+      pickupKinds +=3;
 			float idx = UnityEngine.Random.Range(0.0f,1.0f);
 			if(idx<0.25f*8){
 			
@@ -2543,7 +2543,7 @@ else if(CurrentPage%4==3){
 
               else {
 
-			switch(totalArray){
+			switch(pickupKinds){
 				
 			case 3:
 			if(lastWasNull)
