@@ -290,7 +290,7 @@ for(int i=0;i<4;i++)
 while(counter<36) {
 
 size = allPlatforms[counter].Length;
-float myrandomnum;
+float pickupRoll;
 // Skips [0] (the count) and the last element (the tail count). Blank and " " entries are empty
 // positions.
 for(int p=1;p<allPlatforms[counter].Length-1;p++){
@@ -304,8 +304,8 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 	{
 		// Values 0..7 show a pickup, 0..3 as freeze and 4..7 as boost; 8 and 9 leave the position
 		// empty.
-		myrandomnum=makeRandomNumber(0,10);
-		if(myrandomnum<8){
+		pickupRoll=makeRandomNumber(0,10);
+		if(pickupRoll<8){
 		sector=collectibleObjects[counter,Convert.ToInt32(allPlatforms[counter][p]) -1];
 		sector.gameObject .SetActive (true);
 		sector.collider.enabled=true;
@@ -313,7 +313,7 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 		particleSector.parent = sector;
 		particleSector.localPosition=new Vector3(0.0f,0.0f,-1.5f);
 		particleSector.localRotation = Quaternion.Euler(270, 0, 0);
-		if(myrandomnum<4){
+		if(pickupRoll<4){
 				sector.tag="freeze";
 				// particleSector is made just above for this pickup, so the tag goes on its own
 				// particle child.
@@ -585,7 +585,7 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 
 		// One pass per degree advanced. Each pass may refill a page and then places exactly one
 		// row.
-		for(int nodu=0;nodu<numberOfDegreeMustUpdate;nodu++){
+		for(int degreeStep=0;degreeStep<numberOfDegreeMustUpdate;degreeStep++){
 			if(rotateWorld.isRight){
 			// A boost was just picked up, so the next page becomes a boost chunk at once, whatever
 			// page it is.
@@ -838,8 +838,8 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 	// A breathing clip plays at the start of a "back" page and stops after 30 steps. Range(1,20)%2
 	// picks clip 0 or 1.
 	if(platfromName.text.StartsWith("back") && mcounter==1){
-		int irand=UnityEngine.Random.Range(1,20)%2;
-				breathing[irand].Play();
+		int breathingClip=UnityEngine.Random.Range(1,20)%2;
+				breathing[breathingClip].Play();
 			
 			}
 			else if(mcounter>30)
