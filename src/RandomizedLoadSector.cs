@@ -855,7 +855,7 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 	
       
 	// counter moves forward around the 144-row ring.
-	if(counter<144-1){
+	if(counter<lines-1){
     counter++;
         }
    	else
@@ -874,7 +874,7 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		    counter--;
 		    }
     	else{
-        	counter=144-1;
+        	counter=lines-1;
         	}
 		globalCounter--;
 		deadline-=DeadlineMinus;
@@ -886,8 +886,8 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 	    }
     else{
             // Rows below 36 wrap to the last page, so counter+144-36 is the row one page back.
-            size = allPlatforms[counter+144-36].Length;
-            pageInstantiationInLeftRotation(counter+144-36);
+            size = allPlatforms[counter+lines-36].Length;
+            pageInstantiationInLeftRotation(counter+lines-36);
 }
 		}
 		
@@ -1889,7 +1889,7 @@ else if(CurrentPage%4==3){
     	int nextPageForEraining;
     // The row one page behind this degree has been passed. Any tail item whose slot is now
     // inactive (collected) is blanked, so it does not come back on a later pass.
-    if(counter>=36) nextPageForEraining=counter-36; else nextPageForEraining=counter+(144-36);   
+    if(counter>=36) nextPageForEraining=counter-36; else nextPageForEraining=counter+(lines-36);   
       int EraseSizeP=allPlatforms[nextPageForEraining].Length;
    // Scans from the backward pickup through the last tail entry (size-k-3 .. size-2). Power-up
    // codes above 100 are reduced with %100 to find the slot.
