@@ -42,27 +42,27 @@ public class loadSectorTortazo : MonoBehaviour
 				
 				// Row indices come from the file, not from line order, and must be below lines,
 				// which sizes allPlatforms.
-				int number = Convert.ToInt32(formation[0]);
+				int row = Convert.ToInt32(formation[0]);
 				
-				allPlatforms[number] = new string[platsPart1.Length+platsPart2.Length+2];
+				allPlatforms[row] = new string[platsPart1.Length+platsPart2.Length+2];
 				
-				allPlatforms[number][0]=Convert.ToString(platsPart1.Length);
+				allPlatforms[row][0]=Convert.ToString(platsPart1.Length);
 				
-				for(int i = 1; i < allPlatforms[number].Length; i++){
+				for(int i = 1; i < allPlatforms[row].Length; i++){
 					bool done=false;
 					
 					// The done flag keeps the collectible id in the last slot from being
 					// overwritten by a part2 entry.
-					if(i == allPlatforms[number].Length-1 ){
-						allPlatforms[number][i] = cubeNumber;
+					if(i == allPlatforms[row].Length-1 ){
+						allPlatforms[row][i] = cubeNumber;
 						done = true;
 					}
 					
 					if(i < platsPart1.Length+1){
-						allPlatforms[number][i]=platsPart1[i-1];
+						allPlatforms[row][i]=platsPart1[i-1];
 					}
 					else if(done==false){
-						allPlatforms[number][i]=platsPart2[i-platsPart1.Length-1];
+						allPlatforms[row][i]=platsPart2[i-platsPart1.Length-1];
 					}	
 				}
 			}
