@@ -30,14 +30,14 @@ public class loadSectorByDegree : MonoBehaviour {
 		{
 			while (sr.Peek() >= 0)
 			{
-				string[] commaSplitedLines = sr.ReadLine().Split ('-');
-				string[] spaceSplittedNumbers = commaSplitedLines[1].Split (',');
+				string[] lineParts = sr.ReadLine().Split ('-');
+				string[] prefabNumbers = lineParts[1].Split (',');
 
-				int lineIndex = Convert.ToInt32 (commaSplitedLines[0]);
-				allPlatforms[lineIndex] = new string[spaceSplittedNumbers.Length];
+				int lineIndex = Convert.ToInt32 (lineParts[0]);
+				allPlatforms[lineIndex] = new string[prefabNumbers.Length];
 
-				for(int a = 0 ; a < spaceSplittedNumbers.Length ; a++){
-					allPlatforms[lineIndex][a] = spaceSplittedNumbers[a];
+				for(int a = 0 ; a < prefabNumbers.Length ; a++){
+					allPlatforms[lineIndex][a] = prefabNumbers[a];
 				}
 			}
 		}
