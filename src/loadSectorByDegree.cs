@@ -44,17 +44,17 @@ public class loadSectorByDegree : MonoBehaviour {
 		counter = 0;
 		while(counter < 25){
 			//creating sectors when read from file.
-			float alive;
+			float rowAngle;
 			// Rows 0-21 span angles 210 down to 0 and rows 22-24 span 350 to 330, both in
 			// 10-degree steps.
 			if (counter < 22)
-				alive = (210 - counter * 10);
+				rowAngle = (210 - counter * 10);
 			else
-				alive = (350 - (counter - 22)*10);
+				rowAngle = (350 - (counter - 22)*10);
 			for(int element = 0 ; element < allPlatforms[counter].Length; element++){
 				// Empty or single-space entries are gaps with no sector.
 				if(allPlatforms[counter][element] != string.Empty && allPlatforms[counter][element] != " "){
-					sector = Instantiate(sectors[Convert.ToInt32(allPlatforms[counter][element])-1], new Vector3(0,0,0) ,Quaternion.Euler(alive,90,90)) as Transform;
+					sector = Instantiate(sectors[Convert.ToInt32(allPlatforms[counter][element])-1], new Vector3(0,0,0) ,Quaternion.Euler(rowAngle,90,90)) as Transform;
 					// The name encodes the row and prefab so later Find calls can remove exactly
 					// this sector.
 					sector.name = "sector[" + counter + "]" + "(" + allPlatforms[counter][element] + ")";
