@@ -21,7 +21,7 @@ public class SaveInLevelGenerate : MonoBehaviour
             using (StreamWriter outputFile = new StreamWriter(fileName))
             {
                 // A page holds 36 blocks named "0D".."35D", each with child cells "1".."12".
-                GameObject[] myB = new GameObject[36];
+                GameObject[] blocks = new GameObject[36];
                 bool isComma = false;
 
                 for (int j = 0; j < 36; j++)
@@ -36,19 +36,19 @@ public class SaveInLevelGenerate : MonoBehaviour
                     {
                         outputFile.Write((j) + "-");
                     }
-                    myB[j] = GameObject.Find("" + j + "D");
+                    blocks[j] = GameObject.Find("" + j + "D");
                     for (int i = 1; i < 13; i++)
                     {
                         // A missing block or cell makes Find return null and this line throw,
                         // leaving the file cut short.
-                        GameObject temp = GameObject.Find("/" + myB[j].name + "/" + (i));
-                        if (temp.renderer.enabled == true && temp.tag == "Untagged")
+                        GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
+                        if (cell.renderer.enabled == true && cell.tag == "Untagged")
                         {
                             // Per block the line is "id-plain-hazards-collectibles-items", each
                             // list comma-separated and possibly empty, e.g. "3-1,4--7-".
                             if (isComma == true)
                                 outputFile.Write(",");
-                            outputFile.Write(temp.name);
+                            outputFile.Write(cell.name);
                             isComma = true;
                         }
                     }
@@ -56,27 +56,12 @@ public class SaveInLevelGenerate : MonoBehaviour
                     isComma = false;
                     for (int i = 1; i < 13; i++)
                     {
-                        GameObject temp = GameObject.Find("/" + myB[j].name + "/" + (i));
-                        if (temp.renderer.enabled == true && temp.tag == "hazard")
+                        GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
+                        if (cell.renderer.enabled == true && cell.tag == "hazard")
                         {
                             if (isComma == true)
                                 outputFile.Write(",");
-                            outputFile.Write(temp.name);
-                            isComma = true;
-                        }
-                    }
-
-                    outputFile.Write("-");
-                    isComma = false;
-
-                    for (int i = 1; i < 13; i++)
-                    {
-                        GameObject temp = GameObject.Find("/" + myB[j].name + "/" + (i));
-                        if (temp.renderer.enabled == true && temp.tag == "collectible")
-                        {
-                            if (isComma == true)
-                                outputFile.Write(",");
-                            outputFile.Write(temp.name);
+                            outputFile.Write(cell.name);
                             isComma = true;
                         }
                     }
@@ -86,12 +71,27 @@ public class SaveInLevelGenerate : MonoBehaviour
 
                     for (int i = 1; i < 13; i++)
                     {
-                        GameObject temp = GameObject.Find("/" + myB[j].name + "/" + (i));
-                        if (temp.renderer.enabled == true && temp.tag == "Item")
+                        GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
+                        if (cell.renderer.enabled == true && cell.tag == "collectible")
                         {
                             if (isComma == true)
                                 outputFile.Write(",");
-                            outputFile.Write(temp.name);
+                            outputFile.Write(cell.name);
+                            isComma = true;
+                        }
+                    }
+
+                    outputFile.Write("-");
+                    isComma = false;
+
+                    for (int i = 1; i < 13; i++)
+                    {
+                        GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
+                        if (cell.renderer.enabled == true && cell.tag == "Item")
+                        {
+                            if (isComma == true)
+                                outputFile.Write(",");
+                            outputFile.Write(cell.name);
                             isComma = true;
                         }
                     }
