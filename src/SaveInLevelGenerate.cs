@@ -42,11 +42,11 @@ public class SaveInLevelGenerate : MonoBehaviour
                         // A missing block or cell makes Find return null and this line throw,
                         // leaving the file cut short.
                         GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
-                        if (cell.renderer.enabled == true && cell.tag == "Untagged")
+                        if (cell.renderer.enabled && cell.tag == "Untagged")
                         {
                             // Per block the line is "id-plain-hazards-collectibles-items", each
                             // list comma-separated and possibly empty, e.g. "3-1,4--7-".
-                            if (isComma == true)
+                            if (isComma)
                                 outputFile.Write(",");
                             outputFile.Write(cell.name);
                             isComma = true;
@@ -57,24 +57,9 @@ public class SaveInLevelGenerate : MonoBehaviour
                     for (int i = 1; i < 13; i++)
                     {
                         GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
-                        if (cell.renderer.enabled == true && cell.tag == "hazard")
+                        if (cell.renderer.enabled && cell.tag == "hazard")
                         {
-                            if (isComma == true)
-                                outputFile.Write(",");
-                            outputFile.Write(cell.name);
-                            isComma = true;
-                        }
-                    }
-
-                    outputFile.Write("-");
-                    isComma = false;
-
-                    for (int i = 1; i < 13; i++)
-                    {
-                        GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
-                        if (cell.renderer.enabled == true && cell.tag == "collectible")
-                        {
-                            if (isComma == true)
+                            if (isComma)
                                 outputFile.Write(",");
                             outputFile.Write(cell.name);
                             isComma = true;
@@ -87,9 +72,24 @@ public class SaveInLevelGenerate : MonoBehaviour
                     for (int i = 1; i < 13; i++)
                     {
                         GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
-                        if (cell.renderer.enabled == true && cell.tag == "Item")
+                        if (cell.renderer.enabled && cell.tag == "collectible")
                         {
-                            if (isComma == true)
+                            if (isComma)
+                                outputFile.Write(",");
+                            outputFile.Write(cell.name);
+                            isComma = true;
+                        }
+                    }
+
+                    outputFile.Write("-");
+                    isComma = false;
+
+                    for (int i = 1; i < 13; i++)
+                    {
+                        GameObject cell = GameObject.Find("/" + blocks[j].name + "/" + (i));
+                        if (cell.renderer.enabled && cell.tag == "Item")
+                        {
+                            if (isComma)
                                 outputFile.Write(",");
                             outputFile.Write(cell.name);
                             isComma = true;

@@ -61,7 +61,7 @@ public class loadSectorTortazo : MonoBehaviour
 					if(i < platsPart1.Length+1){
 						allPlatforms[row][i]=platsPart1[i-1];
 					}
-					else if(done==false){
+					else if(!done){
 						allPlatforms[row][i]=platsPart2[i-platsPart1.Length-1];
 					}	
 				}
