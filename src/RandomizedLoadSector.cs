@@ -290,7 +290,7 @@ for(int i=0;i<4;i++)
 while(counter<36) {
 
 size = allPlatforms[counter].Length;
-float myrandomnum;
+float pickupRoll;
 // Skips [0] (the count) and the last element (the tail count). Blank and " " entries are empty
 // positions.
 for(int p=1;p<allPlatforms[counter].Length-1;p++){
@@ -304,8 +304,8 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 	{
 		// Values 0..7 show a pickup, 0..3 as freeze and 4..7 as boost; 8 and 9 leave the position
 		// empty.
-		myrandomnum=makeRandomNumber(0,10);
-		if(myrandomnum<8*2/2){
+		pickupRoll=makeRandomNumber(0,10);
+		if(pickupRoll<8){
 		sector=collectibleObjects[counter,Convert.ToInt32(allPlatforms[counter][p]) -1];
 		sector.gameObject .SetActive (true);
 		sector.collider.enabled=true;
@@ -313,18 +313,18 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 		particleSector.parent = sector;
 		particleSector.localPosition=new Vector3(0.0f,0.0f,-1.5f);
 		particleSector.localRotation = Quaternion.Euler(270, 0, 0);
-		if(myrandomnum<4){
+		if(pickupRoll<4){
 				sector.tag="freeze";
 				// particleSector is made just above for this pickup, so the tag goes on its own
 				// particle child.
 				particleSector.tag="freeze";
-				sector.transform.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
+				sector.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
 			}
 		else{
 				sector.renderer.material=boostCollectibleTexture;
 				sector.tag="boost";
 				particleSector.tag="boost";
-				sector.transform.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
+				sector.localScale=new Vector3(sector.localScale.x/2,sector.localScale.y/2,sector.localScale.z);
 
 			}
 		sector.gameObject.GetComponent<Collectible>().enabled=true;
@@ -340,7 +340,7 @@ if(allPlatforms[counter][p]!=String.Empty && allPlatforms[counter][p]!=" ")
 		sector.renderer.material=GrimeBackwardCollectibleTexture;
 		sector.gameObject.GetComponent<collectibleBackwardAnimation>().enabled=true;
 		sector.tag="Grimbackward";
-		sector.transform.localScale=new Vector3(sector.localScale.x/1.25f,sector.localScale.y/1.25f,sector.localScale.z);
+		sector.localScale=new Vector3(sector.localScale.x/1.25f,sector.localScale.y/1.25f,sector.localScale.z);
 		sector.gameObject.GetComponent<Collectible>().enabled=true;
 		sector.collider.isTrigger=true;
 		sector.name="sector["+counter+"]"+"("+allPlatforms[counter][p]+")";
@@ -456,7 +456,7 @@ void Update () {
 // page with a resurrection chunk. The chunk is picked by the height at the page's first row.
 if(singleUses.resurrect){
 	transform.rotation=startRotation;
-	int nextCounter=Convert.ToInt32(counter/36);
+	int nextCounter=counter/36;
 	// Takes back the rows already counted on this page, since they are counted again when the page
 	// is placed below.
 	globalCounter-=counter-nextCounter*36;
@@ -500,7 +500,7 @@ lastUpdatedDegree=0;
 	txts=CameraState.start_c_chunks;
 	txt=(chunkdata)txts[makeRandomNumber(0,txts.Length)];
 	if(counter<108){
-		platformsName[Convert.ToInt32(counter/36)+1]=txt.name;
+		platformsName[counter/36+1]=txt.name;
 		setScriptableObject(counter+1,txt);
 	}
 	else
@@ -585,7 +585,7 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 
 		// One pass per degree advanced. Each pass may refill a page and then places exactly one
 		// row.
-		for(int nodu=0;nodu<numberOfDegreeMustUpdate;nodu++){
+		for(int degreeStep=0;degreeStep<numberOfDegreeMustUpdate;degreeStep++){
 			if(rotateWorld.isRight){
 			// A boost was just picked up, so the next page becomes a boost chunk at once, whatever
 			// page it is.
@@ -596,8 +596,8 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		 	int nextCounter2;
 		 	// Pages wrap: from page 3 (counter 108..143) the next page is 0.
 		 	if(counter<108){
-				platformsName[Convert.ToInt32(counter/36)+1]=txt.name;
-				nextCounter2=(Convert.ToInt32(counter/36)+1)*36;
+				platformsName[counter/36+1]=txt.name;
+				nextCounter2=(counter/36+1)*36;
 				}
 			else
 				{
@@ -619,15 +619,15 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		if(lastIsWheelchair){
 				
 		// The wheelchair chunk is one height below the current page's end height, never below 1.
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
+		maxHight=Convert.ToInt32(allPlatforms[counter/36*36+35][Convert.ToInt32(allPlatforms[counter/36*36+35][0])]);
 
 		 if(maxHight>1) chunkNumber=maxHight-1; else chunkNumber=1;
 		 	txts = CameraState.wheelchair_chunks [chunkNumber-1];
 		 	txt=(chunkdata)txts[makeRandomNumber(0,txts.Length)];
 		 	int lastnextC;
 		 	if(counter<108){
-				platformsName[Convert.ToInt32(counter/36)+1]=txt.name;
-				lastnextC=(Convert.ToInt32(counter/36)+1)*36;
+				platformsName[counter/36+1]=txt.name;
+				lastnextC=(counter/36+1)*36;
 				}
 			else
 				{
@@ -648,13 +648,13 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		// When a wheelchair ends, the next page goes back to a normal difficulty pick.
 		int nextC;
 		if(counter<108){
-				nextC=Convert.ToInt32(counter/36)+1;
+				nextC=counter/36+1;
 				}
 			else
 				{
 				nextC=0;
 				}
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
+		maxHight=Convert.ToInt32(allPlatforms[counter/36*36+35][Convert.ToInt32(allPlatforms[counter/36*36+35][0])]);
 		
 		SetDifficulty(globalCounter/36);
 		nextC*=36;
@@ -672,14 +672,14 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		{
 		int nextNum;
 		if(counter<108){
-				nextNum=Convert.ToInt32(counter/36)+1;
+				nextNum=counter/36+1;
 				}
 			else
 				{
 				nextNum=0;
 				}
 		// Reads the end height from the current page's last row, the page base plus 35.
-		maxHight=Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][Convert.ToInt32(allPlatforms[Convert.ToInt32(counter/36)*36+35][0])]);
+		maxHight=Convert.ToInt32(allPlatforms[counter/36*36+35][Convert.ToInt32(allPlatforms[counter/36*36+35][0])]);
 		nextNum*=36;
 		txt=(chunkdata)CameraState.start_chunk;
 		platformsName[nextNum/36]=txt.name;
@@ -734,45 +734,45 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 			 	isValid[counter/36+1]=true;
 			 	// The page being left is marked stale so it is refilled on the next lap.
 			 	isValid[counter/36]=false;
-			 	// Chunk names are parsed as prefix_num1_..._num2; both numbers must be integers,
-			 	// or Convert throws. The event value is (num1-1)*10+num2, so "e_2_5" gives 15. The
+			 	// Chunk names are parsed as prefix_chunkDifficulty_..._chunkHeight; both numbers must be integers,
+			 	// or Convert throws. The event value is (chunkDifficulty-1)*10+chunkHeight, so "e_2_5" gives 15. The
 			 	// last argument is the category code 1..10.
-			 	string[] pName=platformsName[counter/36+1].Split('_');
+			 	string[] nameParts=platformsName[counter/36+1].Split('_');
 			 	
-			  int num1=Convert.ToInt32(pName[1]);
-			 	int num2=Convert.ToInt32(pName[pName.Length-1]);
+			  int chunkDifficulty=Convert.ToInt32(nameParts[1]);
+			 	int chunkHeight=Convert.ToInt32(nameParts[nameParts.Length-1]);
 			 	
 			 	
-			 	switch(pName[0]){
+			 	switch(nameParts[0]){
     		case "ve":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,1);
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,1);
         		break;
         	case "e":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,2 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,2 );
         		break;    
         	case "n":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,3 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,3 );
         		break;
         	case "n2":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,4 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,4 );
         		break;    
         	case "h":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,5 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,5 );
         		break;
         	case "vh":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,6 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,6 );
         		break;    
         	case "back":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,7 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,7 );
         		break;
         	case "boost":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,8 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,8 );
         		break;
         	case "start":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(num2),0,9 );
+			 	GA.API.Design.NewEvent("platform2D", 1,chunkHeight,0,9 );
         		break;
         	case "wheelchair":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num1-1)*10 + num2),0,10 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,10 );
         		break;
         	default: 
 			break;
@@ -788,42 +788,42 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		 		 setScriptableObject(0,txt);
 			 	isValid[0]=true;
 			 	isValid[counter/36]=false;
-			 	string[] p=platformsName[0].Split('_');
+			 	string[] nameParts=platformsName[0].Split('_');
 			 	
-			  int num11=Convert.ToInt32(p[1]);
-			 	int num22=Convert.ToInt32(p[p.Length-1]);
+			  int chunkDifficulty=Convert.ToInt32(nameParts[1]);
+			 	int chunkHeight=Convert.ToInt32(nameParts[nameParts.Length-1]);
 			 	
 			 	
-			 	switch(p[0]){
+			 	switch(nameParts[0]){
     		case "ve":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,1);
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,1);
         		break;
         	case "e":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,2 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,2 );
         		break;    
         	case "n":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,3 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,3 );
         		break;
         	case "n2":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,4 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,4 );
         		break;    
         	case "h":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,5 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,5 );
         		break;
         	case "vh":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,6 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,6 );
         		break;    
         	case "back":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,7 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,7 );
         		break;
         	case "boost":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,8 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,8 );
         		break;
         	case "start":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32(num22),0,9 );
+			 	GA.API.Design.NewEvent("platform2D", 1,chunkHeight,0,9 );
         		break;
         	case "wheelchair":
-			 	GA.API.Design.NewEvent("platform2D", 1,Convert.ToInt32((num11-1)*10 + num22),0,10 );
+			 	GA.API.Design.NewEvent("platform2D", 1,(chunkDifficulty-1)*10 + chunkHeight,0,10 );
         		break;
         	default: 
 			break;
@@ -838,8 +838,8 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 	// A breathing clip plays at the start of a "back" page and stops after 30 steps. Range(1,20)%2
 	// picks clip 0 or 1.
 	if(platfromName.text.StartsWith("back") && mcounter==1){
-		int irand=UnityEngine.Random.Range(1,20)%2;
-				breathing[irand].Play();
+		int breathingClip=UnityEngine.Random.Range(1,20)%2;
+				breathing[breathingClip].Play();
 			
 			}
 			else if(mcounter>30)
@@ -855,7 +855,7 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 	
       
 	// counter moves forward around the 144-row ring.
-	if(counter<144-1){
+	if(counter<lines-1){
     counter++;
         }
    	else
@@ -874,7 +874,7 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 		    counter--;
 		    }
     	else{
-        	counter=144-1;
+        	counter=lines-1;
         	}
 		globalCounter--;
 		deadline-=DeadlineMinus;
@@ -886,8 +886,8 @@ if(theLastMustUpdate!=lastUpdatedDegree){
 	    }
     else{
             // Rows below 36 wrap to the last page, so counter+144-36 is the row one page back.
-            size = allPlatforms[counter+144-36].Length;
-            pageInstantiationInLeftRotation(counter+144-36);
+            size = allPlatforms[counter+lines-36].Length;
+            pageInstantiationInLeftRotation(counter+lines-36);
 }
 		}
 		
@@ -928,14 +928,14 @@ if(!rotateWorld.isLeft && !rotateWorld.isRight && secondPass>0.5){
 	
 // Every fourth page (CurrentPage%4==3) skips normal selection and gets a backtrack or safe chunk
 // below. A height of 1 outside the start sequence forces a start chunk instead.
-if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%4)!=3)
+if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 {
      int random;
 		// Pages 0..47 form twelve four-page blocks indexing chunkSpeed_1[0..11]. Each block picks
 		// between two neighbouring difficulties: generatRatioN is how many of the 10 rolls give
 		// the lower one.
-		if(Convert.ToInt32(CurrentPage)<48){
-		switch (Convert.ToInt32(CurrentPage/4))
+		if(CurrentPage<48){
+		switch (CurrentPage/4)
 			{
 		case 0:
 			rotateWorld.world_speed=chunkSpeed_1[0];
@@ -1115,9 +1115,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			break;
 			}
 			}
-			else if(Convert.ToInt32(CurrentPage)<92){
+			else if(CurrentPage<92){
      
-		switch (Convert.ToInt32((CurrentPage-48)/4))
+		switch ((CurrentPage-48)/4)
 			{
 		
 			case 0:
@@ -1290,9 +1290,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			break;
 			}
 			}
-			else if(Convert.ToInt32(CurrentPage)<132){
+			else if(CurrentPage<132){
      
-		switch (Convert.ToInt32((CurrentPage-92)/4))
+		switch ((CurrentPage-92)/4)
 			{
 		case 0:
 			rotateWorld.world_speed=chunkSpeed_3[0];
@@ -1441,9 +1441,9 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			break;
 			}
 			}
-			else if(Convert.ToInt32(CurrentPage)<168){
+			else if(CurrentPage<168){
      
-		switch (Convert.ToInt32((CurrentPage-132)/4))
+		switch ((CurrentPage-132)/4)
 			{
 		case 0:
 		if(messageDayValid){
@@ -1583,7 +1583,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && Convert.ToInt32(CurrentPage%
 			else {
 			// From page 168 on, the index cycles every 32 pages, so CurrentPage%32/4 is 0..7 and
 			// case 8 is never reached. Case 7 gives difficulty 8 or 9.
-			switch (Convert.ToInt32(CurrentPage%32/4))
+			switch (CurrentPage%32/4)
 			{
 		case 0:
 			rotateWorld.world_speed=chunkSpeed_5[0];
@@ -1708,11 +1708,11 @@ else if ( maxHight == 1 && !lastIsStart1 && !lastIsStart2 &&!Raycast.Boost){
 	difficulty = 15;
 	lastIsStart1=true;
 	}
-else if(Convert.ToInt32(CurrentPage%4)==3){
+else if(CurrentPage%4==3){
 	// Early pages (below 17) get a downward backtrack (18) and later ones a normal backtrack (14).
 	// During a head start a safe chunk (17) is used, and head-start counting begins.
 	if(!singleUses.headStart){
-	if(Convert.ToInt32(CurrentPage)<17){
+	if(CurrentPage<17){
 	difficulty = 18;
 	}else difficulty = 14;
 	}else{difficulty = 17;startCountingForHeadStart=true;}
@@ -1889,7 +1889,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
     	int nextPageForEraining;
     // The row one page behind this degree has been passed. Any tail item whose slot is now
     // inactive (collected) is blanked, so it does not come back on a later pass.
-    if(counter>=36) nextPageForEraining=counter-36; else nextPageForEraining=counter+(144-36);   
+    if(counter>=36) nextPageForEraining=counter-36; else nextPageForEraining=counter+(lines-36);   
       int EraseSizeP=allPlatforms[nextPageForEraining].Length;
    // Scans from the backward pickup through the last tail entry (size-k-3 .. size-2). Power-up
    // codes above 100 are reduced with %100 to find the slot.
@@ -1946,11 +1946,11 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 			if(p==size - Convert.ToInt32(allPlatforms[instantiatingPage][size-1])-2)
 			{
 			if(Convert.ToInt32(allPlatforms[instantiatingPage][p])<100){
-			int totalArray = 0;
-			// totalArray is 3, or 4 while boost is active. In case 4, boost joins the possible
+			int pickupKinds = 0;
+			// pickupKinds is 3, or 4 while boost is active. In case 4, boost joins the possible
 			// pickups.
-			if(PowerUps.boostActive)totalArray +=1;
-      totalArray +=3;
+			if(PowerUps.boostActive)pickupKinds +=1;
+      pickupKinds +=3;
 			float idx = UnityEngine.Random.Range(0.0f,1.0f);
 			// idx is below 1, so this test always passes.
 			if(idx<0.25f*8){
@@ -1983,7 +1983,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 			// The odds depend on the previous power-up, so the same kind rarely repeats. For
 			// example, in case 3 after a megapoint the pick is 1/49 resurrection, 23/49 magnet and
 			// 25/49 empty (code 7xx).
-			switch(totalArray){
+			switch(pickupKinds){
 			case 3:
 				
 			if(lastWasNull)
@@ -2514,9 +2514,9 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 			// it.
 			if(p==size - Convert.ToInt32(allPlatforms[instantiatingPage][size-1])-2)
 			{if(Convert.ToInt32(allPlatforms[instantiatingPage][p])<100){
-			int totalArray = 0;
-			if(PowerUps.boostActive)totalArray +=1;
-      totalArray +=3;
+			int pickupKinds = 0;
+			if(PowerUps.boostActive)pickupKinds +=1;
+      pickupKinds +=3;
 			float idx = UnityEngine.Random.Range(0.0f,1.0f);
 			if(idx<0.25f*8){
 			
@@ -2543,7 +2543,7 @@ else if(Convert.ToInt32(CurrentPage%4)==3){
 
               else {
 
-			switch(totalArray){
+			switch(pickupKinds){
 				
 			case 3:
 			if(lastWasNull)
