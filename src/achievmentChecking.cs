@@ -566,14 +566,14 @@ public class achievmentChecking : MonoBehaviour {
 			if(!currentAchievments[i].done){
 				
 				//read if checking method is in this run or total number
-				bool where = currentAchievments[i].inOneRun;
+				bool inOneRun = currentAchievments[i].inOneRun;
 				
 				//if checking the total number
-				if(!where) {
+				if(!inOneRun) {
 					currentAchievments[i].done = checkingFeaturesTotally(currentAchievments[i]);
 				}
 				
-				else if(where==chackingOneRun) {
+				else if(inOneRun==chackingOneRun) {
 					currentAchievments[i].done = checkingFeaturesOneRun(currentAchievments[i]);
 				}
 			}
