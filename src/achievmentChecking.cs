@@ -559,7 +559,6 @@ public class achievmentChecking : MonoBehaviour {
 	/// plus the stored totals are compared.
 	/// </summary>
 	void checkingAchivmentFeatures(){
-		bool chackingOneRun=true;
 		for(int i=0;i<3;i++){
 			
 			//first read and if done show them in screen ask are they done or not
@@ -573,7 +572,7 @@ public class achievmentChecking : MonoBehaviour {
 					currentAchievments[i].done = checkingFeaturesTotally(currentAchievments[i]);
 				}
 				
-				else if(inOneRun==chackingOneRun) {
+				else if(inOneRun) {
 					currentAchievments[i].done = checkingFeaturesOneRun(currentAchievments[i]);
 				}
 			}
