@@ -33,7 +33,7 @@ public class singleUses : MonoBehaviour {
 	void Update () {
 		if (headStart) {
 			lady.position = new Vector3(lady.position.x, flyHeight, lady.position.z);
-			lady.rigidbody.velocity = new Vector3(0, 0, 0);
+			lady.rigidbody.velocity = Vector3.zero;
 			rotateWorld.world_speed = headStartSpeed;
 			rotateWorld.isRight = true;
 			rotateWorld.isLeft = false;
