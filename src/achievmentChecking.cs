@@ -559,21 +559,20 @@ public class achievmentChecking : MonoBehaviour {
 	/// plus the stored totals are compared.
 	/// </summary>
 	void checkingAchivmentFeatures(){
-		bool chackingOneRun=true;
 		for(int i=0;i<3;i++){
 			
 			//first read and if done show them in screen ask are they done or not
 			if(!currentAchievments[i].done){
 				
 				//read if checking method is in this run or total number
-				bool where = currentAchievments[i].inOneRun;
+				bool inOneRun = currentAchievments[i].inOneRun;
 				
 				//if checking the total number
-				if(!where) {
+				if(!inOneRun) {
 					currentAchievments[i].done = checkingFeaturesTotally(currentAchievments[i]);
 				}
 				
-				else if(where==chackingOneRun) {
+				else if(inOneRun) {
 					currentAchievments[i].done = checkingFeaturesOneRun(currentAchievments[i]);
 				}
 			}
