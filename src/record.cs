@@ -59,25 +59,25 @@ public class record : MonoBehaviour
 			
 		StreamWriter write = new StreamWriter (System.IO.File.Create ("save.txt"));
 		using (write) {
-				float edit = (float)Convert.ToDouble (rotateWorld.record);
+				float newScore = (float)Convert.ToDouble (rotateWorld.record);
 				bool done = false;
 				// The comparison is strict, so a tie never enters. Only the first beaten slot
 				// takes the new entry, every lower entry shifts down one, and the last drops out.
 				// For example, 50,40,30,20 with 35 becomes 50,40,35,30.
 				for (int i = 0; i < score.Length && !done; i++) {
-						if (edit > score [i]) {
+						if (newScore > score [i]) {
 								done = true;
-								float temppp = score [i];
-								string ttttttt = names [i];
+								float shiftedScore = score [i];
+								string shiftedName = names [i];
 								names [i] = getName.toedit;
-								score [i] = edit;
+								score [i] = newScore;
 								for (int j = i + 1; j < score.Length; j++) {
-										float t = score [j];
-										string tt = names [j];
-										names [j] = ttttttt;
-										score [j] = temppp;
-										temppp = t;
-										ttttttt = tt;
+										float nextScore = score [j];
+										string nextName = names [j];
+										names [j] = shiftedName;
+										score [j] = shiftedScore;
+										shiftedScore = nextScore;
+										shiftedName = nextName;
 								}
 						}
 				}
@@ -106,15 +106,15 @@ public class record : MonoBehaviour
 	void sort ()
 	{
 		for (int i = 0; i < score.Length; i++) {
-				float min = score [i];
+				float best = score [i];
 				string name = names [i];
 				for (int j = i + 1; j < score.Length; j++) {
-						if (min < score [j]) {
+						if (best < score [j]) {
 								score [i] = score [j];
 								names [i] = names [j];
-								score [j] = min;
+								score [j] = best;
 								names [j] = name;
-								min = score [i];
+								best = score [i];
 								name = names [i];					
 						}
 				}
