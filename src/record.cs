@@ -43,7 +43,7 @@ public class record : MonoBehaviour
 		// trimmed because the split leaves the spaces that surround ':'.
 		for (int i = 0; i < records.Length; i++) {
 			if (i % 2 == 0) {
-				names [i / 2] = records [i].ToString().Trim();
+				names [i / 2] = records [i].Trim();
 			} else {
 					score [i / 2] = (float)Convert.ToDouble (records [i]);
 				}
@@ -59,7 +59,7 @@ public class record : MonoBehaviour
 			
 		StreamWriter write = new StreamWriter (System.IO.File.Create ("save.txt"));
 		using (write) {
-				float newScore = (float)Convert.ToDouble (rotateWorld.record);
+				float newScore = rotateWorld.record;
 				bool done = false;
 				// The comparison is strict, so a tie never enters. Only the first beaten slot
 				// takes the new entry, every lower entry shifts down one, and the last drops out.
