@@ -9,8 +9,8 @@ public class keys : MonoBehaviour {
 	public Transform score;
 	public Transform credit;
 	public Transform noSound;
-	private static Transform menu;
-	private static Transform menu1;
+	private static Transform tutorialPanel;
+	private static Transform achievementPanel;
 	public Transform achivement;
 	public static bool soundActive;
 	public static bool tuturialActive;
@@ -37,31 +37,31 @@ public class keys : MonoBehaviour {
 		// The tutorial panel drops 0.1 each frame from y 3.5 until it reaches 1.5, or until it is
 		// closed or removed on the way.
 		if (popin){
-			if(!tuturialActive || menu.position.y <= 1.5f)
+			if(!tuturialActive || tutorialPanel.position.y <= 1.5f)
 				popin = false;
 			else
-				menu.position -= new Vector3(0f,0.1f,0f);
+				tutorialPanel.position -= new Vector3(0f,0.1f,0f);
 		}
 		if(popOut){
 			// When sliding out, the panel is destroyed once it returns to its starting height.
-			if(menu.position.y >= 3.5f){
+			if(tutorialPanel.position.y >= 3.5f){
 				popOut = false;
-				Destroy(menu.gameObject);
+				Destroy(tutorialPanel.gameObject);
 			}else
-				menu.position += new Vector3(0f,0.1f,0f);}
+				tutorialPanel.position += new Vector3(0f,0.1f,0f);}
 		// The achievement panel slides in from x -3.5 toward -0.3 and back out the same way.
 		if (popinX){
-			if(!acivementActive || menu1.position.x >= -0.3f)
+			if(!acivementActive || achievementPanel.position.x >= -0.3f)
 				popinX = false;
 			else
-				menu1.position += new Vector3(0.1f,0f,0f);
+				achievementPanel.position += new Vector3(0.1f,0f,0f);
 		}
 		if(popOutX){
-			if(menu1.position.x <= -3.5f){
+			if(achievementPanel.position.x <= -3.5f){
 				popOutX = false;
-				Destroy(menu1.gameObject);
+				Destroy(achievementPanel.gameObject);
 			}else
-				menu1.position -= new Vector3(0.1f,0f,0f);}
+				achievementPanel.position -= new Vector3(0.1f,0f,0f);}
 	}
 	private void OnMouseDown()
 	{
@@ -80,13 +80,13 @@ public class keys : MonoBehaviour {
 				// achievement panel, or its own panel still sliding out, immediately.
 				if(acivementActive){
 					acivementActive = false;
-					Destroy(menu1.gameObject); //this menu is the achivemnt tab
+					Destroy(achievementPanel.gameObject); //this menu is the achivemnt tab
 				}
 				if(popOut){
 					popOut = false;
-					Destroy(menu.gameObject);
+					Destroy(tutorialPanel.gameObject);
 				}
-				menu = (Transform)Instantiate(this.tuturial, new Vector3(0f,3.5f,5f), Quaternion.Euler(90f,0f,0f));
+				tutorialPanel = (Transform)Instantiate(this.tuturial, new Vector3(0f,3.5f,5f), Quaternion.Euler(90f,0f,0f));
 				tuturialActive = true;
 				popin = true;
 			}
@@ -104,13 +104,13 @@ public class keys : MonoBehaviour {
 				// still sliding out, immediately.
 				if(tuturialActive){
 					tuturialActive = false;
-					Destroy(menu.gameObject); //this menu is the tuturial Menu.
+					Destroy(tutorialPanel.gameObject); //this menu is the tuturial Menu.
 				}
 				if(popOutX){
 					popOutX = false;
-					Destroy(menu1.gameObject);
+					Destroy(achievementPanel.gameObject);
 				}
-				menu1 = (Transform)Instantiate(achivement, new Vector3(-3.5f,1.4f,1.4f) , Quaternion.Euler(90f,0f,0f));
+				achievementPanel = (Transform)Instantiate(achivement, new Vector3(-3.5f,1.4f,1.4f) , Quaternion.Euler(90f,0f,0f));
 				acivementActive = true;
 				popinX = true;
 			}
