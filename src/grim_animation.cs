@@ -18,8 +18,8 @@ public class grim_animation : MonoBehaviour {
 	/// Walking frames run from the top row of a 3x4 sheet down; the backward list covers a 3x2
 	/// sheet.
 	/// </summary>
-	private int[] indexArray = new[]{9,10,11,6,7,8,3,4,5};
-	private int[] indexArray2 = new[]{3,4,5,0,1,2};
+	private int[] walkingFrames = new[]{9,10,11,6,7,8,3,4,5};
+	private int[] backwardFrames = new[]{3,4,5,0,1,2};
 	public Material backwardAnimation;
 	public Material main;
 	public Material Magic_Grim;
@@ -58,7 +58,7 @@ public class grim_animation : MonoBehaviour {
 			// The column is the fractional part of frame/columns and the row is the whole part
 			// divided by rows. With 3 columns and 2 rows, frame 4 gives x = 1.333 - 1 = 0.333 and
 			// y = 1/2 + 0.001 = 0.501.
-			offset = new Vector2 ((float)indexArray2 [index] / (float)columns - (indexArray2 [index] / columns), (float) (indexArray2 [index] / columns) / (float)rows + 0.001f);
+			offset = new Vector2 ((float)backwardFrames [index] / (float)columns - (backwardFrames [index] / columns), (float) (backwardFrames [index] / columns) / (float)rows + 0.001f);
 			renderer.sharedMaterial.SetTextureOffset ("_MainTex", offset);
 			// Scale is set again because the backward state runs with a different rows value than
 			// Start used.
@@ -77,7 +77,7 @@ public class grim_animation : MonoBehaviour {
 			if (index > 8)
 				index = 0;
 			
-			offset = new Vector2 ((float)indexArray [index] / (float)columns - (indexArray [index] / columns), (float) (indexArray [index] / columns) / (float)rows +0.001f);
+			offset = new Vector2 ((float)walkingFrames [index] / (float)columns - (walkingFrames [index] / columns), (float) (walkingFrames [index] / columns) / (float)rows +0.001f);
 			renderer.sharedMaterial.SetTextureOffset ("_MainTex", offset);
 			var size = new Vector2 (1.0f / columns, 1.0f / rows);
 			renderer.sharedMaterial.SetTextureScale ("_MainTex", size); 
