@@ -6,7 +6,7 @@ public class GUIPositioning : MonoBehaviour
     public GUIText Score, Timer;
     public Font MyFont;
     public Transform bar;
-    int X, Y;
+    int width, height;
 
     public GUIPositioning()
     {
@@ -17,8 +17,8 @@ public class GUIPositioning : MonoBehaviour
     public void Start()
     {
        
-        X = Screen.width;
-        Y = Screen.height;
+        width = Screen.width;
+        height = Screen.height;
     }
 
     // Update is called once per frame
@@ -26,31 +26,31 @@ public class GUIPositioning : MonoBehaviour
     {
         // Nudges the bar 0.5 units in each frame the width changes, whatever the size of the
         // change.
-        if (X > Screen.width)
+        if (width > Screen.width)
         {
             bar.transform.position += new Vector3(.5f, 0, 0);
         }
-        if (X < Screen.width)
+        if (width < Screen.width)
         {
             bar.transform.position -= new Vector3(.5f, 0, 0);
         }
 
 
-        X = Screen.width;
+        width = Screen.width;
         //this is how much it is in pixel
-        Y = Screen.height;
+        height = Screen.height;
 
         // GUIText positions are viewport fractions: 40 px from the left, and 60 and 90 px from the
-        // top. At Y 800, 60 px down gives 0.925.
-        Score.transform.position = new Vector3(40f / X, (Y - 60) / (float)Y, 0);
-        Timer.transform.position = new Vector3(40f / X, (Y - 90) / (float)Y, 0);
+        // top. At height 800, 60 px down gives 0.925.
+        Score.transform.position = new Vector3(40f / width, (height - 60) / (float)height, 0);
+        Timer.transform.position = new Vector3(40f / width, (height - 90) / (float)height, 0);
 
     }
 
     void OnGUI()
     {
         // Averages width/22 and height/12 in integer math: 1280x720 gives (58 + 60) / 2 = 59.
-        GUI.skin.label.fontSize = ((int)((X / 22) + (Y / 12)) / 2);
+        GUI.skin.label.fontSize = ((int)((width / 22) + (height / 12)) / 2);
 
     }
 
