@@ -50,7 +50,7 @@ public class GUIPositioning : MonoBehaviour
     void OnGUI()
     {
         // Averages width/22 and height/12 in integer math: 1280x720 gives (58 + 60) / 2 = 59.
-        GUI.skin.label.fontSize = ((int)((width / 22) + (height / 12)) / 2);
+        GUI.skin.label.fontSize = ((width / 22) + (height / 12)) / 2;
 
     }
 
