@@ -9,13 +9,13 @@ public class Setting : MonoBehaviour
     {
         // The sound button's renderer is the "off" marker: hidden when sound is on, shown when
         // muted.
-        if(soundEnable==true)
+        if(soundEnable)
         {
             _sound.renderer.enabled = false;
             // AudioListener volume works on a 0..1 scale, so 1 is full volume.
             AudioListener.volume = 1;
         }
-        if (soundEnable == false)
+        if (!soundEnable)
         {
             _sound.renderer.enabled = true;
             AudioListener.volume = 0;
