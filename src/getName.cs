@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class getName : MonoBehaviour {
 	public static string toedit = string.Empty;
-	private bool hitok;
+	private bool nameEntered;
 	public Font myfont;
 	void Start () {
 	
@@ -16,13 +16,13 @@ public class getName : MonoBehaviour {
 		if (CameraState.changState [0]) {
 				Start();
 		}
-		// Once set, hitok is never cleared, so the box stays hidden for the life of this object.
+		// Once set, nameEntered is never cleared, so the box stays hidden for the life of this object.
 		if (Input.GetKey (KeyCode.Return))
-			hitok = true;
+			nameEntered = true;
 	}
 	///user set name from true key
 	void OnGUI() {
-		if(!hitok){
+		if(!nameEntered){
 		GUI.backgroundColor=Color.blue;
 		GUI.skin.font=myfont;
 		GUI.SetNextControlName("Next");
