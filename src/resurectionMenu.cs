@@ -62,7 +62,7 @@ public class resurectionMenu : MonoBehaviour
 		guiRez.text = PlayerPrefs.GetInt ("totalNumberOfKook").ToString ();
 		
 		needGUI.enabled = true;
-		needGUI.fontSize = (int)(0.0527f * Screen.height - 0.3512f) * 1;
+		needGUI.fontSize = (int)(0.0527f * Screen.height - 0.3512f);
 		needGUI.color = Color.black;
 		needGUI.transform.position = Camera.main.WorldToViewportPoint (needPos.position);
 		needGUI.text = resurectionNeed.ToString ();
@@ -100,8 +100,6 @@ public class resurectionMenu : MonoBehaviour
 						// Cost sequence is 1, 2, 4, 8, 16, 32, and then it stays at 32.
 						if (resurectionNeed != 32)
 								resurectionNeed *= 2;
-						else
-								resurectionNeed = 32;
 
 						Grim.Freeze = false;
 						Grim.magic = false;
