@@ -112,18 +112,13 @@ public class resurectionMenu : MonoBehaviour
 						StopCoroutine ("deathOrRessurect");
 
 						
-						AnimateTiledTexture anime = FindObjectOfType<AnimateTiledTexture> ();
-						anime.AfterRessurection ();
+						FindObjectOfType<AnimateTiledTexture> ().AfterRessurection ();
 						transform.parent.gameObject.SetActive (false);
-						Grim grim = FindObjectOfType<Grim> ();
-						grim.SendMessage ("Start");
-						particleManager par = FindObjectOfType<particleManager> ();
-						par.Start ();
-						Raycast ray = FindObjectOfType<Raycast> ();
-						ray.Start ();
+						FindObjectOfType<Grim> ().SendMessage ("Start");
+						FindObjectOfType<particleManager> ().Start ();
+						FindObjectOfType<Raycast> ().Start ();
 						Raycast.ladyDeath = false;
-						rotateWorld rot = FindObjectOfType<rotateWorld> ();
-						rot.Start ();
+						FindObjectOfType<rotateWorld> ().Start ();
 			
 						Time.timeScale = 1;
 		
