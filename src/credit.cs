@@ -43,8 +43,6 @@ public class credit : MonoBehaviour {
             CameraState.appScene = -1;
             rotateWorld.isRight = true;
             rotateWorld.isLeft = false;
-            rotateWorld.isRight = true;
-            rotateWorld.isLeft = false;
             RandomizedLoadSector.counter = 0;
             RandomizedLoadSector.deadline = 0;
             Raycast.Boost = false;
@@ -55,8 +53,6 @@ public class credit : MonoBehaviour {
             Raycast.grounded = false;
             Raycast.JumpFallBoost = false;
             Raycast.jumping = false;
-            rotateWorld.isLeft = false;
-            rotateWorld.isRight = true;
             rotateWorld.stop = false;
             RandomizedLoadSector.number = 0;
             Grim.animStart = false;
@@ -66,7 +62,6 @@ public class credit : MonoBehaviour {
             Grim.flag = false;
 
             Collectible.isnormal = false;
-            RandomizedLoadSector.counter = 0;
             Raycast.endOfBoost = false;
             Raycast.insideBoost = 0;
             Bar.Collectiblecount = 0;
