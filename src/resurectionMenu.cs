@@ -62,7 +62,7 @@ public class resurectionMenu : MonoBehaviour
 		guiRez.text = PlayerPrefs.GetInt ("totalNumberOfKook").ToString ();
 		
 		needGUI.enabled = true;
-		needGUI.fontSize = (int)(0.0527f * Screen.height - 0.3512f) * 1;
+		needGUI.fontSize = (int)(0.0527f * Screen.height - 0.3512f);
 		needGUI.color = Color.black;
 		needGUI.transform.position = Camera.main.WorldToViewportPoint (needPos.position);
 		needGUI.text = resurectionNeed.ToString ();
@@ -100,8 +100,6 @@ public class resurectionMenu : MonoBehaviour
 						// Cost sequence is 1, 2, 4, 8, 16, 32, and then it stays at 32.
 						if (resurectionNeed != 32)
 								resurectionNeed *= 2;
-						else
-								resurectionNeed = 32;
 
 						Grim.Freeze = false;
 						Grim.magic = false;
@@ -114,18 +112,13 @@ public class resurectionMenu : MonoBehaviour
 						StopCoroutine ("deathOrRessurect");
 
 						
-						AnimateTiledTexture anime = FindObjectOfType<AnimateTiledTexture> ();
-						anime.AfterRessurection ();
+						FindObjectOfType<AnimateTiledTexture> ().AfterRessurection ();
 						transform.parent.gameObject.SetActive (false);
-						Grim grim = FindObjectOfType<Grim> ();
-						grim.SendMessage ("Start");
-						particleManager par = FindObjectOfType<particleManager> ();
-						par.Start ();
-						Raycast ray = FindObjectOfType<Raycast> ();
-						ray.Start ();
+						FindObjectOfType<Grim> ().SendMessage ("Start");
+						FindObjectOfType<particleManager> ().Start ();
+						FindObjectOfType<Raycast> ().Start ();
 						Raycast.ladyDeath = false;
-						rotateWorld rot = FindObjectOfType<rotateWorld> ();
-						rot.Start ();
+						FindObjectOfType<rotateWorld> ().Start ();
 			
 						Time.timeScale = 1;
 		
