@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Name entry box shown until Return is pressed; the text is kept in static toedit.
+/// Name entry box shown until Return is pressed; the text is kept in static playerName.
 /// </summary>
 public class getName : MonoBehaviour {
-	public static string toedit = string.Empty;
+	public static string playerName = string.Empty;
 	private bool nameEntered;
 	public Font myfont;
 	void Start () {
@@ -26,7 +26,7 @@ public class getName : MonoBehaviour {
 		GUI.backgroundColor=Color.blue;
 		GUI.skin.font=myfont;
 		GUI.SetNextControlName("Next");
-		toedit = GUI.TextField(new Rect(230, 225, 270, 40), toedit,GUIStyle.none);
+		playerName = GUI.TextField(new Rect(230, 225, 270, 40), playerName,GUIStyle.none);
 		// Refocused every GUI pass so that typing always goes to this field.
 		GUI.FocusControl("Next");
 		}

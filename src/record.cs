@@ -20,7 +20,7 @@ public class record : MonoBehaviour
 
 	void Start ()
 	{
-		urRecord.text = getName.toedit + "  :  " + rotateWorld.record;
+		urRecord.text = getName.playerName + "  :  " + rotateWorld.record;
 		StreamReader read = new StreamReader (File.Open ("save.txt", FileMode.OpenOrCreate));
 		using (read) {
 				
@@ -69,7 +69,7 @@ public class record : MonoBehaviour
 								done = true;
 								float shiftedScore = score [i];
 								string shiftedName = names [i];
-								names [i] = getName.toedit;
+								names [i] = getName.playerName;
 								score [i] = newScore;
 								for (int j = i + 1; j < score.Length; j++) {
 										float nextScore = score [j];

@@ -111,7 +111,7 @@ public class MenuTests : Play
 			File.Delete("save.txt");
 		else
 			File.WriteAllText("save.txt", saved);
-		getName.toedit = "";
+		getName.playerName = "";
 		try
 		{
 			Run("type Zoe; key return; type Max");
