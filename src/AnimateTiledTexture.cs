@@ -20,13 +20,13 @@ public class AnimateTiledTexture : MonoBehaviour {
 	/// </summary>
 	public GameObject resurrectionPanel;
 	public static bool dead;
-	public static int indeath;
+	public static int deathFrame;
 	private int index;
 	private float frameTime;
 
 	public void Start () {
 		dead = false;
-		indeath = 0;
+		deathFrame = 0;
 		index = 0;
 		frameTime = Time.time;
 	}
@@ -34,7 +34,7 @@ public class AnimateTiledTexture : MonoBehaviour {
 	void Update () {
 		if (Raycast.ladyDeath && !dead) {
 			dead = true;
-			indeath = 0;
+			deathFrame = 0;
 			showFrame(deathFrames[0]);
 			frameTime = Time.time;
 			resurrectionPanel.SetActive(true);
@@ -47,9 +47,9 @@ public class AnimateTiledTexture : MonoBehaviour {
 		frameTime = Time.time;
 		if (dead) {
 			// The death frames play once and stay on the last.
-			if (indeath < deathFrames.Length - 1) {
-				indeath++;
-				showFrame(deathFrames[indeath]);
+			if (deathFrame < deathFrames.Length - 1) {
+				deathFrame++;
+				showFrame(deathFrames[deathFrame]);
 			}
 		}
 		else {

@@ -93,7 +93,7 @@ public class resurectionMenu : MonoBehaviour
 						singleUses.resurrect = true;
 						AnimateTiledTexture.dead = false;
 						Raycast.ladyDeath = false;
-						AnimateTiledTexture.indeath = 0;
+						AnimateTiledTexture.deathFrame = 0;
 						Grim.freezeJustFinish = false;
 						resurrectionUseForRes += resurectionNeed;
 						PlayerPrefs.SetInt ("totalNumberOfKook", PlayerPrefs.GetInt ("totalNumberOfKook") - resurectionNeed);
