@@ -17,15 +17,15 @@ public class ScoringSYS : MonoBehaviour
     public AudioSource sourceClock;
 
     public Transform justAPos;
-    private int index;
-    private int index2;
+    private int gearClipIndex;
+    private int clockClipIndex;
     public Font ff;
     // Use this for initialization
     public void Start()
     {
         score = 0;
-        index = 0;
-        index2 = 0;
+        gearClipIndex = 0;
+        clockClipIndex = 0;
     }
 
     // Update is called once per frame
@@ -40,30 +40,30 @@ public class ScoringSYS : MonoBehaviour
         {
             
             // Cycles through clips 0..14, so both gear arrays need 15 entries.
-            if (index == 15)
+            if (gearClipIndex == 15)
             {
-                index = 0;
+                gearClipIndex = 0;
             }
             if (Raycast.magnet)
-                source.clip = GearsInMagnet[index];
+                source.clip = GearsInMagnet[gearClipIndex];
             else
-                source.clip = GearsClips[index];
+                source.clip = GearsClips[gearClipIndex];
             source.Play();
-            index++;
+            gearClipIndex++;
             // The pickup flag is cleared after one sound, so each pickup plays once.
             Collectible.isnormal = false;
         }
         if(Collectible.isGB)
         {
             // Alternates between clock clips 0 and 1.
-            if (index2 == 2)
+            if (clockClipIndex == 2)
             {
-                index2 = 0; 
+                clockClipIndex = 0; 
             }
 
-            sourceClock.clip = ClockClips[index2];
+            sourceClock.clip = ClockClips[clockClipIndex];
             sourceClock.Play();
-            index2++;
+            clockClipIndex++;
             Collectible.isGB = false;
                
         }
