@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Fills the bar toward Collectiblecount in steps; x scale is i/3, so a count of 3 gives the full
+/// Fills the bar toward Collectiblecount in steps; x scale is fill/3, so a count of 3 gives the full
 /// width of 1.
 /// </summary>
 public class Bar : MonoBehaviour {
 public Transform barColor;
 public static int Collectiblecount;
 
-private float i = 0;
+private float fill = 0;
 private bool back_bar;
 private int counter;
 
@@ -16,7 +16,7 @@ private int counter;
 	public void Start () {
 		
     barColor.localScale = new Vector3(0f,1f,1f);
-    i= Collectiblecount;
+    fill= Collectiblecount;
     back_bar = false;
     counter = 0;
 
@@ -25,10 +25,10 @@ private int counter;
 	// Update is called once per frame
 	void Update () {
 
-    if(i <= Collectiblecount)
+    if(fill <= Collectiblecount)
     {
-        i = i + .25f;
-        barColor.localScale = new Vector3(i/3,1f,1f);            
+        fill = fill + .25f;
+        barColor.localScale = new Vector3(fill/3,1f,1f);            
     }
     if( Collectiblecount == 3)
     {
@@ -42,18 +42,18 @@ private int counter;
         {
             if(barColor.localScale.x <= 1.01f)
             {
-                i = i + .25f;
-               barColor.localScale = new Vector3(i/3,1f,1f);
+                fill = fill + .25f;
+               barColor.localScale = new Vector3(fill/3,1f,1f);
             }          
         }
         if(counter > 10)
         {
-            // Once the count hits 3 the bar drains at .5 per frame, twice the fill rate, until i
+            // Once the count hits 3 the bar drains at .5 per frame, twice the fill rate, until fill
             // drops below .1.
-            i = i - .5f;
-            barColor.localScale = new Vector3(i/3,1f,1f);
+            fill = fill - .5f;
+            barColor.localScale = new Vector3(fill/3,1f,1f);
 
-            if(i< .1f)
+            if(fill< .1f)
             {
                 back_bar = false;
             
