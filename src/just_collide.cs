@@ -13,27 +13,27 @@ public class just_collide : MonoBehaviour {
 	public Material[] backMat = new Material[3];
 	public Material[] backMain = new Material[3];
 	private Vector3 collisionerScale;
-	private static int counter;
+	private static int outsideCount;
 	private Material thisMat;
 	private Vector3 mainScale;
 	public static int witchItem;
-	private int mynumber;
+	private int enlargedIndex;
 	private Vector3 storeScale;
-	private int strN;
+	private int enlargedStoreIndex;
 	private static Dictionary<string,int> ca;
 
 	
 	// Use this for initialization
 	public void Start () {
-		strN = -1;
-		counter = 0;
+		enlargedStoreIndex = -1;
+		outsideCount = 0;
 		mainScale = shopMain.nowObj.GetChild (1).localScale;
 	
 	}
 	
 	// Update is called once per frame
 	private void Update () {
-		counter = 0;
+		outsideCount = 0;
 		// The last child inside the z band from -1.5 to 1.5 wins; witchItem is one-based so that
 		// -1 can mean none.
 		for (int a = 0 ; a < shopMain.nowObj.childCount ; a++) {
@@ -41,10 +41,10 @@ public class just_collide : MonoBehaviour {
 				witchItem = a + 1;
 				continue;
 			}
-			counter++;
+			outsideCount++;
 		}
 		// Every child was outside the band, so nothing is in focus.
-		if (counter == shopMain.nowObj.childCount)
+		if (outsideCount == shopMain.nowObj.childCount)
 			witchItem = -1;
 
 		switch (shopMain.nowObj.name) {
@@ -69,7 +69,7 @@ public class just_collide : MonoBehaviour {
 			// Only an item still at its base scale is enlarged, so repeated frames do not keep
 			// growing it.
 			if(shopMain.nowObj.GetChild (number).localScale == mainScale){
-				mynumber = number;
+				enlargedIndex = number;
 				shopMain.nowObj.GetChild (number).localScale = mainScale * 1.25f;
 				shopMain.nowObj.GetChild (number).renderer.material = active[number];
 			}
@@ -77,8 +77,8 @@ public class just_collide : MonoBehaviour {
 		// After decrementing, a number of -1 can only come from the no-focus case; the last
 		// enlarged item is then restored.
 		if (number == -1) {
-			shopMain.nowObj.GetChild (mynumber).localScale = mainScale;
-			shopMain.nowObj.GetChild (mynumber).renderer.material = deactive[mynumber];
+			shopMain.nowObj.GetChild (enlargedIndex).localScale = mainScale;
+			shopMain.nowObj.GetChild (enlargedIndex).renderer.material = deactive[enlargedIndex];
 		}
 	}
 	/// <summary>
@@ -90,15 +90,15 @@ public class just_collide : MonoBehaviour {
 			number -= 1;
 			// Scale only when focus moves to a new item, otherwise the item would grow every
 			// frame.
-			if(strN != number){
-				strN = number;
+			if(enlargedStoreIndex != number){
+				enlargedStoreIndex = number;
 				storeScale = shopMain.nowObj.GetChild (number).localScale;
 				shopMain.nowObj.GetChild (number).localScale = storeScale * 1.2f;
 			}
 		}
-		if(number == -1 && strN != -1){
-				shopMain.nowObj.GetChild (strN).localScale = storeScale;
-				strN = -1;
+		if(number == -1 && enlargedStoreIndex != -1){
+				shopMain.nowObj.GetChild (enlargedStoreIndex).localScale = storeScale;
+				enlargedStoreIndex = -1;
 		}
 	}
 }
