@@ -10,7 +10,7 @@ public class death_touch : MonoBehaviour {
 	public GUIText time;
 	public GUIText gu;
 	public GUIText final;
-	private int time1;
+	private int runRecord;
 	
 	public Transform grim;
 	public Transform highScorePlan;
@@ -25,7 +25,7 @@ public class death_touch : MonoBehaviour {
 
 public AudioClip[] deathMusic;
 public AudioSource music;
-	private int num;
+	private int storedNormals;
 
     private int leaderboardId = 16926;
 
@@ -49,20 +49,20 @@ public AudioSource music;
 		time.fontSize = ((int)(.0527f *Screen.height-.3512f));
 		gu.fontSize = ((int)(.0527f *Screen.height-.3512f));
 		final.fontSize = ((int)(.0527f *Screen.height-.3512f));
-		// The stored total must be read before the SetInt below overwrites it, since num keeps the
+		// The stored total must be read before the SetInt below overwrites it, since storedNormals keeps the
 		// value from before this run.
-		num = PlayerPrefs.GetInt ("NumberOfNormals");
+		storedNormals = PlayerPrefs.GetInt ("NumberOfNormals");
 
 		Camera.main.GetComponent<AudioListener> ().enabled = true;
 		time.text="Score :  "+rotateWorld.record;
-		time1=System.Convert.ToInt32(rotateWorld.record);
+		runRecord=System.Convert.ToInt32(rotateWorld.record);
 		gu.text="Best  :   "+PlayerPrefs.GetInt("HighScore").ToString();
 		final.text =  ScoringSYS.score.ToString();
         //*** random death music
 		var rand = Random.Range(0, 5);
 		music.clip=deathMusic[rand];
 		music.Play();
-		PlayerPrefs.SetInt ("NumberOfNormals", ScoringSYS.score+num);
+		PlayerPrefs.SetInt ("NumberOfNormals", ScoringSYS.score+storedNormals);
 		// Adds this run's counts to the stored totals.
 		updatePlayerPrefs ();
 		final.transform.position=Camera.main.WorldToViewportPoint (Gear.position + new Vector3 (0, 0, -3.6f));
@@ -70,14 +70,14 @@ public AudioSource music;
 		gu.transform.position=Camera.main.WorldToViewportPoint (placeForBest.position);
 
 		// Only a strictly higher score counts as a record; a tie neither saves nor submits.
-		if (PlayerPrefs.GetInt("HighScore") < time1) {
-						PlayerPrefs.SetInt ("HighScore", time1);
+		if (PlayerPrefs.GetInt("HighScore") < runRecord) {
+						PlayerPrefs.SetInt ("HighScore", runRecord);
 
                         // Only a logged-in player submits; the record is still saved locally
                         // either way.
                         if (Swarm.isLoggedIn())
                         {
-                            SwarmLeaderboard.submitScore(leaderboardId, time1);
+                            SwarmLeaderboard.submitScore(leaderboardId, runRecord);
                         }
 						highScorePlan.gameObject.SetActive (true);
 						highScorePlan.animation.Play ();
@@ -102,12 +102,12 @@ public AudioSource music;
 		for (int i=0; i<ScoringSYS.score ; i++) {
 				
 			final.text  = (i+1).ToString();
-			gu.text="total Score :  \n                   "+ (num+i+1).ToString();
+			gu.text="total Score :  \n                   "+ (storedNormals+i+1).ToString();
 			yield return new WaitForSeconds(1.0001f/ScoringSYS.score);
 		}
 
-		if (PlayerPrefs.GetInt("HighScore") < ScoringSYS.score+num) {
-			PlayerPrefs.SetInt ("HighScore",ScoringSYS.score+num);
+		if (PlayerPrefs.GetInt("HighScore") < ScoringSYS.score+storedNormals) {
+			PlayerPrefs.SetInt ("HighScore",ScoringSYS.score+storedNormals);
 			highScorePlan.gameObject.SetActive(true);
 			highScorePlan.animation.Play();
 		}
@@ -171,7 +171,7 @@ public AudioSource music;
 
 					RandomizedLoadSector.counter=0;
 
-					time1=0;
+					runRecord=0;
 					Raycast.endOfBoost=false;
 					Raycast.insideBoost=0;
 					Bar.Collectiblecount=0;
@@ -230,7 +230,7 @@ public AudioSource music;
 			
 			RandomizedLoadSector.counter=0;
 			
-			time1=0;
+			runRecord=0;
 			Raycast.endOfBoost=false;
 			Raycast.insideBoost=0;
 			Bar.Collectiblecount=0;
@@ -253,7 +253,7 @@ public AudioSource music;
         PlayerPrefs.SetInt("jumpCount", Raycast.jumpCount + PlayerPrefs.GetInt("jumpCount"));
         PlayerPrefs.SetFloat("record", System.Convert.ToSingle(rotateWorld.record) + PlayerPrefs.GetFloat("record"));
         PlayerPrefs.SetInt("recordForAchievment", (rotateWorld.recordForAchievment) + PlayerPrefs.GetInt("recordForAchievment"));
-        // Adds to the stored achievement value, not to num, the coins held before this run.
+        // Adds to the stored achievement value, not to storedNormals, the coins held before this run.
         PlayerPrefs.SetInt("scoreForAchievment", ScoringSYS.scoreForAchievment + PlayerPrefs.GetInt("scoreForAchievment"));
 
 
