@@ -55,7 +55,7 @@ public AudioSource music;
 
 		Camera.main.GetComponent<AudioListener> ().enabled = true;
 		time.text="Score :  "+rotateWorld.record;
-		runRecord=System.Convert.ToInt32(rotateWorld.record);
+		runRecord=rotateWorld.record;
 		gu.text="Best  :   "+PlayerPrefs.GetInt("HighScore").ToString();
 		final.text =  ScoringSYS.score.ToString();
         //*** random death music
@@ -247,11 +247,11 @@ public AudioSource music;
     private void updatePlayerPrefs()
     {
 
-        GA.API.Design.NewEvent("lifeTime", (float)System.Convert.ToDouble(rotateWorld.record));
-        GA.API.Design.NewEvent("numberOfNormals", (float)System.Convert.ToDouble(ScoringSYS.score));
+        GA.API.Design.NewEvent("lifeTime", rotateWorld.record);
+        GA.API.Design.NewEvent("numberOfNormals", ScoringSYS.score);
 
         PlayerPrefs.SetInt("jumpCount", Raycast.jumpCount + PlayerPrefs.GetInt("jumpCount"));
-        PlayerPrefs.SetFloat("record", System.Convert.ToSingle(rotateWorld.record) + PlayerPrefs.GetFloat("record"));
+        PlayerPrefs.SetFloat("record", rotateWorld.record + PlayerPrefs.GetFloat("record"));
         PlayerPrefs.SetInt("recordForAchievment", (rotateWorld.recordForAchievment) + PlayerPrefs.GetInt("recordForAchievment"));
         // Adds to the stored achievement value, not to storedNormals, the coins held before this run.
         PlayerPrefs.SetInt("scoreForAchievment", ScoringSYS.scoreForAchievment + PlayerPrefs.GetInt("scoreForAchievment"));
