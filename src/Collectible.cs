@@ -109,7 +109,7 @@ public class Collectible: MonoBehaviour
                 Grim.Freeze = true;
                 // Halves x and y and leaves z; the same shrink appears in most branches.
                 transform.localScale = new Vector3(transform.localScale.x / 2f, transform.localScale.y / 2f, transform.localScale.z);
-                this.gameObject.GetComponent<Collectible>().enabled = false;
+                enabled = false;
                 this.gameObject.collider.enabled = false;
                 this.gameObject.SetActive(false);
 
@@ -136,7 +136,7 @@ public class Collectible: MonoBehaviour
                 Raycast.Boost = true;
                 transform.localScale = new Vector3(transform.localScale.x / 2f, transform.localScale.y / 2f, transform.localScale.z);
                 Grim.flag = true;
-                this.gameObject.GetComponent<Collectible>().enabled = false;
+                enabled = false;
                 this.gameObject.collider.enabled = false;
                 this.gameObject.SetActive(false);
             }
@@ -362,7 +362,7 @@ public class Collectible: MonoBehaviour
             // Deactivating does not stop this method; the streak and points updates below still
             // run.
             this.gameObject.SetActive(false);
-            this.gameObject.GetComponent<Collectible>().enabled = false;
+            enabled = false;
 
             // A freeze pickup extends the green streak and zeroes blue; a Grimbackward pickup does
             // the reverse. Other kinds leave both untouched.
