@@ -765,7 +765,6 @@ public class Raycast : MonoBehaviour
                             c.transform.localScale = new Vector3(c.transform.localScale.x / RandomizedLoadSector.normalSizeStatic,
                                c.transform.localScale.y / RandomizedLoadSector.normalSizeStatic, c.transform.localScale.z);
                             c.GetComponent<Collectible>().enabled = false;
-                            c.GetComponent<Collectible>().enabled = false;
                             if (c.gameObject.transform.tag == "normal")
                             {
                               GameObject fake = Instantiate(normalFake, c.transform.position, Quaternion.Euler(270, 180, 0)) as GameObject;
