@@ -53,7 +53,7 @@ public class Raycast : MonoBehaviour
     public static float GaravityForce = 30;
     private float posUpBoost;
     private float counter = 0;
-    private float GyroX;
+    private float neutralTiltY;
     private float MusicTime;
 
     public Camera myCamera;
@@ -523,7 +523,7 @@ public class Raycast : MonoBehaviour
                         rotateWorld.isLeft = false;
                         // The current tilt is kept as the neutral point; later tilt more than 0.05
                         // from it steers up or down.
-                        GyroX = Input.acceleration.y;
+                        neutralTiltY = Input.acceleration.y;
 
                         // Random.Range(0, 2) picks 0 or 1; index 2 is kept for the looping boost
                         // sound.
@@ -587,7 +587,7 @@ public class Raycast : MonoBehaviour
                                 transform.position = new Vector3(transform.position.x, 6.45f, transform.position.z);
                             }
 
-                            if (Input.acceleration.y < GyroX - 0.05f || Input.GetKey(KeyCode.DownArrow))
+                            if (Input.acceleration.y < neutralTiltY - 0.05f || Input.GetKey(KeyCode.DownArrow))
                             {
                                 transform.position = transform.position - transform.up * 0.075f;
                                 if(lastWasUp)
@@ -597,7 +597,7 @@ public class Raycast : MonoBehaviour
                                 }
                             }
                             else
-                            if (Input.acceleration.y > GyroX + 0.05 || Input.GetKey(KeyCode.UpArrow))
+                            if (Input.acceleration.y > neutralTiltY + 0.05 || Input.GetKey(KeyCode.UpArrow))
                             {
                                 transform.position = transform.position + transform.up * 0.075f;
                                 if (!lastWasUp)
