@@ -52,7 +52,7 @@ public class Raycast : MonoBehaviour
     private bool lastWasUp = false;
     public static float GaravityForce = 30;
     private float posUpBoost;
-    private float counter = 0;
+    private float touchHoldFrames = 0;
     private float neutralTiltY;
     private float MusicTime;
 
@@ -121,7 +121,7 @@ public class Raycast : MonoBehaviour
             transform.localPosition = new Vector3(0, 10, 0.4f);
         }
         
-        counter = 0;
+        touchHoldFrames = 0;
         insideBoost = 0;
         insideWheechair = 0;
         gravity = 100;
@@ -326,7 +326,7 @@ public class Raycast : MonoBehaviour
                     {
                         if (Input.GetTouch(0).phase == TouchPhase.Stationary)
                         {
-                            counter++;
+                            touchHoldFrames++;
                         }
                     }
                     if(Touchmanager.justJump || Input.GetButtonDown("Jump"))
@@ -422,7 +422,7 @@ public class Raycast : MonoBehaviour
                             Touchmanager.justJump = false;
                             jumping = false;
                             fallJump = false;
-                            counter = 0;
+                            touchHoldFrames = 0;
                             touchEnd = false;
                             
                         }
