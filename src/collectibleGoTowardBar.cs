@@ -34,11 +34,11 @@ public class collectibleGoTowardBar : MonoBehaviour {
         {
 
             // The grim copy aims 4 units above the bar rather than at the bar itself.
-            Vector3 relV = barPosition + new Vector3(0, 4, 0);
-            float diffx = transform.position.x - relV.x;
-            float diffy = transform.position.y - relV.y;
+            Vector3 target = barPosition + new Vector3(0, 4, 0);
+            float diffx = transform.position.x - target.x;
+            float diffy = transform.position.y - target.y;
 
-            if (Vector3.Distance(relV, transform.position) > 2)
+            if (Vector3.Distance(target, transform.position) > 2)
             {
                 // Closes one fifteenth of the remaining gap each frame, an ease-out: a gap of 15
                 // becomes 14 after one frame and about 2 after 30 frames.
@@ -56,10 +56,10 @@ public class collectibleGoTowardBar : MonoBehaviour {
         else if (tag == "normalFake")
         {
            
-            Vector3 relV = barPosition;
-            float diffx = transform.position.x - relV.x;
-            float diffy = transform.position.y - relV.y;
-            if (Vector3.Distance(relV, transform.position) > 2)
+            Vector3 target = barPosition;
+            float diffx = transform.position.x - target.x;
+            float diffy = transform.position.y - target.y;
+            if (Vector3.Distance(target, transform.position) > 2)
             {
                 transform.position -= new Vector3(diffx / 15, diffy / 15, 0);
                 transform.renderer.material.color -= new Color(0, 0, 0, 0.05f);
@@ -74,11 +74,11 @@ public class collectibleGoTowardBar : MonoBehaviour {
         else if (tag == "normalFakeBoost")
         {
 
-            Vector3 relV = barPosition;
-            float diffx = transform.position.x - relV.x;
-            float diffy = transform.position.y - relV.y;
+            Vector3 target = barPosition;
+            float diffx = transform.position.x - target.x;
+            float diffy = transform.position.y - target.y;
 
-            if (Vector3.Distance(relV, transform.position) > 2)
+            if (Vector3.Distance(target, transform.position) > 2)
             {
                 transform.position -= new Vector3(diffx / 15, diffy / 15, 0);
                 transform.renderer.material.color -= new Color(0, 0, 0, 0.05f);
@@ -94,18 +94,18 @@ public class collectibleGoTowardBar : MonoBehaviour {
         {
            
             // Followed every frame, since the runner keeps moving while the coin is pulled in.
-            Vector3 relV = GameObject.FindGameObjectWithTag("Lady Runner").transform.position;
+            Vector3 target = GameObject.FindGameObjectWithTag("Lady Runner").transform.position;
 
 
-            float diffx = transform.position.x - relV.x;
-            float diffy = transform.position.y - relV.y;
+            float diffx = transform.position.x - target.x;
+            float diffy = transform.position.y - target.y;
 
-            if (Vector3.Distance(relV, transform.position) > 1.5)
+            if (Vector3.Distance(target, transform.position) > 1.5)
             {
                 transform.position -= new Vector3(diffx / 15, diffy / 15, 0);
 
             }
-            else if (Vector3.Distance(relV, transform.position) <= 1.5)
+            else if (Vector3.Distance(target, transform.position) <= 1.5)
             {
                 // Scoring happens once, on arrival, because the retag below moves the object into
                 // the bar branch on the next frame.
@@ -119,18 +119,18 @@ public class collectibleGoTowardBar : MonoBehaviour {
         else if (tag == "normalMagnetFakeBoost" && GameObject.FindGameObjectWithTag("Lady Runner") != null)
         {
 
-            Vector3 relV = GameObject.FindGameObjectWithTag("Lady Runner").transform.position;
+            Vector3 target = GameObject.FindGameObjectWithTag("Lady Runner").transform.position;
 
 
-            float diffx = transform.position.x - relV.x;
-            float diffy = transform.position.y - relV.y;
+            float diffx = transform.position.x - target.x;
+            float diffy = transform.position.y - target.y;
 
-            if (Vector3.Distance(relV, transform.position) > 1.5)
+            if (Vector3.Distance(target, transform.position) > 1.5)
             {
                 transform.position -= new Vector3(diffx / 15, diffy / 15, 0);
 
             }
-            else if (Vector3.Distance(relV, transform.position) <= 1.5)
+            else if (Vector3.Distance(target, transform.position) <= 1.5)
             {
                 Collectible.isnormal = true;
                 // Boost coins are worth 2 in every counter, normal ones 1.
@@ -147,19 +147,19 @@ public class collectibleGoTowardBar : MonoBehaviour {
         else if (tag == "grimMagnetFake" && GameObject.FindGameObjectWithTag("Lady Runner") != null)
         {
 
-            Vector3 relV = GameObject.FindGameObjectWithTag("Lady Runner").transform.position;
+            Vector3 target = GameObject.FindGameObjectWithTag("Lady Runner").transform.position;
            
 
-            float diffx = transform.position.x - relV.x;
-            float diffy = transform.position.y - relV.y;
+            float diffx = transform.position.x - target.x;
+            float diffy = transform.position.y - target.y;
 
-            if (Vector3.Distance(relV, transform.position) > 1.5)
+            if (Vector3.Distance(target, transform.position) > 1.5)
             {
                 transform.position -= new Vector3(diffx / 15, diffy / 15, 0);
 
                
             }
-            else if (Vector3.Distance(relV, transform.position) <= 1.5)
+            else if (Vector3.Distance(target, transform.position) <= 1.5)
             {
                 Collectible.isGB = true;
                 ScoringSYS.score +=1;
