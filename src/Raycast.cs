@@ -52,8 +52,8 @@ public class Raycast : MonoBehaviour
     private bool lastWasUp = false;
     public static float GaravityForce = 30;
     private float posUpBoost;
-    private float counter = 0;
-    private float GyroX;
+    private float touchHoldFrames = 0;
+    private float neutralTiltY;
     private float MusicTime;
 
     public Camera myCamera;
@@ -121,7 +121,7 @@ public class Raycast : MonoBehaviour
             transform.localPosition = new Vector3(0, 10, 0.4f);
         }
         
-        counter = 0;
+        touchHoldFrames = 0;
         insideBoost = 0;
         insideWheechair = 0;
         gravity = 100;
@@ -326,7 +326,7 @@ public class Raycast : MonoBehaviour
                     {
                         if (Input.GetTouch(0).phase == TouchPhase.Stationary)
                         {
-                            counter++;
+                            touchHoldFrames++;
                         }
                     }
                     if(Touchmanager.justJump || Input.GetButtonDown("Jump"))
@@ -422,7 +422,7 @@ public class Raycast : MonoBehaviour
                             Touchmanager.justJump = false;
                             jumping = false;
                             fallJump = false;
-                            counter = 0;
+                            touchHoldFrames = 0;
                             touchEnd = false;
                             
                         }
@@ -523,7 +523,7 @@ public class Raycast : MonoBehaviour
                         rotateWorld.isLeft = false;
                         // The current tilt is kept as the neutral point; later tilt more than 0.05
                         // from it steers up or down.
-                        GyroX = Input.acceleration.y;
+                        neutralTiltY = Input.acceleration.y;
 
                         // Random.Range(0, 2) picks 0 or 1; index 2 is kept for the looping boost
                         // sound.
@@ -587,7 +587,7 @@ public class Raycast : MonoBehaviour
                                 transform.position = new Vector3(transform.position.x, 6.45f, transform.position.z);
                             }
 
-                            if (Input.acceleration.y < GyroX - 0.05f || Input.GetKey(KeyCode.DownArrow))
+                            if (Input.acceleration.y < neutralTiltY - 0.05f || Input.GetKey(KeyCode.DownArrow))
                             {
                                 transform.position = transform.position - transform.up * 0.075f;
                                 if(lastWasUp)
@@ -597,7 +597,7 @@ public class Raycast : MonoBehaviour
                                 }
                             }
                             else
-                            if (Input.acceleration.y > GyroX + 0.05 || Input.GetKey(KeyCode.UpArrow))
+                            if (Input.acceleration.y > neutralTiltY + 0.05 || Input.GetKey(KeyCode.UpArrow))
                             {
                                 transform.position = transform.position + transform.up * 0.075f;
                                 if (!lastWasUp)
@@ -764,7 +764,6 @@ public class Raycast : MonoBehaviour
                         {
                             c.transform.localScale = new Vector3(c.transform.localScale.x / RandomizedLoadSector.normalSizeStatic,
                                c.transform.localScale.y / RandomizedLoadSector.normalSizeStatic, c.transform.localScale.z);
-                            c.GetComponent<Collectible>().enabled = false;
                             c.GetComponent<Collectible>().enabled = false;
                             if (c.gameObject.transform.tag == "normal")
                             {
