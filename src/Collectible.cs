@@ -15,7 +15,7 @@ public class Collectible: MonoBehaviour
     //increased speed 2: one of the elements of the blue pool idetifier    
     public static int blue = 0;
     public static bool isnormal;
-    public static bool isGB;
+    public static bool isGrimBackward;
     public GameObject grimBackFake;
     public GameObject normalFake;
     public GameObject megaPointFake;
@@ -43,7 +43,7 @@ public class Collectible: MonoBehaviour
         count = 0;
         magnet = false;
         isnormal = false;
-        isGB = false;
+        isGrimBackward = false;
         increasingAlpha = false;
 
   }
@@ -156,7 +156,7 @@ public class Collectible: MonoBehaviour
                                         transform.localScale.y / 1.25f,
                                         transform.localScale.z);
                 counter++;
-                isGB = true;
+                isGrimBackward = true;
 
                 // The clock count is capped at 3.
                 if( Bar.Collectiblecount < 3)
@@ -172,7 +172,7 @@ public class Collectible: MonoBehaviour
 
 			var grimClone = Instantiate(grimBackFake, transform.position, Quaternion.Euler(270, 180, 0))as GameObject;
 			grimClone.tag = "grimColFake";
-			isGB = true;               
+			isGrimBackward = true;               
                 this.gameObject.GetComponent<collectibleBackwardAnimation>().enabled = false;
             }
 

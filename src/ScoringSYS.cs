@@ -53,7 +53,7 @@ public class ScoringSYS : MonoBehaviour
             // The pickup flag is cleared after one sound, so each pickup plays once.
             Collectible.isnormal = false;
         }
-        if(Collectible.isGB)
+        if(Collectible.isGrimBackward)
         {
             // Alternates between clock clips 0 and 1.
             if (clockClipIndex == 2)
@@ -64,7 +64,7 @@ public class ScoringSYS : MonoBehaviour
             sourceClock.clip = ClockClips[clockClipIndex];
             sourceClock.Play();
             clockClipIndex++;
-            Collectible.isGB = false;
+            Collectible.isGrimBackward = false;
                
         }
     }

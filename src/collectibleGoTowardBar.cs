@@ -161,7 +161,7 @@ public class collectibleGoTowardBar : MonoBehaviour {
             }
             else if (Vector3.Distance(target, transform.position) <= 1.5)
             {
-                Collectible.isGB = true;
+                Collectible.isGrimBackward = true;
                 ScoringSYS.score +=1;
                 ScoringSYS.scoreMagnet +=1;
                 ScoringSYS.scoreForAchievment += 1;
