@@ -941,7 +941,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_1[0];
 			Grim.forward_Speed= grimSpeed_1[0];
 			
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio1)
 			difficulty = 1;
 			else
@@ -952,7 +952,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 		case 1:
 			rotateWorld.world_speed=chunkSpeed_1[1];
 			Grim.forward_Speed= grimSpeed_1[1];
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio2)
 			difficulty = 2;
 			else
@@ -972,7 +972,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			Grim.forward_Speed= grimSpeed_1[2];
 
 			
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio3)
 			difficulty = 3;
 			else
@@ -983,7 +983,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 		messageDayValid=true;
 			rotateWorld.world_speed=chunkSpeed_1[3];
 			Grim.forward_Speed= grimSpeed_1[3];
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio4)
 			difficulty = 4;
 			else
@@ -999,7 +999,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			}
 			rotateWorld.world_speed=chunkSpeed_1[4];
 			Grim.forward_Speed= grimSpeed_1[4];
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio5)
 			difficulty = 5;
@@ -1011,7 +1011,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			messageDayValid=true;
 			rotateWorld.world_speed=chunkSpeed_1[5];
 			Grim.forward_Speed= grimSpeed_1[5];
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio6)
 			difficulty = 6;
@@ -1030,7 +1030,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_1[6];
 			Grim.forward_Speed= grimSpeed_1[6];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio7)
 			difficulty = 7;
@@ -1043,7 +1043,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_1[7];
 			Grim.forward_Speed= grimSpeed_1[7];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio8)
 			difficulty = 8;
@@ -1062,7 +1062,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_1[8];
 			Grim.forward_Speed= grimSpeed_1[8];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio9)
 			difficulty = 9;
@@ -1075,7 +1075,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_1[9];
 			Grim.forward_Speed= grimSpeed_1[9];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio10)
 			difficulty = 10;
@@ -1093,7 +1093,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			}
 			rotateWorld.world_speed=chunkSpeed_1[10];
 			Grim.forward_Speed= grimSpeed_1[10];
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio11)
 			difficulty = 11;
@@ -1124,7 +1124,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[0];
 			Grim.forward_Speed= grimSpeed_2[0];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio1)
 			difficulty = 1;
 			else
@@ -1143,7 +1143,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[1];
 			Grim.forward_Speed= grimSpeed_2[1];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio2)
 			difficulty = 2;
 			else
@@ -1157,7 +1157,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			Grim.forward_Speed= grimSpeed_2[2];
 
 			
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio3)
 			difficulty = 3;
 			else
@@ -1175,7 +1175,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[3];
 			Grim.forward_Speed= grimSpeed_2[3];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio4)
 			difficulty = 4;
 			else
@@ -1187,7 +1187,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[4];
 			Grim.forward_Speed= grimSpeed_2[4];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio5)
 			difficulty = 5;
 			else
@@ -1205,7 +1205,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[5];
 			Grim.forward_Speed= grimSpeed_2[5];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio6)
 			difficulty = 6;
@@ -1218,7 +1218,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[6];
 			Grim.forward_Speed= grimSpeed_2[6];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio7)
 			difficulty = 7;
@@ -1237,7 +1237,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[7];
 			Grim.forward_Speed= grimSpeed_2[7];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio8)
 			difficulty = 8;
@@ -1250,7 +1250,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[8];
 			Grim.forward_Speed= grimSpeed_2[8];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio9)
 			difficulty = 9;
@@ -1269,7 +1269,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_2[9];
 			Grim.forward_Speed= grimSpeed_2[9];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio10)
 			difficulty = 10;
@@ -1298,7 +1298,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[0];
 			Grim.forward_Speed= grimSpeed_3[0];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio1)
 			difficulty = 1;
 			else
@@ -1316,7 +1316,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[1];
 			Grim.forward_Speed= grimSpeed_3[1];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio2)
 			difficulty = 2;
 			else
@@ -1328,7 +1328,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[2];
 			Grim.forward_Speed= grimSpeed_3[2];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio3)
 			difficulty = 3;
 			else
@@ -1346,7 +1346,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[3];
 			Grim.forward_Speed= grimSpeed_3[3];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio4)
 			difficulty = 4;
 			else
@@ -1358,7 +1358,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[4];
 			Grim.forward_Speed= grimSpeed_3[4];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio5)
 			difficulty = 5;
 			else
@@ -1376,7 +1376,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[5];
 			Grim.forward_Speed= grimSpeed_3[5];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio6)
 			difficulty = 6;
@@ -1389,7 +1389,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[6];
 			Grim.forward_Speed= grimSpeed_3[6];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio7)
 			difficulty = 7;
@@ -1408,7 +1408,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[7];
 			Grim.forward_Speed= grimSpeed_3[7];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio8)
 			difficulty = 8;
@@ -1421,7 +1421,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_3[8];
 			Grim.forward_Speed= grimSpeed_3[8];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio9)
 			difficulty = 9;
@@ -1456,7 +1456,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[0];
 			Grim.forward_Speed= grimSpeed_4[0];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio1)
 			difficulty = 1;
 			else
@@ -1468,7 +1468,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[1];
 			Grim.forward_Speed= grimSpeed_4[1];
 			
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio2)
 			difficulty = 2;
 			else
@@ -1486,7 +1486,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[2];
 			Grim.forward_Speed= grimSpeed_4[2];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio3)
 			difficulty = 3;
 			else
@@ -1498,7 +1498,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[3];
 			Grim.forward_Speed= grimSpeed_4[3];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio4)
 			difficulty = 4;
 			else
@@ -1516,7 +1516,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[4];
 			Grim.forward_Speed= grimSpeed_4[4];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio5)
 			difficulty = 5;
@@ -1528,7 +1528,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 		messageDayValid=true;
 			rotateWorld.world_speed=chunkSpeed_4[5];
 			Grim.forward_Speed= grimSpeed_4[5];
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio6)
 			difficulty = 6;
@@ -1547,7 +1547,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[6];
 			Grim.forward_Speed= grimSpeed_4[6];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio7)
 			difficulty = 7;
@@ -1560,7 +1560,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_4[7];
 			Grim.forward_Speed= grimSpeed_4[7];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio8)
 			difficulty = 8;
@@ -1589,7 +1589,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[0];
 			Grim.forward_Speed= grimSpeed_5[0];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio1)
 			difficulty = 1;
 			else
@@ -1600,7 +1600,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[1];
 			Grim.forward_Speed= grimSpeed_5[1];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio2)
 			difficulty = 2;
 			else
@@ -1611,7 +1611,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[2];
 			Grim.forward_Speed= grimSpeed_5[2];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio3)
 			difficulty = 3;
 			else
@@ -1622,7 +1622,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[3];
 			Grim.forward_Speed= grimSpeed_5[3];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio4)
 			difficulty = 4;
 			else
@@ -1633,7 +1633,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[4];
 			Grim.forward_Speed= grimSpeed_5[4];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			if(random<generatRatio5)
 			difficulty = 5;
 			else
@@ -1644,7 +1644,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[5];
 			Grim.forward_Speed= grimSpeed_5[5];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio6)
 			difficulty = 6;
@@ -1656,7 +1656,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[6];
 			Grim.forward_Speed= grimSpeed_5[6];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio7)
 			difficulty = 7;
@@ -1668,7 +1668,7 @@ if((lastIsStart1 || lastIsStart2 || maxHight!=1) && CurrentPage%4!=3)
 			rotateWorld.world_speed=chunkSpeed_5[7];
 			Grim.forward_Speed= grimSpeed_5[7];
 
-			random=Convert.ToInt32(Mathf.Floor(makeRandomNumber(0,10)));
+			random=makeRandomNumber(0,10);
 			
 			if(random<generatRatio8)
 			difficulty = 8;
